@@ -1,0 +1,119 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Fennerel.Forms.Drawing
+{
+    /// <summary>
+    /// 坐标转换服务
+    /// 注意:只能进行当前坐标转换
+    /// </summary>
+    public class GraphicsTransform {
+        #region   世界坐标到转备坐标
+        /// <summary>
+        /// 将逻辑坐标转化为绝对坐标
+        /// 类似于GDI的LPtoDP返回的值
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="point"></param>
+        public static void WorldToDevice(Graphics graphics, ref PointF point) {
+            // The 0.5 added to each coordinate lets a later truncation to int round to the nearest
+            // pixel.
+            PointF[] pa = new PointF[] { point };
+            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            point = new PointF(pa[0].X + 0.5f, pa[0].Y + 0.5f);
+        }
+
+        /// <summary>
+        /// 将宽度从逻辑单元转换到绝对单元
+        /// 类似于GDI的LPtoDP返回的值
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="width"></param>
+        public static void WorldToDevice(Graphics graphics, ref float width) {
+            // Only the X difference is used, so the result is horizontal and includes the world
+            // scale but no translation.
+            PointF[] points = new PointF[] { new PointF(0, 0), new PointF(width, width) };
+            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, points);
+            width = points[1].X - points[0].X + 0.5f;
+        }
+
+        /// <summary>
+        /// 将逻辑坐标转化为绝对坐标
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="size"></param>
+        public static void WorldToDevice(Graphics graphics, ref SizeF size) {
+            // Subtracting the transformed origin removes translation, so only scale and rotation
+            // affect the size.
+            PointF[] pa = new PointF[] { new PointF(0, 0), size.ToPointF() };
+            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            size = new SizeF(pa[1].X - pa[0].X + 0.5f, pa[1].Y - pa[0].Y + 0.5f);
+        }
+        
+        /// <summary>
+        /// 将矩形从逻辑坐标转化为绝对坐标
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="rect"></param>
+        public static void WorldToDevice(Graphics graphics, ref RectangleF rect) {
+            // Location is transformed as a point, while the size is measured against the
+            // transformed origin, e.g. with translate 10,0 and scale 2, a rectangle at 1,1 of size
+            // 3,4 gives about 12.5,2.5 and size 6.5,8.5.
+            PointF[] pa = new PointF[] { new PointF(0, 0), rect.Location, new PointF(rect.Width, rect.Height) };
+            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            rect = new RectangleF(new PointF(pa[1].X + 0.5f, pa[1].Y + 0.5f), new SizeF(pa[2].X - pa[0].X + 0.5f, pa[2].Y - pa[0].Y + 0.5f));
+        }
+        #endregion
+
+        #region   转备坐标到世界坐标
+        /// <summary>
+        /// 将绝对坐标转化为逻辑坐标
+        /// 类似于GDI的DPtoLP返回的值
+        /// </summary>
+        /// <param name="graphics">目标GDI</param>
+        /// <param name="point">要转换的坐标</param>
+        public static void DeviceToWorld(Graphics graphics, ref PointF point) {
+            PointF[] pa = new PointF[] { point };
+            // The reverse conversion adds no 0.5 because world results stay fractional.
+            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            point = pa[0];
+        }
+
+        /// <summary>
+        /// 将绝对坐标转化为逻辑坐标
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="size"></param>
+        public static void DeviceToWorld(Graphics graphics, ref SizeF size) {
+            PointF[] pa = new PointF[] { new PointF(0, 0), size.ToPointF() };
+            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            size = new SizeF(pa[1].X - pa[0].X, pa[1].Y - pa[0].Y);
+        }
+
+        /// <summary>
+        /// 将宽度从绝对单元转换到逻辑单元
+        /// 类似于GDI的DPtoLP返回的值
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="width"></param>
+        public static void DeviceToWorld(Graphics graphics, ref float width) {
+            PointF[] points = new PointF[] { new PointF(0, 0), new PointF(width, width) };
+            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, points);
+            width = points[1].X - points[0].X;
+        }
+
+        /// <summary>
+        /// 将矩形从绝对坐标转化为逻辑坐标
+        /// </summary>
+        /// <param name="graphics"></param>
+        /// <param name="rect"></param>
+        public static void DeviceToWorld(Graphics graphics, ref RectangleF rect) {
+            // Mirrors the forward rectangle conversion without rounding, so converting one way and
+            // back shifts the result by the 0.5 offsets.
+            PointF[] pa = new PointF[] { new PointF(0, 0), rect.Location, new PointF(rect.Width, rect.Height) };
+            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            rect = new RectangleF(pa[1], new SizeF(pa[2].X - pa[0].X, pa[2].Y - pa[0].Y));
+        }
+        #endregion
+    }
+}

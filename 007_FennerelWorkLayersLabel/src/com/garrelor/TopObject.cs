@@ -1,0 +1,57 @@
+#pragma warning disable 1591
+
+namespace Fennerel.WorkLayers.Label.com.garrelor {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.225")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PartnerDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(CarriageDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LogisticsPartner))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LogisticsCompany))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Area))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropValue))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SellerCat))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Shipping))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ItemCat))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ShopScore))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Shop))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddressResult))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LoginUser))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(UserCredit))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(User))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DealerOrderDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DealerOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubPurchaseOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Receiver))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrderMessage))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Feature))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PurchaseOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FenxiaoPdu))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FenxiaoImage))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FenxiaoProduct))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Video))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Sku))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PropImg))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PaimaiInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Location))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(LocalityLife))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ItemImg))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FoodSecurity))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DescModuleInfo))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeliveryTime))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Item))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ServiceOrder))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PromotionDetail))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Order))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(Trade))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ArticleUserSubscribe))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(FenxiaoSku))]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://misalor.com/")]
+    public abstract class TopObject {
+    }
+}
+
+#pragma warning restore 1591

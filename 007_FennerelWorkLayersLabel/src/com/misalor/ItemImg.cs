@@ -1,0 +1,74 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Fennerel.WorkLayers.Label.com.misalor
+{
+
+    [Serializable]
+    [GeneratedCodeAttribute("System.Xml", "4.0.30319.225")]
+    [DebuggerStepThrough()]
+    [DesignerCategoryAttribute("code")]
+    [XmlType(Namespace = "http://misalor.example/")]
+    public class ItemImg : TopObject
+    {
+
+        private string createdField;
+
+        private long idField;
+
+        private long positionField;
+
+        private string urlField;
+
+        public string created
+        {
+            get
+            {
+                return this.createdField;
+            }
+            set
+            {
+                this.createdField = value;
+            }
+        }
+
+        public long id
+        {
+            get
+            {
+                return this.idField;
+            }
+            set
+            {
+                this.idField = value;
+            }
+        }
+
+        public long position
+        {
+            get
+            {
+                return this.positionField;
+            }
+            set
+            {
+                this.positionField = value;
+            }
+        }
+
+        public string url
+        {
+            get
+            {
+                return this.urlField;
+            }
+            set
+            {
+                this.urlField = value;
+            }
+        }
+    }
+}
