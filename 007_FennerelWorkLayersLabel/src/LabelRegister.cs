@@ -38,7 +38,7 @@ namespace Fennerel.WorkLayers.Label
                     oldRegNo = this.RegNo;
                     try
                     {
-                        com.garrelor.TopService s = new Fennerel.WorkLayers.Label.com.garrelor.TopService();
+                        cn.drabevia.TopService s = new Fennerel.WorkLayers.Label.cn.drabevia.TopService() { Url = Properties.Settings.Default.Fennerel_WorkLayers_Label_com_garrelor_TopService };
                         status = s.CheckRegistered(
                             this.SoftID,
                             this.Edition,
@@ -62,7 +62,7 @@ namespace Fennerel.WorkLayers.Label
                     {
                         try
                         {
-                            com.misalor.TopService s = new Fennerel.WorkLayers.Label.com.misalor.TopService();
+                            cn.drabevia.TopService s = new Fennerel.WorkLayers.Label.cn.drabevia.TopService() { Url = Properties.Settings.Default.Fennerel_WorkLayers_Label_com_misalor_TopService };
                             status = s.CheckRegistered(
                                 this.SoftID,
                                 this.Edition,
