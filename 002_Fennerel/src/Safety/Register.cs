@@ -1258,7 +1258,7 @@ namespace Fennerel.Safety {
                 DateTime firstDateTime = DateTime.FromBinary( InitialTime );
                 TimeSpan span = DateTime.Now - firstDateTime;
 
-                return TryoutDays - Math.Abs( span.Days );
+                return TryoutDays - System.Math.Abs( span.Days );
             }
         }
 
