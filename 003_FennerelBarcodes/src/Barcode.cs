@@ -46,10 +46,10 @@ namespace Fennerel.Barcodes
 			}
 			#endregion
 
-			// Each piece is parsed with the default Int64.TryParse rules. The result is only used
-			// as a pass/fail test; nOutValue is discarded.
+			// Each piece is parsed with digits only allowed (no sign, no white space). The result is
+			// only used as a pass/fail test; nOutValue is discarded.
 			foreach (string strData in lstDataMulti)
-				if (!Int64.TryParse(strData, out nOutValue))
+				if (!Int64.TryParse(strData, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out nOutValue))
 					return false;
 			return true;
 		}

@@ -226,7 +226,7 @@ namespace Fennerel.Barcodes
 								{
 										// A new Font is created on every read. The default is 10
 										// pt Arial scaled by the current bar-width ratio.
-										return new Font("Arial", 10 * Math.Abs(this.BarWidth) / this.InlineBarcode.UnitWidth, FontStyle.Regular);
+										return new Font("Arial", 10 * System.Math.Abs(this.BarWidth) / this.InlineBarcode.UnitWidth, FontStyle.Regular);
 								}
 								else if (this.AutoAdjectFontSize)
 								{
@@ -429,7 +429,7 @@ namespace Fennerel.Barcodes
 								// pixel's length, with one pixel as the minimum. Example: 0.38 mm
 								// at 25.4/600 mm per pixel is 8.98 pixels, which rounds to 9,
 								// giving about 0.381 mm.
-								return Math.Max((long)((this._BarWidth + (this._BarWidth < 0 ? -0.5f : 0.5f) * this.LengthPerPixel.Width) / this.LengthPerPixel.Width) * this.LengthPerPixel.Width, this.LengthPerPixel.Width);
+								return System.Math.Max((long)((this._BarWidth + (this._BarWidth < 0 ? -0.5f : 0.5f) * this.LengthPerPixel.Width) / this.LengthPerPixel.Width) * this.LengthPerPixel.Width, this.LengthPerPixel.Width);
 						}
 						set
 						{
@@ -597,7 +597,7 @@ namespace Fennerel.Barcodes
 						// Converts millimetres to device pixels with rounding, and keeps at least
 						// one pixel per module. Example: 0.381 mm at 96 dpi is 1.44 + 0.5, which
 						// truncates to 1.
-						int currentBarWidth = Math.Max((int)(this.BarWidth * graphics.DpiX / 25.4 + 0.5), 1);
+						int currentBarWidth = System.Math.Max((int)(this.BarWidth * graphics.DpiX / 25.4 + 0.5), 1);
 						int currentLeftBlank = (int)(this.LeftBlank * graphics.DpiX / 25.4 + 0.5);
 						int currentRightBlank = (int)(this.RightBlank * graphics.DpiX / 25.4 + 0.5);
 						int currentHeight = (int)(this.Height * graphics.DpiY / 25.4 + 0.5);
@@ -671,7 +671,7 @@ namespace Fennerel.Barcodes
 										{
 												// Bars are shifted right by the bearer pen width so
 												// they sit inside the frame drawn afterwards.
-												float penWidth = 4.8f;
+												float penWidth = 4.8f * graphics.DpiX / 25.4f;
 												int i = 0;
 												graphics.FillRectangle(this.Background, new Rectangle(0, 0, currentWidth, currentHeight));
 												Pen p = new Pen(this.Foreground, currentBarWidth);

@@ -62,7 +62,7 @@ namespace Fennerel.Barcodes.DataMatrix
 				}
 			}
 		}
-		private DmtxSymbolSize _SymbolSize = DmtxSymbolSize.DmtxSymbolSquareAuto;
+		private DmtxSymbolSize _SymbolSize = DmtxSymbolSize.SizeSquareAuto;
 		/// <summary> Gets or sets the symbol size.</summary>
 		/// <returns> The symbol size.</returns>
 		[Obfuscation(Exclude = true)]
@@ -197,7 +197,7 @@ namespace Fennerel.Barcodes.DataMatrix
 		
 		private void AlignToPixelDisplay(Graphics graphics)
 		{
-			int modByPixel = Math.Max((int)(this.ModuleSize * graphics.DpiX / 25.4 + 0.5), 1), marginByPixel = (int)(Margin * graphics.DpiX / 25.4 + 0.5);
+			int modByPixel = System.Math.Max((int)(this.ModuleSize * graphics.DpiX / 25.4 + 0.5), 1), marginByPixel = (int)(Margin * graphics.DpiX / 25.4 + 0.5);
 			int height = SymbolCols * modByPixel + marginByPixel * 2, width = SymbolRows * modByPixel + marginByPixel * 2; // need to calcutate it, if this is a "Fixed Size" barcode.
 			graphics.FillRectangle(this.Background, new Rectangle(0, 0, height, width));
 			for (int row = 0; row < SymbolRows; row++)
