@@ -1,3 +1,4 @@
+using Fennerel;
 using Fennerel.Forms.Drawing;
 using Fennerel.Forms.Views;
 using Fennerel.Measurement;
@@ -69,12 +70,11 @@ namespace RennoVia
         {
             try
             {
-                // Screen and print preview get the watermark. The Printer case draws nothing, so
+                // Screen and print preview get the watermark. The Print case draws nothing, so
                 // printed labels never carry it.
                 switch (e.DrawGraphics.DrawTarget)
                 {
-                    case DrawTarget.Controller:
-                    case DrawTarget.Operator:
+                    case DrawTarget.Display:
                         if (!registerValidatePass)
                         {
                             LabelWorkLayer lwl = sender as LabelWorkLayer;
@@ -103,7 +103,7 @@ namespace RennoVia
                             unregisteredElement.Display(e.DrawGraphics);
                         }
                         break;
-                    case DrawTarget.Printer:
+                    case DrawTarget.Print:
                         break;
                 }
             }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Fennerel.Model.Label;
 using Fennerel.Safety;
 using Fennerel.WorkLayers.Label;
 

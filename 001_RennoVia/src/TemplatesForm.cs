@@ -7,10 +7,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 using Fennerel;
-using Fennerel.Printing;
-using Fennerel.Drawing;
 using Fennerel.Forms;
-using Fennerel.Drawing.Printing;
 using Fennerel.WorkLayers.Label;
 
 using Fennerel.Documents;

@@ -796,42 +796,42 @@ namespace RennoVia.Properties {
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel1 {
+        internal static System.Drawing.Bitmap XRenLabel1 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel2 {
+        internal static System.Drawing.Bitmap XRenLabel2 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel2", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel3 {
+        internal static System.Drawing.Bitmap XRenLabel3 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel3", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel4 {
+        internal static System.Drawing.Bitmap XRenLabel4 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel4", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel5 {
+        internal static System.Drawing.Bitmap XRenLabel5 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel5", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap GarriBexLabel6 {
+        internal static System.Drawing.Bitmap XRenLabel6 {
             get {
                 object obj = ResourceManager.GetObject("GarriBexLabel6", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -845,7 +845,7 @@ namespace RennoVia.Properties {
             }
         }
         
-        internal static string GarriBexLabelView_Unregistered {
+        internal static string XRenLabelView_Unregistered {
             get {
                 return ResourceManager.GetString("GarriBexLabelView_Unregistered", resourceCulture);
             }
@@ -858,7 +858,7 @@ namespace RennoVia.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap GarriBexQRCode {
+        internal static System.Drawing.Bitmap XRenQRCode {
             get {
                 object obj = ResourceManager.GetObject("GarriBexQRCode", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
