@@ -28,6 +28,10 @@ namespace RennoVia
                 }
                 startupFormThread.Start();
                 labelFrame = new LabelFrame();
+                // The frame may be built before the splash is shown; wait for the splash (or for
+                // its thread to end) so that the close below always reaches it.
+                while (startupFormThread.IsAlive && (startupForm == null || !startupForm.Created))
+                    Thread.Sleep(10);
             }
             finally
             {

@@ -93,7 +93,7 @@ namespace RennoVia
             {
                 // The MemoryStream stays open because GDI+ may read from it for as long as the
                 // image lives.
-                this.pictureBoxLableIcon.Image = Image.FromStream(new MemoryStream(LabelInitialize.Register.AgentIcon));
+                this.pictureBoxLableIcon.Image = Image.FromStream(new MemoryStream(LabelInitialize.Register.AgentLogo));
             }
         }
 
