@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Reflection;
-using Fennerel.Drawing;
 using Fennerel.Forms.Drawing;
 using Fennerel.Forms.Design;
 
@@ -135,13 +134,13 @@ namespace Fennerel.Forms
                     switch (this.Locality)
                     {
                         case LocalityStyles.Top:
-                            return new Fennerel.Math.Span<float>(0, (width - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial);
+                            return new Fennerel.Math.Span<float>(0, (float)((width - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial));
                         case LocalityStyles.Bottom:
-                            return new Fennerel.Math.Span<float>(0, (width - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial);
+                            return new Fennerel.Math.Span<float>(0, (float)((width - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial));
                         case LocalityStyles.Left:
-                            return new Fennerel.Math.Span<float>(0, (height - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial);
+                            return new Fennerel.Math.Span<float>(0, (float)((height - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial));
                         case LocalityStyles.Right:
-                            return new Fennerel.Math.Span<float>(0, (height - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial);
+                            return new Fennerel.Math.Span<float>(0, (float)((height - this.BlankMargins.Right - this.BlankMargins.Left) / this.ScalingFactor - this.ZeroDial));
                     }
                 }
                 return this._ValidDialRang;
@@ -246,19 +245,19 @@ namespace Fennerel.Forms
             {
                 case LocalityStyles.Top:
                     //绘制刻度尺
-                    y0 = this.height - this.BlankMargins.Top;
-                    y1 = y0 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f;
-                    y2 = y0 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f;
-                    y3 = y2 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.5f;
+                    y0 = (float)(this.height - this.BlankMargins.Top);
+                    y1 = (float)(y0 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f);
+                    y2 = (float)(y0 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f);
+                    y3 = (float)(y2 - (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.5f);
                     this.DrawHorizontal(e, y0, y1, y2, y3);
                     break;
                 // Bottom mirrors Top: ticks hang down from the top margin. y3 equals y2, so the
                 // band starts where the major ticks end.
                 case LocalityStyles.Bottom:
                     //绘制刻度尺
-                    y0 = this.BlankMargins.Top;
-                    y1 = (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f + this.BlankMargins.Top;
-                    y2 = (this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f + this.BlankMargins.Top;
+                    y0 = (float)this.BlankMargins.Top;
+                    y1 = (float)((this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f + this.BlankMargins.Top);
+                    y2 = (float)((this.height - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f + this.BlankMargins.Top);
                     y3 = y2;
                     this.DrawHorizontal(e, y0, y1, y2, y3);
                     break;
@@ -266,17 +265,17 @@ namespace Fennerel.Forms
                 // control's width.
                 case LocalityStyles.Left:
                     //绘制刻度尺
-                    x0 = this.width - this.BlankMargins.Top;
-                    x1 = x0 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f;
-                    x2 = x0 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f;
-                    x3 = x2 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.5f;
+                    x0 = (float)(this.width - this.BlankMargins.Top);
+                    x1 = (float)(x0 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f);
+                    x2 = (float)(x0 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f);
+                    x3 = (float)(x2 - (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.5f);
                     this.DrawVertical(e, x0, x1, x2, x3);
                     break;
                 case LocalityStyles.Right:
                     //绘制刻度尺
-                    x0 = this.BlankMargins.Top;
-                    x1 = (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f + this.BlankMargins.Top;
-                    x2 = (this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f + this.BlankMargins.Top;
+                    x0 = (float)this.BlankMargins.Top;
+                    x1 = (float)((this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.2f + this.BlankMargins.Top);
+                    x2 = (float)((this.width - this.BlankMargins.Top - this.BlankMargins.Bottom) * 0.4f + this.BlankMargins.Top);
                     x3 = x2;
                     this.DrawVertical(e, x0, x1, x2, x3);
                     break;
@@ -292,7 +291,7 @@ namespace Fennerel.Forms
             float g_zeroline = this.ZeroDial;
             float rangeStart = (g_zeroline + this.ValidDialRang.Start) * this.ScalingFactor;
             float rangeLength = (this.ValidDialRang.End - this.ValidDialRang.Start) * this.ScalingFactor;
-            float bandHeight = ((float)this.height - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f;//黑色区域的高度
+            float bandHeight = (float)(((float)this.height - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f);//黑色区域的高度
             e.Graphics.FillRectangle(new SolidBrush(this.ForeColor), rangeStart, y3, rangeLength, bandHeight);
             // Forward pass from the zero line to the right margin, one major step per iteration.
             // The backward pass below covers values left of zero.
@@ -402,7 +401,7 @@ namespace Fennerel.Forms
         {
             float g_zeroline = this.ZeroDial;
             float rangeStart = (g_zeroline + this.ValidDialRang.Start) * (this.UnitDialWidth * this.ScalingFactor);
-            float bandWidth = ((float)this.width - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f; //黑色区域的长度
+            float bandWidth = (float)(((float)this.width - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f); //黑色区域的长度
             float rangeLength = (this.ValidDialRang.End - this.ValidDialRang.Start) * (this.UnitDialWidth * this.ScalingFactor); //黑色区域的高度
             e.Graphics.FillRectangle(new SolidBrush(this.ForeColor), x3, rangeStart, bandWidth, rangeLength);
             // Forward pass down the ruler until the bottom limit, which uses BlankMargins.Right.
@@ -702,8 +701,8 @@ namespace Fennerel.Forms
                         // compared with Width and Height in pixels, while p is in millimetres.
                         if (p.X > 0 && p.X < Width)
                         {
-                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(p.X, 0), new PointF(p.X, this.BlankMargins.Top));
-                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(p.X, height - this.BlankMargins.Bottom), new PointF(p.X, height));
+                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(p.X, 0), new PointF(p.X, (float)this.BlankMargins.Top));
+                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(p.X, (float)(height - this.BlankMargins.Bottom)), new PointF(p.X, height));
                         }
                     }
                 }
@@ -713,8 +712,8 @@ namespace Fennerel.Forms
                     {
                         if (p.X > 0 && p.X < Width)
                         {
-                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(p.X, 0), new PointF(p.X, this.BlankMargins.Top));
-                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(p.X, height - this.BlankMargins.Bottom), new PointF(p.X, height));
+                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(p.X, 0), new PointF(p.X, (float)this.BlankMargins.Top));
+                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(p.X, (float)(height - this.BlankMargins.Bottom)), new PointF(p.X, height));
                         }
                     }
                 }
@@ -727,8 +726,8 @@ namespace Fennerel.Forms
                     {
                         if (p.Y > 0 && p.Y < Height)
                         {
-                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(0, p.Y), new PointF(this.BlankMargins.Top, p.Y));
-                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(width - this.BlankMargins.Bottom, p.Y), new PointF(width, p.Y));
+                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF(0, p.Y), new PointF((float)this.BlankMargins.Top, p.Y));
+                            g.DrawLine(new Pen(this.BackColor, 0.1f), new PointF((float)(width - this.BlankMargins.Bottom), p.Y), new PointF(width, p.Y));
                         }
                     }
                 }
@@ -738,8 +737,8 @@ namespace Fennerel.Forms
                     {
                         if (p.Y > 0 && p.Y < Height)
                         {
-                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(0, p.Y), new PointF(this.BlankMargins.Top, p.Y));
-                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(width - this.BlankMargins.Bottom, p.Y), new PointF(width, p.Y));
+                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF(0, p.Y), new PointF((float)this.BlankMargins.Top, p.Y));
+                            g.DrawLine(new Pen(this.ShowDialLineColor, 0.1f), new PointF((float)(width - this.BlankMargins.Bottom), p.Y), new PointF(width, p.Y));
                         }
                     }
                 }

@@ -705,7 +705,7 @@ namespace Fennerel.Forms
 
 				// Only the x distance to the left edge at 10% of the width is checked; the y
 				// position of the click is not.
-				if (Math.Abs(e.X - iWidthLeft) <= 10)
+				if (System.Math.Abs(e.X - iWidthLeft) <= 10)
 				{
 					// Clicking toggles the line: an assigned line is cleared, and an empty one is
 					// filled from CurSideLine. When CurSideLine is null, clicking an empty line
@@ -728,7 +728,7 @@ namespace Fennerel.Forms
 				// 获得右边的精确边界
 				double iWidthRight = 0.9f * Width;
 
-				if (Math.Abs(e.X - iWidthRight) <= 10)
+				if (System.Math.Abs(e.X - iWidthRight) <= 10)
 				{
 					if (RightSide != null)
 					{
@@ -747,7 +747,7 @@ namespace Fennerel.Forms
 				//获得上边的精确边界
 				double iHeightTop = 0.1f * Height;
 
-				if (Math.Abs(e.Y - iHeightTop) <= 10)
+				if (System.Math.Abs(e.Y - iHeightTop) <= 10)
 				{
 					if (TopSide != null)
 					{
@@ -765,7 +765,7 @@ namespace Fennerel.Forms
 				// 获得下边的精确边界
 				double iHeightBottom = 0.9f * Height;
 
-				if (Math.Abs(e.Y - iHeightBottom) <= 10)
+				if (System.Math.Abs(e.Y - iHeightBottom) <= 10)
 				{
 					if (BottomSide != null)
 					{
@@ -784,7 +784,7 @@ namespace Fennerel.Forms
 				//获得边界
 				double iHeightMiddle = 0.5f * Width;
 
-				if (Math.Abs(e.X - iHeightMiddle) <= 10)
+				if (System.Math.Abs(e.X - iHeightMiddle) <= 10)
 				{
 					if (TopToBottomLine != null)
 					{
@@ -803,7 +803,7 @@ namespace Fennerel.Forms
 				// 获得中间横线的边界
 				double iHeightMiddle = 0.5f * Height;
 
-				if (Math.Abs(e.Y - iHeightMiddle) <= 10)
+				if (System.Math.Abs(e.Y - iHeightMiddle) <= 10)
 				{
 					if (LeftToRightLine != null)
 					{
@@ -823,7 +823,7 @@ namespace Fennerel.Forms
 			{
 				// This matches clicks where x and y differ by at most 10 pixels, that is, points
 				// near the line y = x measured from the control's origin.
-				if (Math.Abs(e.X - e.Y) <= 10)
+				if (System.Math.Abs(e.X - e.Y) <= 10)
 				{
 					if (LeftTopToRightBottomLine != null)
 					{
@@ -838,7 +838,7 @@ namespace Fennerel.Forms
 			if (RightTopToLeftBottomLineValid)
 			{
 				//右上左下斜线
-				if (Math.Abs(e.X + e.Y - Width) <= 10)
+				if (System.Math.Abs(e.X + e.Y - Width) <= 10)
 				{
 					if (RightTopToLeftBottomLine != null)
 					{

@@ -139,7 +139,7 @@ namespace Fennerel.Forms.Drawing
         /// or left still gives a proper rectangle, then clips to the client area before the
         /// screen-space XOR draw.
         /// </summary>
-        public void DrawReversibleFrame(Rectangle rect, System.Drawing.Color color, FrameStyle style) {
+        public void DrawReversibleFrame(System.Drawing.Rectangle rect, System.Drawing.Color color, FrameStyle style) {
             if (GraphicsControl != null) {
                 if (rect.Width < 0) {
                     rect.X += rect.Width;
@@ -187,7 +187,7 @@ namespace Fennerel.Forms.Drawing
             PointF[] pa2 = new PointF[] { new PointF(rect.Width, rect.Height) };
             Graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa1);
             Graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, pa2);
-            Rectangle rc = new Rectangle((int)pa1[0].X, (int)pa1[0].Y, (int)pa2[0].X, (int)pa2[0].Y);
+            System.Drawing.Rectangle rc = new System.Drawing.Rectangle((int)pa1[0].X, (int)pa1[0].Y, (int)pa2[0].X, (int)pa2[0].Y);
             DrawReversibleFrame(rc, color, style);
         }
 

@@ -28,6 +28,14 @@ namespace Fennerel.Forms.Drawing
         }
 
         /// <summary>
+        /// Only names the changed area; nothing is asked to redraw, clear or save.
+        /// </summary>
+        public RegionRefreshEventArgs(object former, RectangleF rectangle)
+            : base(former) {
+            _Rectangle = rectangle;
+        }
+
+        /// <summary>
         /// This form carries no rectangle; a true invalid flag also sets Redraw.
         /// </summary>
         public RegionRefreshEventArgs(object former, bool b_invalid)
