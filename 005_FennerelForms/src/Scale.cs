@@ -227,7 +227,7 @@ namespace Fennerel.Forms
             // Converts the control size, the clip origin and the clip size from device pixels to
             // millimetres. The third point holds a size, not a position. With no world transform
             // it is only scaled, so it can be read as a width and height.
-            e.Graphics.TransformPoints(System.Drawing.Drawing2D.CoordinateSpace.World,
+            GraphicsTransform.TransformPoints(e.Graphics, System.Drawing.Drawing2D.CoordinateSpace.World,
                 System.Drawing.Drawing2D.CoordinateSpace.Device, ps);
 
             // width and height are cached in millimetres for the Draw methods, ValidDialRang and

@@ -185,8 +185,8 @@ namespace Fennerel.Forms.Drawing
         public void DrawReversibleFrame(RectangleF rect, System.Drawing.Color color, FrameStyle style) {
             PointF[] pa1 = new PointF[] { rect.Location };
             PointF[] pa2 = new PointF[] { new PointF(rect.Width, rect.Height) };
-            Graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa1);
-            Graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.Page, pa2);
+            GraphicsTransform.TransformPoints(Graphics, CoordinateSpace.Device, CoordinateSpace.World, pa1);
+            GraphicsTransform.TransformPoints(Graphics, CoordinateSpace.Device, CoordinateSpace.Page, pa2);
             System.Drawing.Rectangle rc = new System.Drawing.Rectangle((int)pa1[0].X, (int)pa1[0].Y, (int)pa2[0].X, (int)pa2[0].Y);
             DrawReversibleFrame(rc, color, style);
         }
@@ -197,7 +197,7 @@ namespace Fennerel.Forms.Drawing
         /// </summary>
         public void DrawReversibleLine(PointF start, PointF end, System.Drawing.Color color) {
             PointF[] pa = new PointF[] { start,end };
-            Graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            GraphicsTransform.TransformPoints(Graphics, CoordinateSpace.Device, CoordinateSpace.World, pa);
             start = pa[0];
             end = pa[1];
             DrawReversibleLine(new Point((int)start.X, (int)start.Y), new Point((int)end.X, (int)end.Y), color);

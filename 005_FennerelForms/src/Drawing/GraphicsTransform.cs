@@ -8,6 +8,47 @@ namespace Fennerel.Forms.Drawing
     /// 注意:只能进行当前坐标转换
     /// </summary>
     public class GraphicsTransform {
+        #region   坐标空间转换
+        /// <summary>
+        /// Does what Graphics.TransformPoints does, which libgdiplus (System.Drawing under Mono)
+        /// leaves unimplemented: world points go through Graphics.Transform to page units, and page
+        /// units through PageUnit and PageScale to device pixels (Display counts as pixels, as on
+        /// a screen).
+        /// </summary>
+        public static void TransformPoints(Graphics graphics, CoordinateSpace destSpace, CoordinateSpace srcSpace, PointF[] points) {
+            using (Matrix src = ToDevice(graphics, srcSpace))
+            using (Matrix dest = ToDevice(graphics, destSpace)) {
+                dest.Invert();
+                src.Multiply(dest, MatrixOrder.Append);
+                src.TransformPoints(points);
+            }
+        }
+
+        private static Matrix ToDevice(Graphics graphics, CoordinateSpace space) {
+            Matrix matrix = space == CoordinateSpace.World ? graphics.Transform : new Matrix();
+            if (space != CoordinateSpace.Device) {
+                matrix.Scale(PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale,
+                             PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale, MatrixOrder.Append);
+            }
+            return matrix;
+        }
+
+        private static float PageToPixel(GraphicsUnit unit, float dpi) {
+            switch (unit) {
+                case GraphicsUnit.Point:
+                    return dpi / 72f;
+                case GraphicsUnit.Inch:
+                    return dpi;
+                case GraphicsUnit.Document:
+                    return dpi / 300f;
+                case GraphicsUnit.Millimeter:
+                    return dpi / 25.4f;
+                default:
+                    return 1f;
+            }
+        }
+        #endregion
+
         #region   世界坐标到转备坐标
         /// <summary>
         /// 将逻辑坐标转化为绝对坐标
@@ -19,7 +60,7 @@ namespace Fennerel.Forms.Drawing
             // The 0.5 added to each coordinate lets a later truncation to int round to the nearest
             // pixel.
             PointF[] pa = new PointF[] { point };
-            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            TransformPoints(graphics, CoordinateSpace.Device, CoordinateSpace.World, pa);
             point = new PointF(pa[0].X + 0.5f, pa[0].Y + 0.5f);
         }
 
@@ -33,7 +74,7 @@ namespace Fennerel.Forms.Drawing
             // Only the X difference is used, so the result is horizontal and includes the world
             // scale but no translation.
             PointF[] points = new PointF[] { new PointF(0, 0), new PointF(width, width) };
-            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, points);
+            TransformPoints(graphics, CoordinateSpace.Device, CoordinateSpace.World, points);
             width = points[1].X - points[0].X + 0.5f;
         }
 
@@ -46,7 +87,7 @@ namespace Fennerel.Forms.Drawing
             // Subtracting the transformed origin removes translation, so only scale and rotation
             // affect the size.
             PointF[] pa = new PointF[] { new PointF(0, 0), size.ToPointF() };
-            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            TransformPoints(graphics, CoordinateSpace.Device, CoordinateSpace.World, pa);
             size = new SizeF(pa[1].X - pa[0].X + 0.5f, pa[1].Y - pa[0].Y + 0.5f);
         }
         
@@ -60,7 +101,7 @@ namespace Fennerel.Forms.Drawing
             // transformed origin, e.g. with translate 10,0 and scale 2, a rectangle at 1,1 of size
             // 3,4 gives about 12.5,2.5 and size 6.5,8.5.
             PointF[] pa = new PointF[] { new PointF(0, 0), rect.Location, new PointF(rect.Width, rect.Height) };
-            graphics.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pa);
+            TransformPoints(graphics, CoordinateSpace.Device, CoordinateSpace.World, pa);
             rect = new RectangleF(new PointF(pa[1].X + 0.5f, pa[1].Y + 0.5f), new SizeF(pa[2].X - pa[0].X + 0.5f, pa[2].Y - pa[0].Y + 0.5f));
         }
         #endregion
@@ -75,7 +116,7 @@ namespace Fennerel.Forms.Drawing
         public static void DeviceToWorld(Graphics graphics, ref PointF point) {
             PointF[] pa = new PointF[] { point };
             // The reverse conversion adds no 0.5 because world results stay fractional.
-            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            TransformPoints(graphics, CoordinateSpace.World, CoordinateSpace.Device, pa);
             point = pa[0];
         }
 
@@ -86,7 +127,7 @@ namespace Fennerel.Forms.Drawing
         /// <param name="size"></param>
         public static void DeviceToWorld(Graphics graphics, ref SizeF size) {
             PointF[] pa = new PointF[] { new PointF(0, 0), size.ToPointF() };
-            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            TransformPoints(graphics, CoordinateSpace.World, CoordinateSpace.Device, pa);
             size = new SizeF(pa[1].X - pa[0].X, pa[1].Y - pa[0].Y);
         }
 
@@ -98,7 +139,7 @@ namespace Fennerel.Forms.Drawing
         /// <param name="width"></param>
         public static void DeviceToWorld(Graphics graphics, ref float width) {
             PointF[] points = new PointF[] { new PointF(0, 0), new PointF(width, width) };
-            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, points);
+            TransformPoints(graphics, CoordinateSpace.World, CoordinateSpace.Device, points);
             width = points[1].X - points[0].X;
         }
 
@@ -111,7 +152,7 @@ namespace Fennerel.Forms.Drawing
             // Mirrors the forward rectangle conversion without rounding, so converting one way and
             // back shifts the result by the 0.5 offsets.
             PointF[] pa = new PointF[] { new PointF(0, 0), rect.Location, new PointF(rect.Width, rect.Height) };
-            graphics.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pa);
+            TransformPoints(graphics, CoordinateSpace.World, CoordinateSpace.Device, pa);
             rect = new RectangleF(pa[1], new SizeF(pa[2].X - pa[0].X, pa[2].Y - pa[0].Y));
         }
         #endregion

@@ -257,7 +257,7 @@ namespace Fennerel.Forms.Views
 
         #endregion
 
-        protected override void OnKeyDown(KeyEventArgs e)
+        protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
         {
             // Keys reach the canvas only when editing is allowed and a canvas is set; otherwise
             // only the base handler runs.
@@ -266,7 +266,7 @@ namespace Fennerel.Forms.Views
                 Graphics g = this.CreateGraphics();
                 // An empty clip is given because this graphics object is used only to carry the
                 // view transform for the canvas, not to paint.
-                Fennerel.Forms.KeyEventArgs eva = new Fennerel.Forms.KeyEventArgs(e.KeyData, new DrawGraphics(g, new RectangleF(), this), null);
+                Fennerel.Forms.Views.KeyEventArgs eva = new Fennerel.Forms.Views.KeyEventArgs(e.KeyData, new DrawGraphics(g, new RectangleF(), this), null);
                 this.ReadjustGraphics(eva.DrawGraphics);
                 this.CurrentCanvas.HandKeyDown(eva);
                 // A canvas that sets no cursor resets it to the default, so a cursor from an
@@ -284,12 +284,12 @@ namespace Fennerel.Forms.Views
             base.OnKeyDown(e);
         }
 
-        protected override void OnKeyPress(KeyPressEventArgs e)
+        protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.KeyPressEventArgs eva = new Fennerel.Forms.KeyPressEventArgs(e.KeyChar, new DrawGraphics(g, new RectangleF(), this), null);
+                Fennerel.Forms.Views.KeyPressEventArgs eva = new Fennerel.Forms.Views.KeyPressEventArgs(e.KeyChar, new DrawGraphics(g, new RectangleF(), this), null);
                 this.ReadjustGraphics(eva.DrawGraphics);
                 this.CurrentCanvas.HandKeyPress(eva);
                 if (eva.Cursor != null)
@@ -305,12 +305,12 @@ namespace Fennerel.Forms.Views
             base.OnKeyPress(e);
         }
 
-        protected override void OnKeyUp(KeyEventArgs e)
+        protected override void OnKeyUp(System.Windows.Forms.KeyEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.KeyEventArgs eva = new Fennerel.Forms.KeyEventArgs(e.KeyData, new DrawGraphics(g, new RectangleF(), this), null);
+                Fennerel.Forms.Views.KeyEventArgs eva = new Fennerel.Forms.Views.KeyEventArgs(e.KeyData, new DrawGraphics(g, new RectangleF(), this), null);
                 this.ReadjustGraphics(eva.DrawGraphics);
                 this.CurrentCanvas.HandKeyUp(eva);
                 if (eva.Cursor != null)
@@ -326,7 +326,7 @@ namespace Fennerel.Forms.Views
             base.OnKeyUp(e);
         }
         private Point pointMouseDown;
-        protected override void OnMouseDown(MouseEventArgs e)
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
@@ -334,7 +334,7 @@ namespace Fennerel.Forms.Views
                 // same spot.
                 pointMouseDown = e.Location;
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.MouseEventArgs eva = new Fennerel.Forms.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
+                Fennerel.Forms.Views.MouseEventArgs eva = new Fennerel.Forms.Views.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandMouseDown(eva);
                 if (eva.Cursor != null)
                 {
@@ -349,7 +349,7 @@ namespace Fennerel.Forms.Views
             base.OnMouseDown(e);
         }
 
-        protected override void OnMouseMove(MouseEventArgs e)
+        protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
@@ -358,7 +358,7 @@ namespace Fennerel.Forms.Views
                 if (this.pointMouseDown != e.Location)
                 {
                     Graphics g = this.CreateGraphics();
-                    Fennerel.Forms.MouseEventArgs eva = new Fennerel.Forms.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
+                    Fennerel.Forms.Views.MouseEventArgs eva = new Fennerel.Forms.Views.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
                     this.CurrentCanvas.HandMouseMove(eva);
                     if (eva.Cursor != null)
                     {
@@ -374,12 +374,12 @@ namespace Fennerel.Forms.Views
             base.OnMouseMove(e);
         }
 
-        protected override void OnMouseUp(MouseEventArgs e)
+        protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.MouseEventArgs eva = new Fennerel.Forms.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
+                Fennerel.Forms.Views.MouseEventArgs eva = new Fennerel.Forms.Views.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandMouseUp(eva);
                 if (eva.Cursor != null)
                 {
@@ -408,12 +408,12 @@ namespace Fennerel.Forms.Views
             }
         }
 
-        protected override void OnMouseClick(MouseEventArgs e)
+        protected override void OnMouseClick(System.Windows.Forms.MouseEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
                 Graphics g = this.CreateGraphics();
-                Forms.MouseEventArgs eva = new Forms.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
+                Forms.Views.MouseEventArgs eva = new Forms.Views.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandMouseClick(eva);
                 if (eva.Cursor != null)
                 {
@@ -439,12 +439,12 @@ namespace Fennerel.Forms.Views
             return graphics;
         }
 
-        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        protected override void OnMouseDoubleClick(System.Windows.Forms.MouseEventArgs e)
         {
             if (this.CanEditFlag && this.CurrentCanvas != null)
             {
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.MouseEventArgs eva = new Fennerel.Forms.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
+                Fennerel.Forms.Views.MouseEventArgs eva = new Fennerel.Forms.Views.MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta, this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandMouseDoubleClick(eva);
                 if (eva.Cursor != null)
                 {
@@ -510,7 +510,7 @@ namespace Fennerel.Forms.Views
                 // before the canvas hit-tests them.
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.DragMouseEventArgs eva = new Fennerel.Forms.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
+                Fennerel.Forms.Views.DragMouseEventArgs eva = new Fennerel.Forms.Views.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
                     this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandDragDrop(eva);
                 if (eva.Cursor != null)
@@ -543,7 +543,7 @@ namespace Fennerel.Forms.Views
                     // no such format is present, so info stays null.
                     info = (OperateInfo)obj2.GetData(typeof(OperateInfo));
                 }
-                Fennerel.Forms.DragMouseEventArgs eva = new Fennerel.Forms.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
+                Fennerel.Forms.Views.DragMouseEventArgs eva = new Fennerel.Forms.Views.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
                     this.PrepareDocumentMouse(g), info);
                 this.CurrentCanvas.HandDragEnter(eva);
                 if (eva.Cursor != null)
@@ -575,7 +575,7 @@ namespace Fennerel.Forms.Views
             {
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
                 Graphics g = this.CreateGraphics();
-                Fennerel.Forms.DragMouseEventArgs eva = new Fennerel.Forms.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
+                Fennerel.Forms.Views.DragMouseEventArgs eva = new Fennerel.Forms.Views.DragMouseEventArgs(e.Data, e.KeyState, clientPoint.X, clientPoint.Y, e.AllowedEffect, e.Effect,
                     this.PrepareDocumentMouse(g), null);
                 this.CurrentCanvas.HandDragOver(eva);
                 if (eva.Cursor != null)
@@ -666,9 +666,9 @@ namespace Fennerel.Forms.Views
                 printer.MinimumPage = 1;
                 // Each page value is kept at 1 or more, so a canvas that reports 0 pages still
                 // gives a valid print range.
-                printer.FromPage = Math.Max(this.CurrentCanvas.FromPage, 1);
-                printer.MaximumPage = Math.Max(this.CurrentCanvas.Pages, 1);
-                printer.ToPage = Math.Max(this.CurrentCanvas.ToPage, 1);
+                printer.FromPage = System.Math.Max(this.CurrentCanvas.FromPage, 1);
+                printer.MaximumPage = System.Math.Max(this.CurrentCanvas.Pages, 1);
+                printer.ToPage = System.Math.Max(this.CurrentCanvas.ToPage, 1);
                 // The canvas's printer is chosen only if it is installed; otherwise the printer
                 // already set stays.
                 if (ExistPrinter(this.CurrentCanvas.PaperSize.PrinterName))
@@ -807,7 +807,7 @@ namespace Fennerel.Forms.Views
         /// </summary>
         protected override bool ProcessTabKey(bool forward)
         {
-            this.OnKeyDown(new KeyEventArgs(Keys.Tab));
+            this.OnKeyDown(new System.Windows.Forms.KeyEventArgs(Keys.Tab));
             return true;
         }
         #endregion
@@ -909,7 +909,7 @@ namespace Fennerel.Forms.Views
             // One scale is used for both axes so proportions stay. A usable area of 800 by 600 for
             // 1600 by 800 pixels gives min(0.5, 0.75) = 0.5. A zero width or height gives an
             // infinite float scale.
-            float scale = Math.Min((ClientSize.Width - Padding.Left - Padding.Right) / size.Width, (ClientSize.Height - Padding.Top - Padding.Bottom) / size.Height);
+            float scale = System.Math.Min((ClientSize.Width - Padding.Left - Padding.Right) / size.Width, (ClientSize.Height - Padding.Top - Padding.Bottom) / size.Height);
             ZoomScale = new SizeF(scale, scale);
         }
 
