@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Fennerel.Forms;
 using System.Drawing.Drawing2D;
 using Fennerel.Comment;
-using Fennerel.Exceptions;
 
 namespace Fennerel.Forms
 {

@@ -164,7 +164,7 @@ namespace Fennerel.Forms
             {
                 // Null goes straight to the base setter; any other template must pass this type
                 // check or an InvalidCastException is thrown.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewComboEditBoxCell)))
+                if (value != null && !typeof(DataGridViewComboEditBoxCell).IsAssignableFrom(value.GetType()))
                     throw new InvalidCastException("is not DataGridViewComboxExCell");
                 base.CellTemplate = value;
             }

@@ -62,7 +62,7 @@ namespace Fennerel.Forms
                 comboBox.Items.RemoveAt(i);
             }
 
-            foreach (var item in Items)
+            foreach (var item in ((DataGridViewComboEditBoxColumn)OwningColumn).Items)
             {
                 // Case-sensitive substring match; empty text keeps every item.
                 if (item.ToString().Contains(comboBox.Text) || string.IsNullOrEmpty(comboBox.Text))
@@ -80,7 +80,7 @@ namespace Fennerel.Forms
         }
     }
 
-    public class DataGridViewStepComboBoxColumn : DataGridViewComboBoxColumn
+    public class DataGridViewStepComboBoxColumn : DataGridViewComboEditBoxColumn
     {
         public DataGridViewStepComboBoxColumn()
         {
