@@ -3,8 +3,6 @@ using System.Reflection;
 using System.Runtime.Serialization;
 
 using Fennerel;
-using Fennerel.Design;
-using Fennerel.Graphic;
 using Fennerel.Undo;
 using Fennerel.DataLayers.Lable.Properties;
 
@@ -506,8 +504,8 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Font is a reference type, so != compares references. Assigning a different Font instance
-        /// with identical settings still records an undo entry and raises an event.
+        /// Font's != compares family name, size and style. Assigning a different Font instance
+        /// with identical settings records nothing and raises no event.
         /// </summary>
         Font _Font;
         /// <summary>

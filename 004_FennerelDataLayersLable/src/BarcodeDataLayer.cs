@@ -363,8 +363,8 @@ namespace Fennerel.DataLayers.Lable
 			get { return _Font; }
 			set
 			{
-				// Font is compared by reference through the != operator, so assigning an equal but
-				// distinct Font instance still records an undo step.
+				// Font is compared by value through the != operator, so assigning an equal but
+				// distinct Font instance records no undo step.
 				if (_Font != value)
 				{
 					UnitUndo unit = new UnitUndo(UndoKind.Property, UndoKind.Property, _Font, -1, Properties.Resources.BarcodeDataLayer_Font);
@@ -382,8 +382,7 @@ namespace Fennerel.DataLayers.Lable
 			if (value is Font)
 			{
 				Font old_lgValue = _Font;
-				// Compared with the Font != operator, which compares by value for
-				// System.Drawing.Font, so the outcome depends on which Font type this is.
+				// Compared with the Font != operator, which compares by value.
 				if (_Font != (Font)value)
 				{
 					PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Font", _Font, value);

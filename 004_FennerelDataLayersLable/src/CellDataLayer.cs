@@ -1,12 +1,8 @@
 using System;
 using System.Reflection;
 using System.Drawing;
-using Fennerel.Graphics;
 using Fennerel.Undo;
-using Fennerel.DataLayers.Lable.DataSources;
-using Fennerel.DataLayers.Lable.DataSource;
 using Fennerel.DataLayers.Lable.Properties;
-using Fennerel.Lables;
 using System.Runtime.Serialization;
 namespace Fennerel.DataLayers.Lable
 {
@@ -222,9 +218,7 @@ namespace Fennerel.DataLayers.Lable
             get { return this._FontColor; }
             set
             {
-                // Color equality also compares how the colour was made, not just its ARGB value. A
-                // named colour and the same ARGB built from numbers count as different, so
-                // switching between them records an undo step.
+                // Color equality compares the four ARGB channels.
                 if (_FontColor != value)
                 {
                     UnitUndo unitUndo = new UnitUndo(UndoKind.UndoPropertyChanged, UndoKind.RedoPropertyChanged, _FontColor, -1, Resources.CellDataLayer_FontColor);
@@ -303,8 +297,8 @@ namespace Fennerel.DataLayers.Lable
             get { return this._Font; }
             set
             {
-                // Font does not overload the equality operators, so this compares references. A
-                // separate Font with identical settings still counts as a change and is recorded.
+                // Font's equality operators compare values. A separate Font with identical
+                // settings counts as no change.
                 if (_Font != value)
                 {
                     UnitUndo unitUndo = new UnitUndo(UndoKind.UndoPropertyChanged, UndoKind.RedoPropertyChanged, _Font, -1, Resources.CellDataLayer_Font);
@@ -326,7 +320,7 @@ namespace Fennerel.DataLayers.Lable
             {
                 Font back = this._Font;
 
-                // Same reference comparison as in the setter; a null argument fails the type test
+                // Same comparison as in the setter; a null argument fails the type test
                 // above and is rejected, so undo can never restore a null font.
                 if (_Font != (Font)value)
                 {

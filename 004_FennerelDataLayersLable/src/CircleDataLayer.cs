@@ -1,11 +1,5 @@
 using System;
 using Fennerel;
-using Fennerel.Design;
-using Fennerel.Design.Svg;
-using Fennerel.Filters;
-using Fennerel.Serializers;
-using Fennerel.Serializers.Binary;
-using Fennerel.Serializers.Xml;
 using Fennerel.Undo;
 using System.Runtime.Serialization;
 

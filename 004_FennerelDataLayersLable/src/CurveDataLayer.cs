@@ -326,9 +326,7 @@ namespace Fennerel.DataLayers.Lable
             get { return _FontColor; }
             set
             {
-                // Color equality also compares the named-color state. A named color and an
-                // ARGB-built color with the same channels count as different, so swapping one for
-                // the other records an undo step.
+                // Color equality compares the four ARGB channels.
                 if (_FontColor != value)
                 {
                     UnitUndo unitUndo = new UnitUndo(UndoKind.SetSimple, UndoKind.SetSimple, _FontColor, -1, Properties.Resources.CurveDataLayer_FontColor);

@@ -646,7 +646,7 @@ namespace Fennerel.DataLayers.Lable
 		{
 			if(o is Vector)
 			{
-				Vector v = (Fennerel.Vector)o;
+				Vector v = (Vector)o;
 				if((this._Side0 != v))
 				{
 					Vector vec = this._Side0;
@@ -690,7 +690,7 @@ namespace Fennerel.DataLayers.Lable
 		{
 			if(o is Vector)
 			{
-				Vector v = (Fennerel.Vector)o;
+				Vector v = (Vector)o;
 				if((this._Side1 != v))
 				{
 					Vector vec = this._Side1;

@@ -1,11 +1,7 @@
 namespace Fennerel.DataLayers.Lable
 {
 	using System;
-	using System.Drawing;
 	using System.Reflection;
-	using Fennerel.Exceptions;
-	using Fennerel.Graphics;
-	using Fennerel.Lables;
 	using System.Runtime.Serialization;
 	using System.Security.Permissions;
 	using System.Security;
@@ -397,10 +393,7 @@ namespace Fennerel.DataLayers.Lable
 			get{return this._FontColor;}
 			set
 			{
-				// Color equality compares more than ARGB; a named colour and an unnamed one with
-				// the same channels count as different. For example, Color.Red and
-				// Color.FromArgb(255, 0, 0) are not equal, so switching between them records a
-				// step.
+				// Color equality compares the four ARGB channels.
 				if(this._FontColor != value)
 				{
 					UnitUndo tempUnitUndo
@@ -495,9 +488,8 @@ namespace Fennerel.DataLayers.Lable
 			get{return this._Font;}
 			set
 			{
-				// Font is a reference type without an overloaded !=, so this compares identity. A
-				// new Font with the same face and size still counts as a change and records a
-				// step.
+				// Font is a reference type whose != compares values. A new Font with the same
+				// face, size and style counts as no change.
 				if(this._Font != value)
 				{
 					UnitUndo tempUnitUndo

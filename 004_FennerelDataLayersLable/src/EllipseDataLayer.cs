@@ -275,9 +275,7 @@ namespace Fennerel.DataLayers.Lable
             get { return _FontColor; }
             set
             {
-                // Color equality compares the ARGB value and also how the colour was created. A
-                // named colour and an ARGB colour with the same channels therefore count as
-                // different, and assigning one over the other records a step.
+                // Color equality compares the four ARGB channels.
                 if (_FontColor != value)
                 {
                     UnitUndo unit = new Fennerel.Undo.UnitUndo(UndoKind.SetProperyKind, UndoKind.SetProperyKind, _FontColor, -1, Fennerel.DataLayers.Lable.Properties.Resources.EllipseDataLayer_FontColor);
@@ -354,8 +352,8 @@ namespace Fennerel.DataLayers.Lable
             get { return _Font; }
             set
             {
-                // Font does not overload ==, so this compares references. A distinct Font instance
-                // with identical settings still counts as a change and records an undo step.
+                // Font's == compares values. A distinct Font instance with identical settings
+                // counts as no change and records no undo step.
                 if (_Font != value)
                 {
                     UnitUndo unit = new Fennerel.Undo.UnitUndo(UndoKind.SetProperyKind, UndoKind.SetProperyKind, _Font, -1, Fennerel.DataLayers.Lable.Properties.Resources.EllipseDataLayer_Font);
@@ -407,7 +405,7 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Colour replay helper. The same named/ARGB equality rule as FontColor applies here.
+        /// Colour replay helper. Colours compare by their four ARGB channels, as for FontColor.
         /// </summary>
         object set_StrokeColor(object value)
         {

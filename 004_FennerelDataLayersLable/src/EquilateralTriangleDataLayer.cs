@@ -2,7 +2,6 @@ namespace Fennerel.DataLayers.Lable {
 	using System;
 	using System.Reflection;
 	using System.Runtime.Serialization;
-	using System.Drawing;
 	using Fennerel;
 	using Fennerel.Undo;
 
@@ -222,8 +221,7 @@ namespace Fennerel.DataLayers.Lable {
 		public Color FontColor {
 			get { return _FontColor; }
 			set {
-				// Color equality also compares how the colour was created. A named colour and the
-				// same ARGB value built with FromArgb are unequal, so they record an undo step.
+				// Color equality compares the four ARGB channels.
 				if (_FontColor != value) {
 					UnitUndo unit = new UnitUndo(UndoKind.CanRedo, UndoKind.CanRedo, _FontColor, -1, Properties.Resources.EquilateralTriangleDataLayer_FontColor);
 					unit.SetValue = set_FontColor;
@@ -282,8 +280,8 @@ namespace Fennerel.DataLayers.Lable {
 		public Font Font {
 			get { return _Font; }
 			set {
-				// Font does not overload the == and != operators, so this compares references.
-				// Assigning a new Font with identical settings still records an undo step.
+				// Font's == and != operators compare values. Assigning a new Font with
+				// identical settings records no undo step.
 				if (_Font != value) {
 					UnitUndo unit = new UnitUndo(UndoKind.CanRedo, UndoKind.CanRedo, _Font, -1, Properties.Resources.EquilateralTriangleDataLayer_Font);
 					unit.SetValue = set_Font;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.Serialization;
 using Fennerel.Undo;
-using Fennerel.Geom;
-using Fennerel.Io;
 namespace Fennerel.DataLayers.Lable
 {
 	/// <summary>
@@ -338,9 +336,7 @@ namespace Fennerel.DataLayers.Lable
 			}
 			set
 			{
-				// Color equality compares the ARGB value and also how the colour was created. A
-				// named colour and an ARGB colour with the same components therefore count as
-				// different and record an undo entry.
+				// Color equality compares the four ARGB channels.
 				if( _FontColor != value )
 				{
 					UnitUndo undo = new UnitUndo( UndoKind.Property , UndoKind.Property , _FontColor , -1 , Properties.Resources.IsocelesTriangleDataLayer_FontColor );
@@ -422,9 +418,8 @@ namespace Fennerel.DataLayers.Lable
 			}
 			set
 			{
-				// Font is a class and does not overload !=, so this compares references. Assigning
-				// a different Font instance with identical settings still counts as a change and
-				// records undo.
+				// Font is a class whose != compares values. Assigning a different Font instance
+				// with identical settings counts as no change.
 				if( _Font != value )
 				{
 					UnitUndo undo = new UnitUndo( UndoKind.Property , UndoKind.Property , _Font , -1 , Properties.Resources.IsocelesTriangleDataLayer_Font );

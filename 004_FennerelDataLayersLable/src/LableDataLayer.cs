@@ -2,9 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Fennerel;
-using Fennerel.Messaging;
 using Fennerel.Undo;
-using Fennerel.Data;
 
 namespace Fennerel.DataLayers.Lable{
     /// <summary>
@@ -311,12 +309,9 @@ namespace Fennerel.DataLayers.Lable{
 				}
 			}
 		}
-		/// <summary>
-		/// Returns the previous value boxed as float, not int.
-		/// </summary>
 		private object set_LableShap(object o){
 			if(o is int){
-				float temp = _LableShap;
+				int temp = _LableShap;
 				if(_LableShap != (int)o){
 					Fennerel.PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("LableShap",_LableShap, o);
 					_LableShap = (int)o; 

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Fennerel;
 using Fennerel.Undo;
-using Fennerel.Graphics;
-using Fennerel.Graphics.Dom;
 using Fennerel.DataLayers.Lable.Properties;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -456,11 +454,11 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// 文本的颜色
         /// </summary>
-        private System.Drawing.Color _FontColor;
+        private Color _FontColor;
         /// <summary>
         /// 获取或者文本的颜色
         /// </summary>
-        public System.Drawing.Color FontColor
+        public Color FontColor
         {
             get
             {
@@ -468,9 +466,7 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // Color equality compares the stored fields, including whether the colour is
-                // named, not only ARGB. So a named colour and the same ARGB given as a plain value
-                // count as different and each records an undo entry.
+                // Color equality compares the four ARGB channels.
                 if (this._FontColor != value)
                 {
                     //Undo redo 信息
@@ -488,16 +484,16 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_FontColor(object value)
         {
-            if (value is System.Drawing.Color)
+            if (value is Color)
             {
-                System.Drawing.Color old = this._FontColor;
+                Color old = this._FontColor;
 
-                System.Drawing.Color setValue = (System.Drawing.Color)value;
+                Color setValue = (Color)value;
                 if (this._FontColor != setValue)
                 {
                     //属性变化事件
                     PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("FontColor", this._FontColor, value);
-                    this._FontColor = (System.Drawing.Color)value;
+                    this._FontColor = (Color)value;
                     this.OnPropertyReplaced(e);
                 }
 
@@ -561,11 +557,11 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// 字体
         /// </summary>
-        private System.Drawing.Font _Font;
+        private Font _Font;
         /// <summary>
         /// 获取或者设置字体
         /// </summary>
-        public System.Drawing.Font Font
+        public Font Font
         {
             get
             {
@@ -573,8 +569,8 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // Font does not overload !=, so this is a reference comparison. A new Font equal
-                // in every attribute to the current one still raises the event and records undo.
+                // Font's != compares family name, size and style, so a new Font equal in every
+                // attribute to the current one records nothing.
                 if (this._Font != value)
                 {
                     //Undo redo 信息
@@ -592,16 +588,16 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_Font(object value)
         {
-            if (value is System.Drawing.Font)
+            if (value is Font)
             {
-                System.Drawing.Font old = this._Font;
+                Font old = this._Font;
 
-                System.Drawing.Font setValue = (System.Drawing.Font)value;
+                Font setValue = (Font)value;
                 if (this._Font != setValue)
                 {
                     //属性变化事件
                     PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Font", this._Font, value);
-                    this._Font = (System.Drawing.Font)value;
+                    this._Font = (Font)value;
                     this.OnPropertyReplaced(e);
                 }
                 return old;

@@ -1,13 +1,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.Serialization;
-using Fennerel.Converters;
-using Fennerel.DataLayers.Dragdrop;
 using Fennerel.DataLayers.Lable.Properties;
-using Fennerel.DataSource;
-using Fennerel.Drawing;
-using Fennerel.Drawings;
-using Fennerel.Helpers;
 using Fennerel.Undo;
 namespace Fennerel.DataLayers.Lable
 {

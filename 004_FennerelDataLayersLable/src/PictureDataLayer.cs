@@ -3,11 +3,6 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Fennerel.Undo;
 using Fennerel.DataLayers.Lable.Properties;
-using Fennerel.Exceptions;
-using Fennerel.Graphics;
-using Fennerel.Graphics.Cameras;
-using Fennerel.Graphics.DataSources;
-using Fennerel.GDIPlus.DataSources;
 using SD = System.Drawing;
 
 namespace Fennerel.DataLayers.Lable
@@ -63,7 +58,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <summary>
 		/// 字体颜色。
 		/// </summary>
-		private SD::Color _FontColor;
+		private Color _FontColor;
 		/// <summary>
 		/// 自动调整字号。
 		/// </summary>
@@ -71,7 +66,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <summary>
 		/// 字体。
 		/// </summary>
-		private SD::Font _Font;
+		private Font _Font;
 		/// <summary>
 		/// 位图。
 		/// </summary>
@@ -622,7 +617,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <summary>
 		/// 获取或设置字体颜色。
 		/// </summary>
-		public SD::Color FontColor
+		public Color FontColor
 		{
 			get
 			{
@@ -630,9 +625,7 @@ namespace Fennerel.DataLayers.Lable
 			}
 			set
 			{
-				// Colors are compared with the Color equality operator, which also compares name
-				// and known-color state, so two colors with the same ARGB but a different origin
-				// still count as a change and are recorded.
+				// Colors are compared with the Color equality operator, channel by channel.
 				if(_FontColor!=value)
 				{
 					UnitUndo undout=new UnitUndo(UndoKind.Modify,UndoKind.Modify,
@@ -651,7 +644,7 @@ namespace Fennerel.DataLayers.Lable
 					OnBringUnitUndo(new UnitUndoEventArgs(undout));
 				}
 			}
-		}//public SD::Color FontColor
+		}//public Color FontColor
 
 		#region private object set_FontColor(object value)
 		/// <summary>
@@ -661,17 +654,17 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_FontColor(object value)
 		{
-			if(value is SD::Color)
+			if(value is Color)
 			{
 				object oldValue=_FontColor;
-				if(_FontColor!=(SD::Color)value)
+				if(_FontColor!=(Color)value)
 				{
 					PropertyReplaceEventArgs pro=new PropertyReplaceEventArgs(
 						"FontColor",
 						_FontColor,
 						value);
 
-					_FontColor=(SD::Color)value;
+					_FontColor=(Color)value;
 
 					OnPropertyReplaced(pro);
 				}
@@ -743,7 +736,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <summary>
 		/// 获取或设置字体。
 		/// </summary>
-		public SD::Font Font
+		public Font Font
 		{
 			get
 			{
@@ -751,9 +744,8 @@ namespace Fennerel.DataLayers.Lable
 			}
 			set
 			{
-				// System.Drawing.Font does not overload the equality operator, so this is a
-				// reference comparison: assigning a new Font instance that describes the same font
-				// still records an undo entry and raises a notice.
+				// Font's equality operator compares family name, size and style: assigning a new
+				// Font instance that describes the same font records nothing.
 				if(_Font!=value)
 				{
 					UnitUndo undout=new UnitUndo(UndoKind.Modify,UndoKind.Modify,
@@ -772,7 +764,7 @@ namespace Fennerel.DataLayers.Lable
 					OnBringUnitUndo(new UnitUndoEventArgs(undout));
 				}
 			}
-		}//public SD::Font Font
+		}//public Font Font
 
 		#region private object set_Font(object value)
 		/// <summary>
@@ -782,20 +774,20 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_Font(object value)
 		{
-			if(value is SD::Font)
+			if(value is Font)
 			{
 				// The old font object itself is returned and kept by the undo entry, so that
 				// instance is shared between this layer and the undo history.
 				object oldValue=_Font;
-				// This is a reference comparison as in the public setter.
-				if(_Font!=(SD::Font)value)
+				// Compared as in the public setter.
+				if(_Font!=(Font)value)
 				{
 					PropertyReplaceEventArgs pro=new PropertyReplaceEventArgs(
 						"Font",
 						_Font,
 						value);
 
-					_Font=(SD::Font)value;
+					_Font=(Font)value;
 
 					OnPropertyReplaced(pro);
 				}

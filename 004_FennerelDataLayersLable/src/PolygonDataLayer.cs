@@ -9,15 +9,8 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 
 using Fennerel;
-using Fennerel.Print;
-using Fennerel.Device;
 using Fennerel.Undo;
-using Fennerel.Barcode2D;
-using Fennerel.Interface;
-using Fennerel.DataProvider;
-using Fennerel.DataBinding;
 using Fennerel.DataLayers;
-using Fennerel.FunctionHelper;
 using Fennerel.DataLayers.Lable.Properties;
 
 namespace Fennerel.DataLayers.Lable
@@ -407,8 +400,7 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Color compares by value and name, so two colours with the same ARGB but different names
-        /// are treated as a change.
+        /// Color equality compares the four ARGB channels.
         /// </summary>
         private object set_FontColor(object value)
         {
@@ -475,8 +467,8 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // Font is a reference type, so this test compares references. A new Font instance
-                // with identical settings still counts as a change and produces an undo record.
+                // Font's != compares values. A new Font instance with identical settings counts
+                // as no change and produces no undo record.
                 if (_Font != value)
                 {
                     UnitUndo undo = new UnitUndo(UndoKind.Serializable, UndoKind.Serializable, _Font, -1, Resources.PolygonDataLayer_Font);

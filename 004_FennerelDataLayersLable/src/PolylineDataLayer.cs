@@ -363,8 +363,7 @@ namespace Fennerel.DataLayers.Lable
             get { return _FontColor; }
             set
             {
-                // Color equality compares the colour value together with its name and state, so
-                // two colours with equal ARGB can still count as different here.
+                // Color equality compares the four ARGB channels.
                 if (_FontColor != value)
                 {
                     UnitUndo unit = new UnitUndo(UndoKind.NormalUndo, UndoKind.NormalUndo, _FontColor, -1, Properties.Resources.PolylineDataLayer_FontColor);
@@ -449,9 +448,8 @@ namespace Fennerel.DataLayers.Lable
             get { return _Font; }
             set
             {
-                // Font is a reference type and is compared by the == operator, not by its size or
-                // face. The field keeps the given instance, so the caller must not dispose a font
-                // after assigning it.
+                // Font is a reference type and is compared by the == operator, by face, size and
+                // style. The field keeps the given instance.
                 if (_Font != value)
                 {
                     UnitUndo unit = new UnitUndo(UndoKind.NormalUndo, UndoKind.NormalUndo, _Font, -1, Properties.Resources.PolylineDataLayer_Font);

@@ -3,10 +3,6 @@ using System.Runtime.Serialization;
 using System.Reflection;
 using Fennerel.Undo;
 using Fennerel.DataLayers;
-using Fennerel.DataLayers.View;
-using Fennerel.DataLayers.DataBinding;
-using Fennerel.Serializable;
-using Fennerel.Element;
 
 namespace Fennerel.DataLayers.Lable
 {

@@ -1,8 +1,6 @@
 using System;
-using FennerelMath;
 using System.Drawing;
 using Fennerel.DataLayers;
-using Fennerel.DataSources;
 using System.Reflection;
 using Fennerel.Undo;
 using Fennerel.DataLayers.Lable.Properties;
@@ -291,8 +289,7 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Color equality compares the stored name state as well as ARGB, so a named colour and an
-        /// equal ARGB colour count as different and each records an undo step.
+        /// Color equality compares the four ARGB channels.
         /// </summary>
         Color _FontColor;
         public Color FontColor
@@ -387,8 +384,8 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // This compares Font references, so assigning a new but identical Font still
-                // records an undo step.
+                // This compares Font values, so assigning a new but identical Font records no
+                // undo step.
                 if (_Font != value)
                 {
                     UnitUndo u = new UnitUndo(UndoKind.UndoRedo, UndoKind.UndoRedo, _Font, -1, Resources.RectangleDataLayer_Font);

@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Fennerel;
 
 using Fennerel.Undo;
-using Fennerel.Elements;
 
 
 
@@ -379,8 +378,7 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // Color equality also compares the name state, so a named color and an equal ARGB
-                // value built with FromArgb count as different and still produce an undo record.
+                // Color equality compares the four ARGB channels.
                 if (this._FontColor != value)
                 {
                     UnitUndo undo = new UnitUndo(UndoKind.元素属性值, UndoKind.元素属性值, this._FontColor, -1, Properties.Resources.RightAngledTriangleDataLayer_FontColor);
@@ -482,9 +480,8 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // Font does not overload the equality operator, so this is a reference comparison.
-                // A new Font with identical settings still counts as a change and records an undo
-                // step.
+                // Font's equality operator compares values. A new Font with identical settings
+                // counts as no change and records no undo step.
                 if (this._Font != value)
                 {
                     UnitUndo undo = new UnitUndo(UndoKind.元素属性值, UndoKind.元素属性值, this._Font, -1, Properties.Resources.RightAngledTriangleDataLayer_Font);
@@ -507,8 +504,8 @@ namespace Fennerel.DataLayers.Lable
             {
                 Font getValue = this._Font;
                 Font font = (Font)value;
-                // This is also a reference comparison, so a different instance with equal settings
-                // is swapped in.
+                // This is also a value comparison, so a different instance with equal settings
+                // is not swapped in.
                 if (this._Font != font)
                 {
                     PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Font", this._Font, value);

@@ -3,8 +3,6 @@ using System.Reflection;
 using System.Drawing;
 using System.Runtime.Serialization;
 using Fennerel.Undo;
-using Fennerel.Xml;
-using Fennerel.Xml.Schema;
 using Fennerel.DataLayers;
 
 namespace Fennerel.DataLayers.Lable
@@ -417,9 +415,7 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // The Color comparison includes how the colour was made, not only its ARGB value.
-                // For example, Color.Red and Color.FromArgb(255, 0, 0) compare unequal here, so
-                // switching between them counts as a change.
+                // Color equality compares the four ARGB channels.
                 if (_FontColor != value)
                 {
                     UnitUndo unit = new UnitUndo(
@@ -553,9 +549,8 @@ namespace Fennerel.DataLayers.Lable
             }
             set
             {
-                // System.Drawing.Font does not overload the == and != operators, so this test
-                // compares references. Assigning a new Font that is equal to the current one in
-                // every way still raises an event and records an undo step.
+                // Font's == and != operators compare values, so assigning a new Font that is
+                // equal to the current one in every way raises no event and records no undo step.
                 if (_Font != value)
                 {
                     UnitUndo unit = new UnitUndo(
@@ -579,8 +574,8 @@ namespace Fennerel.DataLayers.Lable
             if (value is Font)
             {
                 Font result = _Font;
-                // This is a reference comparison, as in the setter. A distinct but equal Font
-                // instance is still swapped in.
+                // This is a value comparison, as in the setter. A distinct but equal Font
+                // instance is not swapped in.
                 if (_Font != (Font)value)
                 {
                     PropertyReplaceEventArgs eventArgs = new PropertyReplaceEventArgs("Font", _Font, value);
