@@ -4,6 +4,7 @@ namespace Fennerel.Data {
     /// <summary>
     /// 链接项
     /// </summary>
+    [Serializable]
     public class JoinItem {
         /// <summary>
         /// 左链接项

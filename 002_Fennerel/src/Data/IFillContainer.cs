@@ -1,0 +1,9 @@
+using System;
+
+namespace Fennerel.Data {
+    /// <summary>
+    /// 接受数据源填充的容器（绘图容器和明细容器）
+    /// </summary>
+    public interface IFillContainer {
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using Fennerel.Data;
+using Fennerel.DataLayers;
+using Fennerel.Math;
+using Xunit;
+
+namespace Fennerel.Tests
+{
+    /// <summary>
+    /// Data sources through unixODBC and the SQLite3 ODBC driver (Debian: unixodbc, libsqliteodbc).
+    /// </summary>
+    public class DataTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "fennerel-data-" + Guid.NewGuid().ToString("N"));
+        private readonly string connection;
+
+        public DataTests()
+        {
+            Directory.CreateDirectory(folder);
+            connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
+            using (OdbcConnection c = new OdbcConnection(connection))
+            {
+                c.Open();
+                new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
+                OdbcCommand insert = new OdbcCommand("insert into Goods (Name, Price) values (?, ?)", c);
+                insert.Parameters.Add("name", OdbcType.Text);
+                insert.Parameters.Add("price", OdbcType.Double);
+                foreach (object[] row in new[] { new object[] { "apple", 0.5 }, new object[] { "pear", 1.5 }, new object[] { "plum", 2.5 } })
+                {
+                    insert.Parameters[0].Value = row[0];
+                    insert.Parameters[1].Value = row[1];
+                    insert.ExecuteNonQuery();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (DataSource ds in new System.Collections.Generic.List<DataSource>(DataSourceContainer.MainContainer.DataSources))
+                DataSourceContainer.MainContainer.RemoveDataSource(ds);
+            Directory.Delete(folder, true);
+        }
+
+        private DataSource Link()
+        {
+            ODBCDataSourceForm form = new ODBCDataSourceForm();
+            form.Dsn = connection;
+            form.TableName = "Goods";
+            return form.LinkDataSource();
+        }
+
+        [Fact]
+        public void LinkedOdbcSourceMovesThroughItsRecords()
+        {
+            DataSource ds = Link();
+            int moved = 0;
+            ds.PositionChanged += (s, e) => moved++;
+
+            Assert.Same(ds, DataSourceContainer.MainContainer.DataSources["Goods"]);
+            Assert.Equal(3, ds.Count);
+            Assert.Equal("apple", ds["Name"]);
+            ds.Position = 2;
+            Assert.Equal("plum", ds["Name"]);
+            Assert.Equal(2.5, Convert.ToDouble(ds["Price"]));
+            Assert.Equal(1, moved);
+            ds.InnerPosition = 1;
+            Assert.Equal("pear", DomainAnalysis.ContentAnalysis("<@Goods.Name@>", 1, 1));
+            ds.PositionSync();
+            Assert.Equal("plum", ds["Name"]);
+            Assert.Equal(1, moved);
+        }
+
+        [Fact]
+        public void OptionFormFiltersTheSource()
+        {
+            DataSource ds = Link();
+            DataSourceItemInfo price = ds.ItemsInfo["Price"];
+            price.FilterSign = DataCompareSign.GreaterThan;
+            price.FilterValue = "1";
+            DataSourceOptionForm form = new DataSourceOptionForm();
+            form.DataSource = ds;
+
+            typeof(DataSourceOptionForm).GetMethod("buttonOK_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+            Assert.Equal(2, ds.Count);
+            Assert.Equal("pear", ds[0, "Name"]);
+        }
+
+        [Fact]
+        public void StoredListReloadsAndRefillsItsSources()
+        {
+            Link().ItemsInfo["Name"].DisplayName = "Product";
+            string file = Path.Combine(folder, "DataSource");
+            DataSourceContainer.MainContainer.StoreDataSources(file);
+
+            DataSourceContainer container = new DataSourceContainer();
+            container.LoadDataSources(file);
+
+            DataSource ds = container.DataSources["Goods"];
+            Assert.IsType<ODBCDataSource>(ds);
+            Assert.Equal("Product", ds.ItemsInfo["Name"].DisplayName);
+            Assert.Equal(3, ds.Count);
+            Assert.Equal("apple", ds["Name"]);
+        }
+
+        [Fact]
+        public void LinkWithoutTableIsRefusedWithItsMessage()
+        {
+            ODBCDataSourceForm form = new ODBCDataSourceForm();
+            form.Dsn = connection;
+
+            ArgumentException e = Assert.Throws<ArgumentException>(() => form.LinkDataSource());
+
+            Assert.Equal("The data source and table cannot be empty.", e.Message);
+            Assert.Empty(DataSourceContainer.MainContainer.DataSources);
+        }
+
+        [Fact]
+        public void StatisticsSqlOfASchemeWithAJoin()
+        {
+            DataLayerCollection<DataSourceScheme> items = new DataLayerCollection<DataSourceScheme>();
+            items.Add(new DataSourceScheme { TableName = "Orders", Name = "Customer", AggregateType = AggregateType.GroupBy });
+            items.Add(new DataSourceScheme { TableName = "Orders", Name = "Amount", AggregateType = AggregateType.Sum, DataType = typeof(double), FilterSign = DataCompareSign.GreaterThan, FilterValue = "10" });
+            items.Add(new DataSourceScheme { TableName = "Customers", Name = "City", AggregateType = AggregateType.GroupBy, FilterSign = DataCompareSign.Equal, FilterValue = "Paris", JionSign = DataJionSign.Or });
+            DataLayerCollection<DataSourceJoinInfo> joins = new DataLayerCollection<DataSourceJoinInfo>();
+            joins.Add(new DataSourceJoinInfo { TableName = "Customers", OuterJoinCondition = "[Orders].[Customer]=[Customers].[ID]" });
+            joins.Add(new DataSourceJoinInfo { TableName = "Orders", IsPrimaryTable = true });
+
+            string sql = SqlExecuteAdapter.GenerateStatisticsSelectSQL(items, joins, null, null);
+
+            Assert.Equal("select [Orders].[Customer] as [Orders_Customer],sum([Orders].[Amount]) as [Orders_Amount],[Customers].[City] as [Customers_City]"
+                + " from [Orders]  left join [Customers] on [Orders].[Customer]=[Customers].[ID]"
+                + " where  [Orders].[Amount] > 10 or  [Customers].[City] = 'Paris'"
+                + " group by [Orders].[Customer],[Customers].[City]", sql);
+            Assert.Equal(" [Orders].[Amount] > 10 or  [Customers].[City] = 'Paris'", SqlExecuteAdapter.GenerateWhereSQL(items));
+        }
+
+        [Fact]
+        public void LabelTextExpandsDateAndArithmeticFields()
+        {
+            string text = DomainAnalysis.ContentAnalysis("<yyyy>-<MM> \\<x\\> <2*(3+4)> p<page>/<totalpage>", 2, 5);
+
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " <x> 14 p2/5", text);
+        }
+    }
+}
