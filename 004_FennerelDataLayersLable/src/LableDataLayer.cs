@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using Fennerel;
 using Fennerel.Undo;
+using Fennerel.Data;
 
 namespace Fennerel.DataLayers.Lable{
     /// <summary>
