@@ -439,7 +439,7 @@ namespace Fennerel.Forms.Views
 
         }
 
-        private void dataGridViewDataEdit_KeyDown(object sender, KeyEventArgs e)
+        private void dataGridViewDataEdit_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             try
             {
@@ -455,7 +455,7 @@ namespace Fennerel.Forms.Views
             }
         }
 
-        private void dataGridViewDataEdit_MouseDown(object sender, MouseEventArgs e)
+        private void dataGridViewDataEdit_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             try
             {
