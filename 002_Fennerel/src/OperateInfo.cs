@@ -46,6 +46,16 @@ namespace Fennerel
         /// 初始化 OperateInfo 类的新实例
         /// </summary>
         /// <param name="code">操作命令</param>
+        /// <param name="type">操作的分类</param>
+        public OperateInfo(string code, OperateType type)
+            : this(code)
+        {
+            this._Classified = type;
+        }
+        /// <summary>
+        /// 初始化 OperateInfo 类的新实例
+        /// </summary>
+        /// <param name="code">操作命令</param>
         /// <param name="parameter">操作参数</param>
         /// <param name="type">操作的分类</param>
         public OperateInfo(string code, object parameter, OperateType type)

@@ -173,7 +173,7 @@ namespace Fennerel.Visual
             {
                 // Edge handles at indexes 0 and 2 share a cursor, and so do 1 and 3. The 1 and 3
                 // table is the 0 and 2 table moved on by two steps, a 90-degree turn.
-                case ElementOperateItemName.Line:
+                case ElementOperateItemName.SizeSide:
                     {
                         if (e.Index == 0 || e.Index == 2)
                         {
@@ -689,7 +689,7 @@ namespace Fennerel.Visual
                     e.Cursor = this.SetZoomCursor(tsroa);
                     switch (this.SizeRectangle.CurOperateItem.Name)
                     {
-                        case ElementOperateItemName.Line:
+                        case ElementOperateItemName.SizeSide:
                             {
                                 OnOperateStart(new OperateEventArgs(new OperateInfo("Zoom")));
                                 currentOperate = "Zoom";
@@ -972,7 +972,7 @@ namespace Fennerel.Visual
             // state. Selection shows the transforms only when unlocked, and focus shows both
             // handle sets only when unlocked.
             if (ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.Print ||
-                ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.PrintView ||
+                ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.PrintTest ||
                 ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.PrintPreview)
             {
                 PrintDisplay(ds);

@@ -2,7 +2,6 @@ using System;
 using Fennerel.VectorGraphics;
 using System.Drawing;
 using System.Windows.Forms;
-using Fennerel.Forms.Windows;
 
 namespace Fennerel.Visual
 {
@@ -324,7 +323,7 @@ namespace Fennerel.Visual
                     // The corner with the smaller coordinates is chosen from the turning direction
                     // between the sides, using Origin when the angle from Side0 to Side1 is below
                     // pi and DotOne otherwise. Height comes from Side0 and width from Side1.
-                    if (InsideSizeRectangle.Side1.ComputeAngle(InsideSizeRectangle.Side0) < Math.PI)
+                    if (InsideSizeRectangle.Side1.ComputeAngle(InsideSizeRectangle.Side0) < System.Math.PI)
                     {
                         point = InsideSizeRectangle.Origin;
                     }
@@ -390,10 +389,10 @@ namespace Fennerel.Visual
                     PointF two = InsideSizeRectangle.DotOne;
                     PointF three = InsideSizeRectangle.DotTwo;
                     PointF four = InsideSizeRectangle.DotThree;
-                    float x1 = Math.Min(origion.X, Math.Min(two.X, Math.Min(three.X, four.X)));
-                    float y1 = Math.Min(origion.Y, Math.Min(two.Y, Math.Min(three.Y, four.Y)));
-                    float x2 = Math.Max(origion.X, Math.Max(two.X, Math.Max(three.X, four.X)));
-                    float y2 = Math.Max(origion.Y, Math.Max(two.Y, Math.Max(three.Y, four.Y)));
+                    float x1 = System.Math.Min(origion.X, System.Math.Min(two.X, System.Math.Min(three.X, four.X)));
+                    float y1 = System.Math.Min(origion.Y, System.Math.Min(two.Y, System.Math.Min(three.Y, four.Y)));
+                    float x2 = System.Math.Max(origion.X, System.Math.Max(two.X, System.Math.Max(three.X, four.X)));
+                    float y2 = System.Math.Max(origion.Y, System.Math.Max(two.Y, System.Math.Max(three.Y, four.Y)));
                     re = new RectangleF(x1, y1, x2 - x1, y2 - y1);
                 }
                 return re;
@@ -689,10 +688,10 @@ namespace Fennerel.Visual
                 {
                     // A side shorter than 1e-10 on both axes makes the frame degenerate. Zoom
                     // factors divide by the squared side length, so such a frame cannot be scaled.
-                    if ((Math.Abs(InsideSizeRectangle.Side0.X) < 0.0000000001 &&
-                        Math.Abs(InsideSizeRectangle.Side0.Y) < 0.0000000001) ||
-                        (Math.Abs(InsideSizeRectangle.Side1.X) < 0.0000000001 &&
-                        Math.Abs(InsideSizeRectangle.Side1.Y) < 0.0000000001))
+                    if ((System.Math.Abs(InsideSizeRectangle.Side0.X) < 0.0000000001 &&
+                        System.Math.Abs(InsideSizeRectangle.Side0.Y) < 0.0000000001) ||
+                        (System.Math.Abs(InsideSizeRectangle.Side1.X) < 0.0000000001 &&
+                        System.Math.Abs(InsideSizeRectangle.Side1.Y) < 0.0000000001))
                     {
                         return true;
                     }

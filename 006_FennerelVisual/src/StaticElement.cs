@@ -1,11 +1,8 @@
 using System;
 using Fennerel.Forms.Drawing;
-using Fennerel.Forms.DataAccessor;
 using System.Drawing;
-using Fennerel.Forms.Windows;
 using Fennerel.VectorGraphics;
 using Fennerel.Measurement;
-using Fennerel.Forms.Control;
 using System.Reflection;
 using Fennerel.Comment;
 

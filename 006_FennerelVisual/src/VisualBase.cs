@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Fennerel.Comment;
 using Fennerel.Forms.Drawing;
-using Fennerel.VectorGraphics.IO;
 using System.ComponentModel;
 
 namespace Fennerel.Visual

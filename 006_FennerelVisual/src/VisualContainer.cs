@@ -17,15 +17,11 @@ namespace Fennerel.Visual
 	using Fennerel.DataLayers;
 	using Fennerel.Forms;
 	using Fennerel.Forms.Drawing;
-	using Fennerel.Forms.Drawing.Printing;
 	using Fennerel.Forms.Views;
 	using Fennerel.Math.Design;
 	using Fennerel.Measurement;
-	using Fennerel.Measurement.Design;
 	using Fennerel.Visual.Elements;
 	using Fennerel.Visual.Properties;
-	using Fennerel.VectorGraphics.Metafiles;
-	using Fennerel.VectorGraphics.Primitive;
 	using MouseEventArgs = Fennerel.Forms.Views.MouseEventArgs;
 	using KeyEventArgs = Fennerel.Forms.Views.KeyEventArgs;
 	using KeyPressEventArgs = Fennerel.Forms.Views.KeyPressEventArgs;
@@ -2387,10 +2383,10 @@ namespace Fennerel.Visual
 		{
 			switch (ds.DrawTarget)
 			{
-				case DrawTarget.GraphicsPicture:
+				case DrawTarget.Display:
 					if (this.BackgroundColor != Color.Empty)
 					{
-						if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrintControl || ds.DrawTarget == DrawTarget.Metafile)
+						if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
 						{
 							ds.Graphics.FillRectangle(new SolidBrush(this.BackgroundColor), (float)this.Location.X, (float)this.Location.Y, (float)this.Size.Width, (float)this.Size.Height);
 						}
@@ -2455,10 +2451,10 @@ namespace Fennerel.Visual
 
 					break;
 
-				case DrawTarget.Metafile:
+				case DrawTarget.Image:
 					if (this.BackgroundColor != Color.Empty)
 					{
-						if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrintControl || ds.DrawTarget == DrawTarget.Metafile)
+						if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
 						{
 							ds.Graphics.FillRectangle(new SolidBrush(this.BackgroundColor), (float)this.Location.X, (float)this.Location.Y, (float)this.Size.Width, (float)this.Size.Height);
 						}
@@ -2507,11 +2503,11 @@ namespace Fennerel.Visual
 				// For printers the background is shifted back by the margins, because PrintPage
 				// has already moved the origin to the margin corner. This keeps the fill lined up
 				// with the paper edge.
-				case DrawTarget.Printer:
-				case DrawTarget.PrintControl:
+				case DrawTarget.Print:
+				case DrawTarget.PrintPreview:
 					if (this.BackgroundColor != Color.Empty)
 					{
-						if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrintControl || ds.DrawTarget == DrawTarget.Metafile)
+						if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
 						{
 							ds.Graphics.FillRectangle(new SolidBrush(this.BackgroundColor), (float)(this.Location.X - this.Margins.Left), (float)(this.Location.Y - this.Margins.Top), (float)this.Size.Width, (float)this.Size.Height);
 						}
@@ -4173,21 +4169,21 @@ namespace Fennerel.Visual
 
 			// Only screen and metafile output get the container's zoom, origin and angle; for
 			// printers, PrintPage has already placed the origin.
-			if (ds.DrawTarget == DrawTarget.GraphicsPicture || ds.DrawTarget == DrawTarget.Metafile)
+			if (ds.DrawTarget == DrawTarget.Display || ds.DrawTarget == DrawTarget.Image)
 			{
 				this.ReadjustGraphics(ds);
 			}
 
 			// Background elements are left out of printed output when BackgroundNotPrint is set;
 			// on screen and in metafiles they are always drawn.
-			if (ds.DrawTarget == DrawTarget.GraphicsPicture || ds.DrawTarget == DrawTarget.Metafile || !this.BackgroundNotPrint)
+			if (ds.DrawTarget == DrawTarget.Display || ds.DrawTarget == DrawTarget.Image || !this.BackgroundNotPrint)
 			{
 				this.DrawBackgroundElements(ds);
 			}
 			this.DrawElements(ds);
 			// Elements being dragged are drawn on screen only, never printed or saved to a
 			// metafile.
-			if (ds.DrawTarget == DrawTarget.GraphicsPicture)
+			if (ds.DrawTarget == DrawTarget.Display)
 			{
 				this.DrawDragElements(ds);
 			}
@@ -4293,7 +4289,7 @@ namespace Fennerel.Visual
 		/// <exception cref="Exception">系统错误，或者其他引起的未知错误。</exception>
 		public virtual void PrintPage(PrintPageArgs e)
 		{
-			if (e.DrawGraphics.DrawTarget == DrawTarget.Printer || e.DrawGraphics.DrawTarget == DrawTarget.PrintPreview)
+			if (e.DrawGraphics.DrawTarget == DrawTarget.Print || e.DrawGraphics.DrawTarget == DrawTarget.PrintPreview)
 			{
 				// A Resolution of 0 means "use the device's resolution". LengthPerPixel is then
 				// taken from the printer's settings, or failing that from the Graphics DPI. Both

@@ -6,10 +6,7 @@ using Fennerel.Comment;
 using Fennerel.Forms;
 using Fennerel.Forms.Drawing;
 using Fennerel.Forms.Views;
-using Fennerel.Visual.Containers;
 using Fennerel.Measurement;
-using Fennerel.Math.Parser;
-using Fennerel.Visual.Parameters;
 using Fennerel.VectorGraphics;
 
 namespace Fennerel.Visual.Elements
@@ -179,17 +176,17 @@ namespace Fennerel.Visual.Elements
 
         protected override void NormalDisplay(DrawGraphics ds)
         {
-            // The real brush is used for screen, select and pass-select drawing; any other target
+            // The real brush is used for print, print preview and image drawing; any other target
             // uses the virtual brush. The bounding box is the centre minus the radius, with side
             // 2r. For example, centre (10,10) and r 5 give the box (5,5,10,10).
-            if (ds.DrawTarget == DrawTarget.Graphics || ds.DrawTarget == DrawTarget.Select || ds.DrawTarget == DrawTarget.PassSelect)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
                 ds.Graphics.FillEllipse(this.Fill, (float)(this.Origin.X - this.Radii), (float)(this.Origin.Y - this.Radii), (float)(2 * this.Radii), (float)(2 * this.Radii));
             else
                 ds.Graphics.FillEllipse(this.VirtualFill, (float)(this.Origin.X - this.Radii), (float)(this.Origin.Y - this.Radii), (float)(2 * this.Radii), (float)(2 * this.Radii));
 
             // The stroke follows the same rule as the fill. It is drawn after the fill so the
             // outline is not covered.
-            if (ds.DrawTarget == DrawTarget.Graphics || ds.DrawTarget == DrawTarget.Select || ds.DrawTarget == DrawTarget.PassSelect)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
                 ds.Graphics.DrawEllipse(this.Stroke, (float)(this.Origin.X - this.Radii), (float)(this.Origin.Y - this.Radii), (float)(2 * this.Radii), (float)(2 * this.Radii));
             else
                 ds.Graphics.DrawEllipse(this.VirtualStroke, (float)(this.Origin.X - this.Radii), (float)(this.Origin.Y - this.Radii), (float)(2 * this.Radii), (float)(2 * this.Radii));

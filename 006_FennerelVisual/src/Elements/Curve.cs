@@ -12,7 +12,6 @@ namespace Fennerel.Visual.Elements
     using Fennerel.Math;
     using Fennerel.Forms.Drawing;
     using Fennerel.VectorGraphics;
-    using Fennerel.Visual.MeasureSpaces;
     using Fennerel.WorkLayers;
     using Fennerel.Forms.Views;
 
@@ -33,8 +32,8 @@ namespace Fennerel.Visual.Elements
             Dot2D center = new Dot2D(location);
             // Adds half of Element.Precision before trimming to that precision, so the value lands
             // on the grid step nearest to the click rather than always on the lower one.
-            center.X = ValueTransform.DecimalTrim(center.X + Elements.Element.Precision * 0.5, Elements.Element.Precision);
-            center.Y = ValueTransform.DecimalTrim(center.Y + Elements.Element.Precision * 0.5, Elements.Element.Precision);
+            center.X = ValueTransform.DecimalTrim(center.X + this.Precision * 0.5, this.Precision);
+            center.Y = ValueTransform.DecimalTrim(center.Y + this.Precision * 0.5, this.Precision);
 
 
             Fennerel.VectorGraphics.Curve curve = new Fennerel.VectorGraphics.Curve();
@@ -185,12 +184,12 @@ namespace Fennerel.Visual.Elements
                 // Skipped below two points, since the GDI+ curve calls need at least two.
                 if (pfs.Length >= 2)
                 {
-                    // Screen, printer and metafile use the real Fill and Stroke; every other
+                    // Print preview, printer and image use the real Fill and Stroke; every other
                     // target uses the virtual brush and pen.
                     if (
-                        ds.DrawTarget == Forms.Drawing.DrawTarget.Screen
-                        || ds.DrawTarget == Forms.Drawing.DrawTarget.Printer
-                        || ds.DrawTarget == Forms.Drawing.DrawTarget.Metafile
+                        ds.DrawTarget == Forms.Drawing.DrawTarget.PrintPreview
+                        || ds.DrawTarget == Forms.Drawing.DrawTarget.Print
+                        || ds.DrawTarget == Forms.Drawing.DrawTarget.Image
                         )
                     {
                         if (this.IsClosed)

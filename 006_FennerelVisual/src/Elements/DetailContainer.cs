@@ -10,7 +10,6 @@ using Fennerel.Comment;
 using Fennerel.Forms.Drawing;
 using Fennerel.Measurement;
 using Fennerel.Forms.Views;
-using Fennerel.Forms.Drawing.Tools;
 using Fennerel.VectorGraphics;
 
 namespace Fennerel.Visual.Elements
@@ -18,7 +17,7 @@ namespace Fennerel.Visual.Elements
 	public class DetailContainer : Fennerel.Visual.Elements.Shape, Fennerel.Forms.Drawing.IGraphicsReadjust, Fennerel.Data.IFillContainer
 	{
         #region ¸½¼ÓÊôÐÔ/ÐÐ¸ß
-        private System.Collections.ObjectModel.ReadOnlyCollection<Fennerel.Visual.Elements.ActiveElement> _DragElements;
+        private System.Collections.ObjectModel.ReadOnlyCollection<Fennerel.Visual.ActiveElement> _DragElements;
         [Browsable(false)]
         public override int DataCount
         {
@@ -27,23 +26,23 @@ namespace Fennerel.Visual.Elements
                 return 1;
             }
         }
-        protected virtual void HandKeyUpToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.KeyEventArgs e)
+        protected virtual void HandKeyUpToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.KeyEventArgs e)
         {
             child.OnKeyUp(e);
         }
-        protected virtual void HandKeyPressToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.KeyPressEventArgs e)
+        protected virtual void HandKeyPressToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.KeyPressEventArgs e)
         {
             child.OnKeyPress(e);
         }
-        protected virtual void HandKeyDownToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.KeyEventArgs e)
+        protected virtual void HandKeyDownToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.KeyEventArgs e)
         {
             child.OnKeyDown(e);
         }
-        protected virtual void HandMouseDownToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
+        protected virtual void HandMouseDownToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
         {
             // With Ctrl or Shift held, a click toggles the child's selection. Without them, the
             // child becomes the only selection.
-            if (Control.ModifierKeys == Keys.Control || Control.ModifierKeys == Keys.Shift)
+            if (System.Windows.Forms.Control.ModifierKeys == Keys.Control || System.Windows.Forms.Control.ModifierKeys == Keys.Shift)
             {
                 if (!child.IsSelected)
                 {
@@ -60,20 +59,20 @@ namespace Fennerel.Visual.Elements
             }
             child.OnMouseDown(e);
         }
-        protected virtual void HandMouseUpToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
+        protected virtual void HandMouseUpToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
         {
             child.OnMouseUp(e);
         }
-        protected virtual void HandMouseMoveToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
+        protected virtual void HandMouseMoveToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
         {
             child.IsFocal = true;
             child.OnMouseMove(e);
         }
-        protected virtual void HandMouseClickToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
+        protected virtual void HandMouseClickToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
         {
             child.OnMouseClick(e);
         }
-        protected virtual void HandMouseDoubleClickToElement(Fennerel.Visual.Elements.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
+        protected virtual void HandMouseDoubleClickToElement(Fennerel.Visual.ActiveElement child, Fennerel.Forms.Views.MouseEventArgs e)
         {
             child.OnMouseDoubleClick(e);
         }
@@ -82,7 +81,7 @@ namespace Fennerel.Visual.Elements
             // Hit testing needs the child-space transform. This handler does not load the graphics
             // state afterwards.
             this.ReadjustGraphics(e.DrawGraphics);
-            Fennerel.Visual.Elements.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
+            Fennerel.Visual.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
             if (child != null && child.CanBeDoubleChicked)
             {
                 this.HandMouseDoubleClickToElement(child, e);
@@ -120,12 +119,12 @@ namespace Fennerel.Visual.Elements
         #endregion
 
         #region ¹¹Ôìº¯Êý/³õÊ¼»¯
-        private Fennerel.Visual.Elements.ElementCollection _SelectedElementsList = new Fennerel.Visual.Elements.ElementCollection();
+        private Fennerel.Visual.ElementCollection _SelectedElementsList = new Fennerel.Visual.ElementCollection();
         private double _LineHeight = 5;
         private bool _AutoPaging = true;
-        private Fennerel.Visual.Elements.ElementCollection _Elements = new Fennerel.Visual.Elements.ElementCollection();
-        private System.Collections.ObjectModel.Collection<Fennerel.Visual.Elements.ActiveElement> _SortedElements = new System.Collections.ObjectModel.Collection<Fennerel.Visual.Elements.ActiveElement>();
-        private Fennerel.Visual.Elements.ElementCollection _SelectedElements = new Fennerel.Visual.Elements.ElementCollection();
+        private Fennerel.Visual.ElementCollection _Elements = new Fennerel.Visual.ElementCollection();
+        private System.Collections.ObjectModel.Collection<Fennerel.Visual.ActiveElement> _SortedElements = new System.Collections.ObjectModel.Collection<Fennerel.Visual.ActiveElement>();
+        private Fennerel.Visual.ElementCollection _SelectedElements = new Fennerel.Visual.ElementCollection();
         private System.Drawing.GraphicsUnit _GraphicsUnit = System.Drawing.GraphicsUnit.Document;
         private System.Drawing.SizeF _ZoomScale = new System.Drawing.SizeF(1, 1);
 		/// <summary>
@@ -321,7 +320,7 @@ namespace Fennerel.Visual.Elements
         #region »æÖÆ
         protected override void NormalDisplay(Fennerel.Forms.Drawing.DrawGraphics ds)
 		{
-            if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.Preview || ds.DrawTarget == DrawTarget.File)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
             {
                 // Finds the join between the container's main source and this band's source. It
                 // may be listed either way round, so it is normalised so that Left is always the
@@ -385,7 +384,7 @@ namespace Fennerel.Visual.Elements
                         dst = ds.Save();
                         this.ReadjustGraphics(ds);
                         this.DrawElements(ds);
-                        if (ds.DrawTarget == DrawTarget.Desigh)
+                        if (ds.DrawTarget == DrawTarget.Display)
                         {
                             this.DrawDragElements(ds);
                         }
@@ -460,7 +459,7 @@ namespace Fennerel.Visual.Elements
                     DrawGraphicsState dst = ds.Save();
                     this.ReadjustGraphics(ds);
                     this.DrawElements(ds);
-                    if (ds.DrawTarget == DrawTarget.Desigh)
+                    if (ds.DrawTarget == DrawTarget.Display)
                     {
                         this.DrawDragElements(ds);
                     }
@@ -473,7 +472,7 @@ namespace Fennerel.Visual.Elements
         {
             if (this.DragElements != null)
             {
-                foreach (Fennerel.Visual.Elements.ActiveElement e in this.DragElements)
+                foreach (Fennerel.Visual.ActiveElement e in this.DragElements)
                 {
                     if (e != null)
                     {
@@ -487,7 +486,7 @@ namespace Fennerel.Visual.Elements
         }
         protected virtual void DrawElements(Fennerel.Forms.Drawing.DrawGraphics ds)
         {
-            foreach (Fennerel.Visual.Elements.ActiveElement e in this.Elements)
+            foreach (Fennerel.Visual.ActiveElement e in this.Elements)
             {
                 if (!RectangleF.Intersect(ds.DrawRectangle, e.Region).IsEmpty)
                 {
@@ -499,7 +498,7 @@ namespace Fennerel.Visual.Elements
         /// Child coordinates are relative to the box's corner, so OriginLocation must follow the
         /// box after a move or rotation.
         /// </summary>
-        protected override void OnMoved(Fennerel.Visual.Elements.ElementOperateArgs e)
+        protected override void OnMoved(Fennerel.Visual.ElementOperateArgs e)
         {
             this.OriginLocation = ((Parallelogram)this.ContainRectangle).Origin;
             
@@ -858,7 +857,7 @@ namespace Fennerel.Visual.Elements
         #region ÅÅÐÐÕÀÊ¾Ô¤ËØ¼¯ºÏ
         #region Elements
         [Browsable(false)]
-        public Fennerel.Visual.Elements.ElementCollection Elements
+        public Fennerel.Visual.ElementCollection Elements
         {
             get
             {
@@ -901,7 +900,7 @@ namespace Fennerel.Visual.Elements
         {
             e.Object.Container = this.Container;
             e.Object.VisualUpdate += new EventHandler<RegionRefreshEventArgs>(this.Element_Changed);
-            e.Object.Moved += new EventHandler<Fennerel.Visual.Elements.ElementOperateArgs>(Object_Moved);
+            e.Object.Moved += new EventHandler<Fennerel.Visual.ElementOperateArgs>(Object_Moved);
             e.Object.OperateEnd += new OperateEventHandler(this.Element_OperateOver);
             e.Object.IsFocaledChanged += new EventHandler(this.Element_FocaledChanged);
             e.Object.IsSelectedChanged += new EventHandler(this.Element_SelectedChanged);
@@ -1232,7 +1231,7 @@ namespace Fennerel.Visual.Elements
             }
             this.SortElements();
         }
-        protected Fennerel.Visual.Elements.ElementCollection SelectedElementsCollection
+        protected Fennerel.Visual.ElementCollection SelectedElementsCollection
         {
             get
             {
@@ -1303,7 +1302,7 @@ namespace Fennerel.Visual.Elements
                 foreach (ActiveElement e in this.DragElements)
                 {
                     e.VisualUpdate -= new System.EventHandler<Fennerel.Forms.Drawing.RegionRefreshEventArgs>(this.Element_Changed);
-                    e.Moving -= new System.EventHandler<Fennerel.Visual.Elements.ElementOperateArgs>(this.e_Moving);
+                    e.Moving -= new System.EventHandler<Fennerel.Visual.ElementOperateArgs>(this.e_Moving);
                 }
             }
             foreach (ActiveElement child in this.Elements)
@@ -1332,7 +1331,7 @@ namespace Fennerel.Visual.Elements
         {
             e.Object.Container = this.Container;
             e.Object.VisualUpdate += new EventHandler<RegionRefreshEventArgs>(this.Element_Changed);
-            e.Object.Moved += new EventHandler<Fennerel.Visual.Elements.ElementOperateArgs>(Object_Moved);
+            e.Object.Moved += new EventHandler<Fennerel.Visual.ElementOperateArgs>(Object_Moved);
             e.Object.OperateEnd += new OperateEventHandler(this.Element_OperateOver);
             e.Object.IsFocaledChanged += new EventHandler(this.Element_FocaledChanged);
             e.Object.IsSelectedChanged += new EventHandler(this.Element_SelectedChanged);
@@ -1566,8 +1565,8 @@ namespace Fennerel.Visual.Elements
                 {
                     return new object[] { this };
                 }
-                Fennerel.Visual.Elements.ActiveElement[] result = 
-                    new Fennerel.Visual.Elements.ActiveElement[this.SelectedElementsCollection.Count];
+                Fennerel.Visual.ActiveElement[] result = 
+                    new Fennerel.Visual.ActiveElement[this.SelectedElementsCollection.Count];
                 this.SelectedElementsCollection.CopyTo(result, 0);
                 return result;
             }
@@ -1583,10 +1582,10 @@ namespace Fennerel.Visual.Elements
         {
             DrawGraphicsState dst = e.DrawGraphics.Save();
             this.ReadjustGraphics(e.DrawGraphics);
-            Fennerel.Visual.Elements.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
+            Fennerel.Visual.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
             if (child != null && child.CanBeChicked && child.IsLocked == false)
             {
-                if (Control.ModifierKeys == Keys.Control || Control.ModifierKeys == Keys.Shift)
+                if (System.Windows.Forms.Control.ModifierKeys == Keys.Control || System.Windows.Forms.Control.ModifierKeys == Keys.Shift)
                 {
                     child.IsSelected = true;
                 }
@@ -1667,7 +1666,7 @@ namespace Fennerel.Visual.Elements
             {
                 this.FocalElement.OnMouseMove(e);
             }
-            Fennerel.Visual.Elements.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
+            Fennerel.Visual.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
             if (child != null)
             {
                 this.FocalElement = child;
@@ -1764,7 +1763,7 @@ namespace Fennerel.Visual.Elements
             // the pointer.
             if (this.bPostDrawRectangle == false)
             {
-                Fennerel.Visual.Elements.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
+                Fennerel.Visual.ActiveElement child = this.FindElementOnPoint(e.GSPoint);
                 if (child != null)
                 {
                     if (child.CanBeChicked || child.CanBeDoubleChicked)
@@ -1814,7 +1813,7 @@ namespace Fennerel.Visual.Elements
                     this.ClearSelectedElements();
                     Fennerel.Forms.Drawing.GraphicsTransform.DeviceToWorld(e.DrawGraphics.Graphics, ref rectangle);
                     this.PauseRefreshSelectedElements = true;
-                    foreach (Fennerel.Visual.Elements.ActiveElement child in this.Elements)
+                    foreach (Fennerel.Visual.ActiveElement child in this.Elements)
                     {
                         if (child.CanBeRinged && child.Intersect(rectangle) && child.IsLocked == false)
                         {
@@ -1874,8 +1873,8 @@ namespace Fennerel.Visual.Elements
                     // collection.
                     if (e.KeyCode == Keys.Back || e.KeyCode == Keys.Delete)
                     {
-                        Fennerel.Visual.Elements.ElementCollection tempElements = new Fennerel.Visual.Elements.ElementCollection();
-                        foreach (Fennerel.Visual.Elements.ActiveElement child in SelectedElementsCollection)
+                        Fennerel.Visual.ElementCollection tempElements = new Fennerel.Visual.ElementCollection();
+                        foreach (Fennerel.Visual.ActiveElement child in SelectedElementsCollection)
                         {
                             if(!child.IsLocked)
                             {
@@ -1916,7 +1915,7 @@ namespace Fennerel.Visual.Elements
                 }
             }
         }
-        protected void RemoveElements(Fennerel.Visual.Elements.ElementCollection es)
+        protected void RemoveElements(Fennerel.Visual.ElementCollection es)
         {
             // Removed from the end backward, so removing an item does not shift the indexes still
             // to be visited.
@@ -1958,7 +1957,7 @@ namespace Fennerel.Visual.Elements
         /// that, children are tested from the last one added back to the first, foreground before
         /// background, so the topmost non-background child wins.
         /// </summary>
-        protected virtual Fennerel.Visual.Elements.ActiveElement FindElementOnPoint(PointF point)
+        protected virtual Fennerel.Visual.ActiveElement FindElementOnPoint(PointF point)
         {
             if (this.FocalElement != null && this.FocalElement.CurOperating.OperatType != ElementOperateType.Null)
             {
@@ -2006,7 +2005,7 @@ namespace Fennerel.Visual.Elements
                         foreach (ActiveElement e in this._DragElements)
                         {
                             e.VisualUpdate -= new System.EventHandler<RegionRefreshEventArgs>(this.Element_Changed);
-                            e.Moving -= new System.EventHandler<Fennerel.Visual.Elements.ElementOperateArgs>(this.e_Moving);
+                            e.Moving -= new System.EventHandler<Fennerel.Visual.ElementOperateArgs>(this.e_Moving);
                             this.OnElementChanged(new RegionRefreshEventArgs(e, e.Region, true, true, false));
                         }
                     }
@@ -2017,7 +2016,7 @@ namespace Fennerel.Visual.Elements
                         {
                             e.Container = this.Container;
                             e.VisualUpdate += new System.EventHandler<RegionRefreshEventArgs>(this.Element_Changed);
-                            e.Moving += new System.EventHandler<Fennerel.Visual.Elements.ElementOperateArgs>(this.e_Moving);
+                            e.Moving += new System.EventHandler<Fennerel.Visual.ElementOperateArgs>(this.e_Moving);
                             e.IsFocal = true;
                         }
                     }
@@ -2028,7 +2027,7 @@ namespace Fennerel.Visual.Elements
         /// Moving one drag element moves every other unlocked one by the same relative step. The
         /// element that started the move is skipped, so it is not moved twice.
         /// </summary>
-        private void e_Moving(object sender, Fennerel.Visual.Elements.ElementOperateArgs e)
+        private void e_Moving(object sender, Fennerel.Visual.ElementOperateArgs e)
         {
             if (this.DragElements == null || this.DragElements.Count <= 0)
             {

@@ -270,7 +270,7 @@ namespace Fennerel.Visual.Elements
                     var vs = new PointF[] { (PointF)ContainRectangle.Origin, (PointF)ContainRectangle.DotTwo, (PointF)ContainRectangle.DotOne };
                     // Printer and those preview targets always get the image at full strength.
                     // Only other views dim it while IsGray is set.
-                    if (i != null && (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.CurArea || ds.DrawTarget == DrawTarget.More))
+                    if (i != null && (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image))
                     {
                         ds.Graphics.DrawImage(i, vs);
                     }
@@ -310,7 +310,7 @@ namespace Fennerel.Visual.Elements
                         r = this.SizeRectangle.Region;
                     else
                         r = Region;
-                    if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.CurArea || ds.DrawTarget == DrawTarget.More)
+                    if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
                     {
                         ds.Graphics.DrawString(string.Format(Resources.Picture_IOException, ioe.Message), new Font(Resources.ActiveVisual_Font, 6F), Brushes.Red, r, StringFormat.GenericTypographic);
                     }

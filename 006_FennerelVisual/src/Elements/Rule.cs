@@ -1,3 +1,4 @@
+using System;
 using Fennerel.Comment;
 
 namespace Fennerel.Visual.Elements
@@ -49,5 +50,43 @@ namespace Fennerel.Visual.Elements
         Subtract,
         Multiply,
         Divide
+    }
+
+    /// <summary>
+    /// 自动文本规则字符串中的一段规则：类型、位数、变化趋势和跨度。
+    /// </summary>
+    [Serializable]
+    public class Rule
+    {
+        private RuleType _Type;
+        private int _Digit;
+        private int _Span;
+        private Trend _Trend;
+
+        public RuleType Type
+        {
+            get { return this._Type; }
+            set { this._Type = value; }
+        }
+
+        /// <summary>位数，0 表示不定长。</summary>
+        public int Digit
+        {
+            get { return this._Digit; }
+            set { this._Digit = value; }
+        }
+
+        /// <summary>每一条记录的变化量。</summary>
+        public int Span
+        {
+            get { return this._Span; }
+            set { this._Span = value; }
+        }
+
+        public Trend Trend
+        {
+            get { return this._Trend; }
+            set { this._Trend = value; }
+        }
     }
 }

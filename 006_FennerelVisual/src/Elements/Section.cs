@@ -5,11 +5,9 @@ using System.Drawing.Design;
 using System.Reflection;
 using Fennerel.Math.Design;
 using Fennerel.Measurement;
-using Fennerel.Math.VectorGraphics;
 using Fennerel.VectorGraphics;
 using Fennerel.Comment;
 using Fennerel.Forms.Drawing;
-using Fennerel.Text;
 using Fennerel.Forms.Views;
 using Fennerel.Math;
 namespace Fennerel.Visual.Elements
@@ -211,7 +209,7 @@ namespace Fennerel.Visual.Elements
             {
                 // Memory, printer and print preview draw with the real Stroke. Every other target,
                 // such as the screen, draws with VirtualStroke.
-                if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     ds.Graphics.DrawLine(this.Stroke, tmp_Section.Origin, tmp_Section.EndDot);
                 }

@@ -6,7 +6,6 @@ using System.Reflection;
 using Fennerel.Measurement;
 using Fennerel.Comment;
 using Fennerel.Math.Design;
-using Fennerel.Text;
 using Fennerel.Forms.Drawing;
 using Fennerel.Forms.Views;
 using Fennerel.VectorGraphics;
@@ -77,7 +76,7 @@ namespace Fennerel.Visual.Elements
                      tmp_Rectangle.DotTwo,
                      tmp_Rectangle.Origin,
                 };
-                if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     ds.Graphics.FillPolygon(new SolidBrush(this.BackgroundColor), points);
                 }
@@ -91,12 +90,12 @@ namespace Fennerel.Visual.Elements
                     // On memory and printer targets, a border marked as background is left out
                     // when BackgroundNotPrint is set. Print preview always draws the border, and
                     // the screen uses VirtualPen.
-                    if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer)
+                    if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print)
                     {                        
                         if(!(this.BackgroundNotPrint && SideFrame.LeftSide.IsBackground))
                             ds.Graphics.DrawLine(this.SideFrame.LeftSide.Pen, tmp_Rectangle.Origin, tmp_Rectangle.DotOne);
                     }
-                    else if (ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                    else if (ds.DrawTarget == DrawTarget.PrintPreview)
                     {
                         ds.Graphics.DrawLine(SideFrame.LeftSide.Pen, tmp_Rectangle.Origin, tmp_Rectangle.DotOne);
                     }
@@ -107,12 +106,12 @@ namespace Fennerel.Visual.Elements
                 }
                 if (this.SideFrame.RightSide != null)
                 {
-                    if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer)
+                    if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print)
                     {                        
                         if (!(this.BackgroundNotPrint && SideFrame.RightSide.IsBackground))
                             ds.Graphics.DrawLine(this.SideFrame.RightSide.Pen, tmp_Rectangle.DotTwo, tmp_Rectangle.DotThree);
                     }
-                    else if (ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                    else if (ds.DrawTarget == DrawTarget.PrintPreview)
                     {
                         ds.Graphics.DrawLine(SideFrame.RightSide.Pen, tmp_Rectangle.DotTwo, tmp_Rectangle.DotThree);
                     }
@@ -140,12 +139,12 @@ namespace Fennerel.Visual.Elements
                         flagOne.Length = SideFrame.RightSide.Width * 0.5f;
                         dotTwo = tmp_Rectangle.DotTwo - flagOne;
                     }
-                    if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer)
+                    if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print)
                     {                        
                         if (!(this.BackgroundNotPrint && SideFrame.TopSide.IsBackground))
                             ds.Graphics.DrawLine(this.SideFrame.TopSide.Pen, dotOne, dotTwo);
                     }
-                    else if (ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                    else if (ds.DrawTarget == DrawTarget.PrintPreview)
                     {
                         ds.Graphics.DrawLine(SideFrame.TopSide.Pen, dotOne, dotTwo);
                     }
@@ -171,12 +170,12 @@ namespace Fennerel.Visual.Elements
                         flagOne.Length = SideFrame.RightSide.Width * 0.5f;
                         dotTwo = tmp_Rectangle.DotThree - flagOne;
                     }
-                    if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer)
+                    if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print)
                     {                        
                         if (!(this.BackgroundNotPrint && SideFrame.BottomSide.IsBackground))
                             ds.Graphics.DrawLine(this.SideFrame.BottomSide.Pen, dotOne, dotTwo);
                     }
-                    else if (ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                    else if (ds.DrawTarget == DrawTarget.PrintPreview)
                     {
                         ds.Graphics.DrawLine(SideFrame.BottomSide.Pen, dotOne, dotTwo);
                     }
@@ -232,13 +231,13 @@ namespace Fennerel.Visual.Elements
                     case VerticalAlignment.Center:
                         strFmt.LineAlignment = System.Drawing.StringAlignment.Center;
                         break;
-                    case VerticalAlignment.Down:
-                        // Down uses Near and Up uses Far, and each takes VerticalBlank from the
+                    case VerticalAlignment.Top:
+                        // Top uses Near and Bottom uses Far, and each takes VerticalBlank from the
                         // top or bottom of the rectangle.
                         drawRect = new RectangleF(drawRect.Left, drawRect.Top + this.TextFormat.VerticalBlank, drawRect.Width, drawRect.Height - this.TextFormat.VerticalBlank);
                         strFmt.LineAlignment = System.Drawing.StringAlignment.Near;
                         break;
-                    case VerticalAlignment.Up:
+                    case VerticalAlignment.Bottom:
                         drawRect = new RectangleF(drawRect.Left, drawRect.Top, drawRect.Width, drawRect.Height - this.TextFormat.VerticalBlank);
                         strFmt.LineAlignment = System.Drawing.StringAlignment.Far;
                         break;
@@ -262,7 +261,7 @@ namespace Fennerel.Visual.Elements
                         size = ds.Graphics.MeasureString(text, drawFont, (int)drawRect.Width, strFmt);
                     }
                 }
-                if (ds.DrawTarget == DrawTarget.Memory || ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrinterPreviewer)
+                if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     ds.Graphics.DrawString(text, drawFont, new System.Drawing.SolidBrush(this.FontColor), drawRect, strFmt);
                 }

@@ -263,7 +263,7 @@ namespace Fennerel.Visual.Elements
             {
                 // Everything inside OperateStart and OperateEnd belongs to one operation named
                 // "SetSideFrame", so one change of the frame is handled as a single step.
-                OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo("SetSideFrame")));
+                OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo("SetSideFrame")));
                 WorkLayerCollection<TextLinksCell> curCells = SelectedCells;
                 if (curCells.Count <= 0)
                 {
@@ -353,7 +353,7 @@ namespace Fennerel.Visual.Elements
                 NotUpdataFlag = false;
 
                 OnVisualUpdate(new RegionRefreshEventArgs(this, GetVisualUpdateRegion(), true, true, true));
-                OnOperateEnd(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo("SetSideFrame")));
+                OnOperateEnd(new Fennerel.OperateEventArgs(new OperateInfo("SetSideFrame")));
             }
         }
         /// <summary>
@@ -430,17 +430,17 @@ namespace Fennerel.Visual.Elements
                         sf.LineAlignment = StringAlignment.Center;
                         break;
                 }
-                // On screen and on the high-resolution printer, background cells are skipped when
-                // BackgroundNotPrint is set; the real printer always draws them; any other target
+                // On the printer and in images, background cells are skipped when
+                // BackgroundNotPrint is set; print preview always draws them; any other target
                 // is design view, which shows the cell's ToString text in a virtual color.
-                if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+                if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
                 {
                     if (item != null && (!item.IsBackground || !BackgroundNotPrint))
                     {
                         ds.Graphics.DrawString(item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
                     }
                 }
-                else if (ds.DrawTarget == DrawTarget.RealPrinter)
+                else if (ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     if (item != null)
                     {
@@ -474,14 +474,14 @@ namespace Fennerel.Visual.Elements
             };
 
             // 填充格子背景颜色
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= Cells.Count - 1 && this[i] != null && (!BackgroundNotPrint || !this[i].IsBackground))
                 {
                     ds.Graphics.FillPolygon(new SolidBrush(this[i].BackgroundColor), points);
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= Cells.Count - 1 && this[i] != null)
                 {
@@ -503,7 +503,7 @@ namespace Fennerel.Visual.Elements
             }
 
             // 绘制左边线
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i == 0 && VerticalLines[0] != null)
                 {
@@ -513,7 +513,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i == 0 && VerticalLines[0] != null)
                 {
@@ -579,7 +579,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = max * 0.5;
                 point3 = rect.DotThree - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i + 1 <= VerticalLines.Count - 1 && VerticalLines[i + 1] != null)
                 {
@@ -589,7 +589,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i + 1 <= VerticalLines.Count - 1 && VerticalLines[i + 1] != null)
                 {
@@ -635,7 +635,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = VerticalLines[VerticalLines.Count - 1].Width * 0.5f;
                 point3 = rect.DotThree - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= BottomLines.Count - 1 && BottomLines[i] != null)
                 {
@@ -645,7 +645,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= BottomLines.Count - 1 && BottomLines[i] != null)
                 {
@@ -684,7 +684,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = VerticalLines[VerticalLines.Count - 1].Width * 0.5f;
                 point3 = rect.DotTwo - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= TopLines.Count - 1 && TopLines[i] != null)
                 {
@@ -694,7 +694,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= TopLines.Count - 1 && TopLines[i] != null)
                 {
@@ -1841,12 +1841,12 @@ namespace Fennerel.Visual.Elements
                 case CellItem.HorizontalLine:
                     e.Cursor = GetMoveLineCursor(true);
                     currentOperate = "MoveCellHeight";
-                    OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                    OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                     break;
                 case CellItem.VerticalLine:
                     e.Cursor = GetMoveLineCursor(false);
                     currentOperate = "MoveCellWidth";
-                    OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                    OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                     break;
             }
 
@@ -2122,7 +2122,7 @@ namespace Fennerel.Visual.Elements
             base.InsideMouseUp(e);
             if (!string.IsNullOrEmpty(currentOperate))
             {
-                OnOperateEnd(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                OnOperateEnd(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                 currentOperate = "";
             }
             // Clearing the item makes the next get create a fresh Null item, so Capture stops

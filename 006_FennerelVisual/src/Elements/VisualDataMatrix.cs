@@ -8,7 +8,6 @@ using Fennerel.Comment;
 using Fennerel.Math;
 using Fennerel.Math.Design;
 using Fennerel.Data;
-using Fennerel.Data.Core;
 using Fennerel.Measurement;
 using Fennerel.Barcodes.DataMatrix;
 using Fennerel.Forms.Drawing;
@@ -364,9 +363,8 @@ namespace Fennerel.Visual.Elements
                     DrawGraphicsState state = ds.Save();
                     switch (ds.DrawTarget)
                     {
-                        case DrawTarget.WindowsGdi:
-                        case DrawTarget.VirtualContainer:
-                        case DrawTarget.NormalRealSize:
+                        case DrawTarget.Print:
+                        case DrawTarget.PrintTest:
                             // On the screen, virtual-container and on-screen real-size targets,
                             // the origin is first moved through the element's own transform, then
                             // that origin is read back in device pixels, and the world transform
@@ -393,14 +391,15 @@ namespace Fennerel.Visual.Elements
                         // and unit, so Display receives false. Only GdiPlus passes the colours
                         // through ToVirtualColor. The two real-size targets draw with the colours
                         // exactly as set.
-                        case DrawTarget.GdiPlusRealSize:
+                        case DrawTarget.PrintPreview:
+                        case DrawTarget.Image:
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             ds.RotateGraphics((float)this.Angle);
                             InlineDataMatrix.Foreground = new SolidBrush(ForegroundColor);
                             InlineDataMatrix.Background = new SolidBrush(BackgroundColor);
                             InlineDataMatrix.Display(ds.Graphics, false);
                             break;
-                        case DrawTarget.GdiPlus:
+                        case DrawTarget.Display:
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             ds.RotateGraphics((float)this.Angle);
                             InlineDataMatrix.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
@@ -624,7 +623,7 @@ namespace Fennerel.Visual.Elements
                 {
                     return InlineDataMatrix.SymbolSize;
                 }
-                return DmtxSymbolSize.DmtxSymbolSquareAuto;
+                return DmtxSymbolSize.SizeSquareAuto;
             }
             set
             {
@@ -969,7 +968,7 @@ namespace Fennerel.Visual.Elements
     /// <summary>
     /// 为<see cref="DmtxScheme"/>类型提供类型转换的支持。该转换器实现一般的“枚举”显示。
     /// </summary>
-    public class DmtxSchemeConverter : EnumConverter
+    public class DmtxSchemeConverter : System.ComponentModel.EnumConverter
     {
         /// <summary>
         /// 使用目标“枚举”类型初始化<see cref="DmtxSchemeConverter"/>类的新实例。

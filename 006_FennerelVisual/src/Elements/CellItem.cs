@@ -1,0 +1,13 @@
+namespace Fennerel.Visual.Elements
+{
+    /// <summary>
+    /// 表格元素的部位。
+    /// </summary>
+    public enum CellItem
+    {
+        Null,
+        Cell,
+        HorizontalLine,
+        VerticalLine
+    }
+}
