@@ -64,6 +64,7 @@ namespace Fennerel.Tests
             public int CurrentPage { get; set; }
             public int FromPage { get; set; }
             public int ToPage { get; set; }
+            public int DataIndex { get { return 0; } }
             public LengthMargins Margins { get; set; }
             public bool Landscape { get; set; }
             public RectangleF Region { get { return new RectangleF(0, 0, 50, 30); } }
