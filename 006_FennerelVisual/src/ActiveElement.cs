@@ -972,7 +972,7 @@ namespace Fennerel.Visual
             // state. Selection shows the transforms only when unlocked, and focus shows both
             // handle sets only when unlocked.
             if (ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.Print ||
-                ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.PrintTest ||
+                ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.Image ||
                 ds.DrawTarget == Fennerel.Forms.Drawing.DrawTarget.PrintPreview)
             {
                 PrintDisplay(ds);

@@ -1,0 +1,174 @@
+using System;
+using System.Data.Odbc;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Fennerel.Data;
+using Fennerel.Forms.Drawing;
+using Fennerel.Measurement;
+using Fennerel.Visual;
+using Fennerel.Visual.Elements;
+using Xunit;
+using MouseEventArgs = Fennerel.Forms.Views.MouseEventArgs;
+
+namespace Fennerel.Tests
+{
+    /// <summary>
+    /// The label canvas of 006: elements created, drawn, selected, moved and rotated through the
+    /// container's own mouse handling, serial numbers and data-bound text. The canvas is drawn
+    /// in millimetres at 4 pixels a millimetre.
+    /// </summary>
+    public class VisualTests
+    {
+        private readonly Bitmap bitmap = new Bitmap(400, 300);
+        private readonly Graphics graphics;
+        private readonly DrawGraphics drawGraphics;
+        private readonly VisualContainer container = new VisualContainer(new LengthPoint(0, 0), new LengthSize(100, 75));
+
+        public VisualTests()
+        {
+            bitmap.SetResolution(101.6f, 101.6f);
+            graphics = Graphics.FromImage(bitmap);
+            graphics.PageUnit = GraphicsUnit.Millimeter;
+            drawGraphics = new DrawGraphics(graphics, new RectangleF(0, 0, 100, 75));
+            drawGraphics.DrawTarget = DrawTarget.Image;
+        }
+
+        private MouseEventArgs Mouse(float x, float y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, (int)(x * 4), (int)(y * 4), 0, drawGraphics, null);
+        }
+
+        private ActiveElement Create(Type type, float x, float y)
+        {
+            OperateInfo create = new OperateInfo("Create");
+            create.ClassType = type;
+            container.SendOperate(create);
+            container.HandMouseDown(Mouse(x, y));
+            container.HandMouseUp(Mouse(x, y));
+            return container.Elements[container.Elements.Count - 1];
+        }
+
+        private void Drag(float x0, float y0, float x1, float y1)
+        {
+            container.HandMouseDown(Mouse(x0, y0));
+            container.HandMouseMove(Mouse(x1, y1));
+            container.HandMouseUp(Mouse(x1, y1));
+        }
+
+        /// <summary>Paints the canvas and returns the dark pixels of a rectangle in millimetres as '#'.</summary>
+        private string Shot(RectangleF mm)
+        {
+            graphics.Clear(Color.White);
+            container.HandPaint(new DrawEventArgs(drawGraphics));
+            System.Text.StringBuilder shot = new System.Text.StringBuilder();
+            for (int y = (int)(mm.Top * 4); y < (int)(mm.Bottom * 4); y++)
+            {
+                for (int x = (int)(mm.Left * 4); x < (int)(mm.Right * 4); x++)
+                {
+                    shot.Append(bitmap.GetPixel(x, y).GetBrightness() < 0.5f ? '#' : '.');
+                }
+            }
+            return shot.ToString();
+        }
+
+        [Fact]
+        public void TextCreatedAtAPointIsDrawnWithItsText()
+        {
+            ActiveElement text = Create(typeof(Text), 10, 10);
+
+            Assert.IsType<Text>(text);
+            Assert.Equal(new LengthPoint(10, 10), text.Location);
+            Assert.Contains("#", Shot(new RectangleF(10, 10, 30, 10)));
+            ((Text)text).Text = "";
+            Assert.DoesNotContain("#", Shot(new RectangleF(10, 10, 30, 10)));
+        }
+
+        [Fact]
+        public void ClickSelectsAndDragMovesBySnappedSteps()
+        {
+            ActiveElement text = Create(typeof(Text), 10, 10);
+            text.IsSelected = false;
+
+            // The drag is 7.25 mm by 4.75 mm; the element lands on the 1 mm grid.
+            Drag(15, 13, 22.25f, 17.75f);
+
+            Assert.True(text.IsSelected);
+            Assert.Same(text, container.SelectedElement);
+            Assert.Equal(new LengthPoint(17, 15), text.Location);
+        }
+
+        [Fact]
+        public void RotateHandleTurnsTheElementBySnappedAngle()
+        {
+            // A circle keeps its rotate handle off (turning it changes nothing), so the handle is
+            // taken on a text box: 30 by 10 at (10, 10), turning about its centre (25, 15), its
+            // handle on the diagonal 1.1 times out, at (43, 21).
+            ActiveElement text = Create(typeof(Text), 10, 10);
+            double turn = 40.0 / 180 * System.Math.PI;
+            double x = 18 * System.Math.Cos(turn) - 6 * System.Math.Sin(turn);
+            double y = 18 * System.Math.Sin(turn) + 6 * System.Math.Cos(turn);
+
+            Drag(43, 21, (float)(25 + x), (float)(15 + y));
+
+            // 40 degrees snaps to 39.375, seven steps of 5.625 degrees.
+            Assert.Equal(39.375, text.Angle, 3);
+            Assert.Equal(new LengthSize(30, 10), new LengthSize(System.Math.Round(text.Size.Width, 6), System.Math.Round(text.Size.Height, 6)));
+        }
+
+        [Fact]
+        public void AutoTextStepsASerialNumberAcrossACarry()
+        {
+            AutoText serial = new AutoText();
+            serial.RuleString = "C2N3+1";
+            serial.BaseString = "AB099";
+
+            Assert.Equal("AB099", serial.BuldingAutoText(0));
+            Assert.Equal("AB100", serial.BuldingAutoText(1));
+        }
+
+        [Fact]
+        public void BoundTextShowsTheColumnOfTheCurrentRecord()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fennerel-visual-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
+            using (OdbcConnection c = new OdbcConnection(connection))
+            {
+                c.Open();
+                new OdbcCommand("create table Goods (Name text)", c).ExecuteNonQuery();
+                new OdbcCommand("insert into Goods (Name) values ('apple'), ('pear')", c).ExecuteNonQuery();
+            }
+            ODBCDataSourceForm form = new ODBCDataSourceForm();
+            form.Dsn = connection;
+            form.TableName = "Goods";
+            DataSource goods = form.LinkDataSource();
+            try
+            {
+                Text plain = (Text)Create(typeof(Text), 10, 10);
+                plain.Text = "pear";
+                string pear = Shot(new RectangleF(10, 10, 30, 10));
+                plain.Text = "apple";
+                string apple = Shot(new RectangleF(10, 10, 30, 10));
+
+                TargetDataSource binding = new TargetDataSource();
+                binding.Name = "Goods";
+                binding.BindingName = "Name";
+                plain.TargetDataSource = binding;
+                plain.FillDataValid = true;
+                plain.Text = "";
+                goods.Position = 1;
+
+                Assert.NotEqual(apple, pear);
+                Assert.Equal(pear, Shot(new RectangleF(10, 10, 30, 10)));
+                goods.Position = 0;
+                Assert.Equal(apple, Shot(new RectangleF(10, 10, 30, 10)));
+            }
+            finally
+            {
+                DataSourceContainer.MainContainer.RemoveDataSource(goods);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
