@@ -951,10 +951,10 @@ namespace Fennerel.Visual
 				// before the new one is drawn. An empty point marks "no frame drawn yet".
 				if ((pointOld0.IsEmpty == false) && (pointOld1.IsEmpty == false))
 				{
-					e.DrawGraphics.DrawReversibleFrame(new Rectangle(pointOld0.X, pointOld0.Y, pointOld1.X - pointOld0.X, pointOld1.Y - pointOld0.Y), Color.Yellow, FrameStyle.Dashed);
+					e.DrawGraphics.DrawReversibleFrame(new System.Drawing.Rectangle(pointOld0.X, pointOld0.Y, pointOld1.X - pointOld0.X, pointOld1.Y - pointOld0.Y), Color.Yellow, FrameStyle.Dashed);
 				}
 
-				Rectangle rectangle = new Rectangle(this.pointOld0.X, this.pointOld0.Y, e.Location.X - this.pointOld0.X, e.Location.Y - this.pointOld0.Y);
+				System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(this.pointOld0.X, this.pointOld0.Y, e.Location.X - this.pointOld0.X, e.Location.Y - this.pointOld0.Y);
 				if (pointOld0.IsEmpty == false)
 				{
 					if (e.Location.IsEmpty == false)
@@ -1000,7 +1000,7 @@ namespace Fennerel.Visual
 			{
 				if ((pointOld0.IsEmpty == false) && (pointOld1.IsEmpty == false) && (pointOld0 != pointOld1))
 				{
-					Rectangle rectangle = new Rectangle(pointOld0.X, pointOld0.Y, e.Location.X - pointOld0.X, e.Location.Y - pointOld0.Y);
+					System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(pointOld0.X, pointOld0.Y, e.Location.X - pointOld0.X, e.Location.Y - pointOld0.Y);
 					e.DrawGraphics.DrawReversibleFrame(rectangle, Color.Yellow, FrameStyle.Dashed);
 
 					// The device rectangle can have negative width or height when dragged up or

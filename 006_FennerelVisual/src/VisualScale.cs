@@ -11,8 +11,8 @@ namespace Fennerel.Visual
         /// Base unit between labelled major ticks. It also divides pointer offsets in CurDial.
         /// </summary>
         private float _OneDial = 10f;
-        private Span<float> _ValidDial;
-        public Span<float> ValidDial
+        private Fennerel.Math.Span<float> _ValidDial;
+        public Fennerel.Math.Span<float> ValidDial
         {
             get
             {
@@ -26,26 +26,26 @@ namespace Fennerel.Visual
                     {
                         case Forms.Drawing.LocalityStyles.AboveTop:
                             {
-                                return new Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
+                                return new Fennerel.Math.Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
                                     - BlankSpace);
                             }
                         case Forms.Drawing.LocalityStyles.BelowBottom:
                             {
-                                return new Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
+                                return new Fennerel.Math.Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
                                     - BlankSpace);
                             }
                         case Forms.Drawing.LocalityStyles.LeftLeft:
                             {
-                                return new Span<float>(ZeroDialPoint.Y, Width - ZeroDialPoint.Y + (float)Location.Y
+                                return new Fennerel.Math.Span<float>(ZeroDialPoint.Y, Width - ZeroDialPoint.Y + (float)Location.Y
                                     - BlankSpace);
                             }
                         case Forms.Drawing.LocalityStyles.RightRight:
                             {
-                                return new Span<float>(ZeroDialPoint.Y, Width - ZeroDialPoint.Y + (float)Location.Y
+                                return new Fennerel.Math.Span<float>(ZeroDialPoint.Y, Width - ZeroDialPoint.Y + (float)Location.Y
                                     - BlankSpace);
                             }
                         default:
-                            return new Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
+                            return new Fennerel.Math.Span<float>(ZeroDialPoint.X, Width - ZeroDialPoint.X + (float)Location.X
                                 - BlankSpace);
                     }
                 }

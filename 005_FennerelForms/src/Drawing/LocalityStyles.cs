@@ -15,5 +15,11 @@ namespace Fennerel.Forms.Drawing
         Bottom,
         Left,
         Right,
+
+        // Fennerel.Visual.VisualScale names the sides in other words.
+        AboveTop = Top,
+        BelowBottom = Bottom,
+        LeftLeft = Left,
+        RightRight = Right,
     }
 }

@@ -12,7 +12,7 @@ using System.ComponentModel;
 using Fennerel.Data;
 using Fennerel.WorkLayers;
 using System.Windows.Forms;
-using Rectangle = Fennerel.VectorGraphics.Rectangle;
+using VG = Fennerel.VectorGraphics;
 using HorizontalAlignment = Fennerel.Forms.Drawing.HorizontalAlignment;
 using MouseEventArgs = Fennerel.Forms.Views.MouseEventArgs;
 using KeyEventArgs = Fennerel.Forms.Views.KeyEventArgs;
@@ -465,7 +465,7 @@ namespace Fennerel.Visual.Elements
         {
             for (int i = 0; i <= Cells.Count - 1; i++)
         {
-            Rectangle rect = GetCellSpaceRectangle(i);
+            VG.Rectangle rect = GetCellSpaceRectangle(i);
 
             // The points go round the parallelogram and back to Origin. Later code takes points[0]
             // to points[1] as the left edge and points[3] to points[2] as the right edge.
@@ -915,11 +915,11 @@ namespace Fennerel.Visual.Elements
         /// <summary>
         /// 矩形矩形区域内部
         /// </summary>
-        private Rectangle InsideRectangle
+        private VG.Rectangle InsideRectangle
         {
             get
             {
-                return (Rectangle)Graph;
+                return (VG.Rectangle)Graph;
             }
         }
 
@@ -999,7 +999,7 @@ namespace Fennerel.Visual.Elements
         {
             if (InsideRectangle != null)
             {
-                Rectangle cellRect = GetCellSpaceRectangle(position);
+                VG.Rectangle cellRect = GetCellSpaceRectangle(position);
                 if (cellRect != null)
                 {
                     PointF origin = (PointF)cellRect.Origin;
@@ -1019,19 +1019,19 @@ namespace Fennerel.Visual.Elements
         /// <summary>
         /// 获取格子的空间矩形
         /// </summary>
-        protected Rectangle GetCellSpaceRectangle(int position)
+        protected VG.Rectangle GetCellSpaceRectangle(int position)
         {
-            Rectangle result = null;
+            VG.Rectangle result = null;
             Dot2D start = GetScaleDots(position);
             if (position == Cells.Count - 1)
             {
                 // The last cell goes right up to DotTwo rather than using its own Width, so
                 // rounding left in the widths cannot leave a gap or an overhang at the right end.
-                result = new Rectangle(start, InsideRectangle.Side0, InsideRectangle.DotTwo - start);
+                result = new VG.Rectangle(start, InsideRectangle.Side0, InsideRectangle.DotTwo - start);
             }
             else
             {
-                result = new Rectangle(start, InsideRectangle.Side0, InsideRectangle.Side1 * (double)this[position].Width / InsideRectangle.Side1.Length);
+                result = new VG.Rectangle(start, InsideRectangle.Side0, InsideRectangle.Side1 * (double)this[position].Width / InsideRectangle.Side1.Length);
             }
             return result;
         }
@@ -1737,7 +1737,7 @@ namespace Fennerel.Visual.Elements
                 for (int i = 0; i <= Cells.Count - 1; i++)
                 {
                     // 获取准确的空间格子
-                    Rectangle cellSpaceRect = GetCellSpaceRectangle(i);
+                    VG.Rectangle cellSpaceRect = GetCellSpaceRectangle(i);
                     Distance dis = Measure2D.DotToBorderParallelogram(new Dot2D(point), cellSpaceRect);
                     // A point near an edge of a cell, within four pixel widths, counts as a line
                     // hit before any inside test. Cells are tried in order, so on a shared line
@@ -2139,7 +2139,7 @@ namespace Fennerel.Visual.Elements
 
         protected override void ReCalculateContainRectangle()
         {
-            Rectangle rect = Graph as Rectangle;
+            VG.Rectangle rect = Graph as VG.Rectangle;
             if (rect != null)
             {
                 float length = 0.0f;
