@@ -510,13 +510,13 @@ namespace Fennerel.Visual.Elements
                     DrawGraphicsState state = ds.Save();
                     switch (ds.DrawTarget)
                     {
-                        case DrawTarget.Display:
+                        case DrawTarget.Print:
                         case DrawTarget.PrintTest:
-                            // On the screen the bars are drawn in whole device pixels from the
-                            // element's corner, turned by its angle.
+                            // As VisualDataMatrix: on the printer the modules are drawn in whole
+                            // device pixels from the element's corner, turned by its angle.
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
-                            ds.Graphics.TransformPoints(System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
+                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
                             ds.Graphics.ResetTransform();
                             ds.Graphics.PageUnit = GraphicsUnit.Pixel;
                             ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
@@ -526,7 +526,6 @@ namespace Fennerel.Visual.Elements
                             InlineBarcode.FontBrush = new SolidBrush(FontColor);
                             InlineBarcode.Display(ds.Graphics, true);
                             break;
-                        case DrawTarget.Print:
                         case DrawTarget.PrintPreview:
                         case DrawTarget.Image:
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
@@ -534,6 +533,14 @@ namespace Fennerel.Visual.Elements
                             InlineBarcode.Foreground = new SolidBrush(ForegroundColor);
                             InlineBarcode.Background = new SolidBrush(BackgroundColor);
                             InlineBarcode.FontBrush = new SolidBrush(FontColor);
+                            InlineBarcode.Display(ds.Graphics, false);
+                            break;
+                        case DrawTarget.Display:
+                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
+                            ds.RotateGraphics((float)this.Angle);
+                            InlineBarcode.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
+                            InlineBarcode.Background = new SolidBrush(ToVirtualColor(BackgroundColor));
+                            InlineBarcode.FontBrush = new SolidBrush(ToVirtualColor(FontColor));
                             InlineBarcode.Display(ds.Graphics, false);
                             break;
                     }

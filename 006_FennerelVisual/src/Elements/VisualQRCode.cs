@@ -445,13 +445,13 @@ namespace Fennerel.Visual.Elements
                     DrawGraphicsState state = ds.Save();
                     switch (ds.DrawTarget)
                     {
-                        case DrawTarget.Display:
+                        case DrawTarget.Print:
                         case DrawTarget.PrintTest:
-                            // As VisualDataMatrix: on the screen each module is drawn in whole
+                            // As VisualDataMatrix: on the printer the modules are drawn in whole
                             // device pixels from the element's corner, turned by its angle.
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
-                            ds.Graphics.TransformPoints(System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
+                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
                             ds.Graphics.ResetTransform();
                             ds.Graphics.PageUnit = GraphicsUnit.Pixel;
                             ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
@@ -460,13 +460,19 @@ namespace Fennerel.Visual.Elements
                             InlineQRCode.Background = new SolidBrush(BackgroundColor);
                             InlineQRCode.Display(ds.Graphics, true);
                             break;
-                        case DrawTarget.Print:
                         case DrawTarget.PrintPreview:
                         case DrawTarget.Image:
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             ds.RotateGraphics((float)this.Angle);
                             InlineQRCode.Foreground = new SolidBrush(ForegroundColor);
                             InlineQRCode.Background = new SolidBrush(BackgroundColor);
+                            InlineQRCode.Display(ds.Graphics, false);
+                            break;
+                        case DrawTarget.Display:
+                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
+                            ds.RotateGraphics((float)this.Angle);
+                            InlineQRCode.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
+                            InlineQRCode.Background = new SolidBrush(ToVirtualColor(BackgroundColor));
                             InlineQRCode.Display(ds.Graphics, false);
                             break;
                     }
