@@ -16,7 +16,6 @@ namespace Fennerel.Visual.Elements
     /// <summary>
     /// 折线元素。与曲线元素相同，只是顶点之间画直线，FilletRadius 给出拐角的圆角。
     /// </summary>
-    [Serializable]
     public class Polyline : Shape
     {
         #region 构造器
