@@ -277,7 +277,8 @@ namespace Fennerel.Visual.Elements
         #endregion
 
         #region 矩形随文本
-        // Text is measured in millimetres, the unit the elements are laid out in.
+        // Text is measured in pixels and turned into millimetres, the unit the elements are laid
+        // out in.
         [NonSerialized]
         private static Graphics measureGraphics;
 
@@ -288,30 +289,31 @@ namespace Fennerel.Visual.Elements
                 if (measureGraphics == null)
                 {
                     measureGraphics = Graphics.FromImage(new Bitmap(1, 1));
-                    measureGraphics.PageUnit = GraphicsUnit.Millimeter;
                 }
                 return measureGraphics;
             }
         }
 
         /// <summary>
-        /// The single-line size of the text: scaled by ScalingFactor for "Zoom", with WordSpacing
-        /// between the characters for "MeasureSpacing".
+        /// The single-line size of the text in millimetres: scaled by ScalingFactor for "Zoom",
+        /// with WordSpacing between the characters for "MeasureSpacing".
         /// </summary>
         private SizeF MeasureLine(Graphics g, string text)
         {
+            float mmX = 25.4f / g.DpiX;
+            float mmY = 25.4f / g.DpiY;
             if (this.Presentation == "MeasureSpacing")
             {
                 // The same steps DrawGraphics.DrawString takes from one character to the next.
                 float width = 0;
                 for (int i = 0; i <= text.Length - 1; i++)
                 {
-                    width += g.MeasureString(text.Substring(i, 1), this.Font).Width;
+                    width += g.MeasureString(text.Substring(i, 1), this.Font).Width * mmX;
                 }
-                return new SizeF(width + this.WordSpacing * (text.Length - 1), this.Font.GetHeight(g));
+                return new SizeF(width + this.WordSpacing * (text.Length - 1), this.Font.GetHeight(g) * mmY);
             }
             SizeF size = g.MeasureString(text, this.Font, PointF.Empty, StringFormat.GenericTypographic);
-            return new SizeF(size.Width * this.ScalingFactor.Width, size.Height * this.ScalingFactor.Height);
+            return new SizeF(size.Width * mmX * this.ScalingFactor.Width, size.Height * mmY * this.ScalingFactor.Height);
         }
 
         /// <summary>
