@@ -374,7 +374,7 @@ namespace Fennerel.Visual.Elements
                             ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
                             PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
                             // 原始显示须进行转换，采用另外的方式显示
-                            ds.Graphics.TransformPoints(System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
+                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
                             ds.Graphics.ResetTransform();
                             // Setting the PageUnit to Pixel after the reset makes one world unit
                             // equal one device pixel. The translation below is then in the same
