@@ -12,7 +12,7 @@ using System.ComponentModel;
 using Fennerel.Data;
 using Fennerel.WorkLayers;
 using System.Windows.Forms;
-using Rectangle = Fennerel.VectorGraphics.Rectangle;
+using VG = Fennerel.VectorGraphics;
 using HorizontalAlignment = Fennerel.Forms.Drawing.HorizontalAlignment;
 using MouseEventArgs = Fennerel.Forms.Views.MouseEventArgs;
 using KeyEventArgs = Fennerel.Forms.Views.KeyEventArgs;
@@ -263,7 +263,7 @@ namespace Fennerel.Visual.Elements
             {
                 // Everything inside OperateStart and OperateEnd belongs to one operation named
                 // "SetSideFrame", so one change of the frame is handled as a single step.
-                OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo("SetSideFrame")));
+                OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo("SetSideFrame")));
                 WorkLayerCollection<TextLinksCell> curCells = SelectedCells;
                 if (curCells.Count <= 0)
                 {
@@ -353,7 +353,7 @@ namespace Fennerel.Visual.Elements
                 NotUpdataFlag = false;
 
                 OnVisualUpdate(new RegionRefreshEventArgs(this, GetVisualUpdateRegion(), true, true, true));
-                OnOperateEnd(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo("SetSideFrame")));
+                OnOperateEnd(new Fennerel.OperateEventArgs(new OperateInfo("SetSideFrame")));
             }
         }
         /// <summary>
@@ -430,17 +430,17 @@ namespace Fennerel.Visual.Elements
                         sf.LineAlignment = StringAlignment.Center;
                         break;
                 }
-                // On screen and on the high-resolution printer, background cells are skipped when
-                // BackgroundNotPrint is set; the real printer always draws them; any other target
+                // On the printer and in images, background cells are skipped when
+                // BackgroundNotPrint is set; print preview always draws them; any other target
                 // is design view, which shows the cell's ToString text in a virtual color.
-                if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+                if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
                 {
                     if (item != null && (!item.IsBackground || !BackgroundNotPrint))
                     {
                         ds.Graphics.DrawString(item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
                     }
                 }
-                else if (ds.DrawTarget == DrawTarget.RealPrinter)
+                else if (ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     if (item != null)
                     {
@@ -465,7 +465,7 @@ namespace Fennerel.Visual.Elements
         {
             for (int i = 0; i <= Cells.Count - 1; i++)
         {
-            Rectangle rect = GetCellSpaceRectangle(i);
+            VG.Rectangle rect = GetCellSpaceRectangle(i);
 
             // The points go round the parallelogram and back to Origin. Later code takes points[0]
             // to points[1] as the left edge and points[3] to points[2] as the right edge.
@@ -474,14 +474,14 @@ namespace Fennerel.Visual.Elements
             };
 
             // 填充格子背景颜色
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= Cells.Count - 1 && this[i] != null && (!BackgroundNotPrint || !this[i].IsBackground))
                 {
                     ds.Graphics.FillPolygon(new SolidBrush(this[i].BackgroundColor), points);
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= Cells.Count - 1 && this[i] != null)
                 {
@@ -503,7 +503,7 @@ namespace Fennerel.Visual.Elements
             }
 
             // 绘制左边线
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i == 0 && VerticalLines[0] != null)
                 {
@@ -513,7 +513,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i == 0 && VerticalLines[0] != null)
                 {
@@ -579,7 +579,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = max * 0.5;
                 point3 = rect.DotThree - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i + 1 <= VerticalLines.Count - 1 && VerticalLines[i + 1] != null)
                 {
@@ -589,7 +589,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i + 1 <= VerticalLines.Count - 1 && VerticalLines[i + 1] != null)
                 {
@@ -635,7 +635,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = VerticalLines[VerticalLines.Count - 1].Width * 0.5f;
                 point3 = rect.DotThree - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= BottomLines.Count - 1 && BottomLines[i] != null)
                 {
@@ -645,7 +645,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= BottomLines.Count - 1 && BottomLines[i] != null)
                 {
@@ -684,7 +684,7 @@ namespace Fennerel.Visual.Elements
                 vector.Length = VerticalLines[VerticalLines.Count - 1].Width * 0.5f;
                 point3 = rect.DotTwo - vector;
             }
-            if (ds.DrawTarget == DrawTarget.Screen || ds.DrawTarget == DrawTarget.HighResolutionPrinter)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.Image)
             {
                 if (i <= TopLines.Count - 1 && TopLines[i] != null)
                 {
@@ -694,7 +694,7 @@ namespace Fennerel.Visual.Elements
                     }
                 }
             }
-            else if (ds.DrawTarget == DrawTarget.RealPrinter)
+            else if (ds.DrawTarget == DrawTarget.PrintPreview)
             {
                 if (i <= TopLines.Count - 1 && TopLines[i] != null)
                 {
@@ -915,11 +915,11 @@ namespace Fennerel.Visual.Elements
         /// <summary>
         /// 矩形矩形区域内部
         /// </summary>
-        private Rectangle InsideRectangle
+        private VG.Rectangle InsideRectangle
         {
             get
             {
-                return (Rectangle)Graph;
+                return (VG.Rectangle)Graph;
             }
         }
 
@@ -999,7 +999,7 @@ namespace Fennerel.Visual.Elements
         {
             if (InsideRectangle != null)
             {
-                Rectangle cellRect = GetCellSpaceRectangle(position);
+                VG.Rectangle cellRect = GetCellSpaceRectangle(position);
                 if (cellRect != null)
                 {
                     PointF origin = (PointF)cellRect.Origin;
@@ -1019,19 +1019,19 @@ namespace Fennerel.Visual.Elements
         /// <summary>
         /// 获取格子的空间矩形
         /// </summary>
-        protected Rectangle GetCellSpaceRectangle(int position)
+        protected VG.Rectangle GetCellSpaceRectangle(int position)
         {
-            Rectangle result = null;
+            VG.Rectangle result = null;
             Dot2D start = GetScaleDots(position);
             if (position == Cells.Count - 1)
             {
                 // The last cell goes right up to DotTwo rather than using its own Width, so
                 // rounding left in the widths cannot leave a gap or an overhang at the right end.
-                result = new Rectangle(start, InsideRectangle.Side0, InsideRectangle.DotTwo - start);
+                result = new VG.Rectangle(start, InsideRectangle.Side0, InsideRectangle.DotTwo - start);
             }
             else
             {
-                result = new Rectangle(start, InsideRectangle.Side0, InsideRectangle.Side1 * (double)this[position].Width / InsideRectangle.Side1.Length);
+                result = new VG.Rectangle(start, InsideRectangle.Side0, InsideRectangle.Side1 * (double)this[position].Width / InsideRectangle.Side1.Length);
             }
             return result;
         }
@@ -1737,7 +1737,7 @@ namespace Fennerel.Visual.Elements
                 for (int i = 0; i <= Cells.Count - 1; i++)
                 {
                     // 获取准确的空间格子
-                    Rectangle cellSpaceRect = GetCellSpaceRectangle(i);
+                    VG.Rectangle cellSpaceRect = GetCellSpaceRectangle(i);
                     Distance dis = Measure2D.DotToBorderParallelogram(new Dot2D(point), cellSpaceRect);
                     // A point near an edge of a cell, within four pixel widths, counts as a line
                     // hit before any inside test. Cells are tried in order, so on a shared line
@@ -1841,12 +1841,12 @@ namespace Fennerel.Visual.Elements
                 case CellItem.HorizontalLine:
                     e.Cursor = GetMoveLineCursor(true);
                     currentOperate = "MoveCellHeight";
-                    OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                    OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                     break;
                 case CellItem.VerticalLine:
                     e.Cursor = GetMoveLineCursor(false);
                     currentOperate = "MoveCellWidth";
-                    OnOperateStart(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                    OnOperateStart(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                     break;
             }
 
@@ -2122,7 +2122,7 @@ namespace Fennerel.Visual.Elements
             base.InsideMouseUp(e);
             if (!string.IsNullOrEmpty(currentOperate))
             {
-                OnOperateEnd(new Fennerel.Forms.Views.OperateEventArgs(new OperateInfo(currentOperate)));
+                OnOperateEnd(new Fennerel.OperateEventArgs(new OperateInfo(currentOperate)));
                 currentOperate = "";
             }
             // Clearing the item makes the next get create a fresh Null item, so Capture stops
@@ -2139,7 +2139,7 @@ namespace Fennerel.Visual.Elements
 
         protected override void ReCalculateContainRectangle()
         {
-            Rectangle rect = Graph as Rectangle;
+            VG.Rectangle rect = Graph as VG.Rectangle;
             if (rect != null)
             {
                 float length = 0.0f;
