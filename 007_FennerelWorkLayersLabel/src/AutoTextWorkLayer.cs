@@ -14,8 +14,6 @@ using Fennerel.Measurement;
 using Fennerel.WorkLayers.Label.Properties;
 using Fennerel.Data;
 using Fennerel.Undo;
-using Fennerel.Exceptions;
-using Fennerel.Measurement.Unit;
 
 
 namespace Fennerel.WorkLayers.Label

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
 using Fennerel.VectorGraphics;
 using Fennerel.Undo;
-using Fennerel.Serialization;
 using Fennerel.Forms.Drawing;
 using Fennerel.Visual;
-using Fennerel.VectorGraphics.Renderers;
 using Fennerel.Visual.Elements;
 using Fennerel.Barcodes;
 using Fennerel.DataLayers.Lable;
@@ -1076,11 +1074,9 @@ namespace Fennerel.WorkLayers.Label
                         switch(value)
                         {
                         case BarcodeType.Codabar:
-                        case (BarcodeType.NW7):
                             this.RuleString="C6N5+1";
                             break;
                         case BarcodeType.Code11:
-                        case (BarcodeType.C11):
                             this.RuleString="C7N5+1";
                             break;
                         case BarcodeType.Code128A:
@@ -1090,66 +1086,23 @@ namespace Fennerel.WorkLayers.Label
                         case (BarcodeType.Code128C):
                             this.RuleString="N14+1";
                             break;
-                        case BarcodeType.Code128D:
-                        case (BarcodeType.C128):
-                            this.RuleString="N14+1";
-                            break;
-                        case BarcodeType.Code128M:
-                            this.RuleString="N14+1";
-                            break;
-                        case BarcodeType.DataMatrix:
-                            this.RuleString="C1N28+1";
-                            break;
                         case BarcodeType.Code128:
                             this.RuleString="N11+1";
                             break;
                         case BarcodeType.Code39Extended:
-                        case (BarcodeType.C39):
                             this.RuleString="C7N5+1";
                             break;
                         case BarcodeType.Code39:
                             this.RuleString="C7N5+1";
                             break;
-                        case BarcodeType.Code25:
-                            this.RuleString="N2+1";
-                            break;
-                        case BarcodeType.itf14:
-                        case (BarcodeType.ITF6):
                         case (BarcodeType.ITF14):
-                        case (BarcodeType.SCC14):
-                        case BarcodeType.SSCC18:
                             this.RuleString="N14+1";
-                            break;
-                        case BarcodeType.EAN:
-                            this.RuleString="N5+1";
                             break;
                         case BarcodeType.MSI:
                             this.RuleString="C1N6+1";
                             break;
-                        case BarcodeType.Code93Extended:
-                             this.RuleString="C3N4+1";
-                             break;
-                        case BarcodeType.EAN128FixedPrice:
-                        case (BarcodeType.EAN128ValuePerUnit):
-                            this.RuleString="N6+1";
-                            break;
                         case BarcodeType.PostNet:
                             this.RuleString="A11+1";
-                            break;
-                        case BarcodeType.IntelligentMail:
-                            this.RuleString="A11+1";
-                            break;
-                        case BarcodeType.FIM:
-                            this.RuleString="A11+1";
-                            break;
-                        case BarcodeType.RM4SCC:
-                            this.RuleString="A11+1";
-                            break;
-                        case BarcodeType.GS1DataBar:
-                            this.RuleString="N14+1";
-                            break;
-                        case  BarcodeType.Code128AUCC:
-                            this.RuleString ="N14+1";
                             break;
                         default :
                                 this.RuleString="";

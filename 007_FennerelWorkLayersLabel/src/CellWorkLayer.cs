@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using Fennerel.Visual.Elements;
 using Fennerel;
-using Fennerel.Visual.Elements.Shapes;
 using Fennerel.DataLayers.Lable;
 using Fennerel.DataLayers;
 using Fennerel.Forms.Drawing;
@@ -13,7 +12,7 @@ using Fennerel.Data;
 
 namespace Fennerel.WorkLayers.Label
 {
-    public class CellWorkLayer : Fennerel.Visual.Elements.TextLinksCell, Fennerel.WorkLayers.Label.IWorkLayer<CellDataLayer>
+    public class CellWorkLayer : Fennerel.Visual.Elements.TextLinksCell, Fennerel.WorkLayers.IWorkLayer<CellDataLayer>
     {
         CellDataLayer _DataLayer = null;
         bool _IsConstructing = false;
@@ -545,7 +544,7 @@ namespace Fennerel.WorkLayers.Label
         /// Explicit interface access. Assigning a layer of another type through this path stores
         /// null, because of the "as" cast.
         /// </summary>
-        IDataLayer Fennerel.WorkLayers.Label.IWorkLayer.DataLayer
+        IDataLayer Fennerel.WorkLayers.IWorkLayer.DataLayer
         {
             get { return this.DataLayer; }
             set { this.DataLayer = value as CellDataLayer; }
@@ -553,7 +552,7 @@ namespace Fennerel.WorkLayers.Label
 
         public event EventHandler<ObjectReplaceEventArgs<IDataLayer>> DataLayerReplaced;
 
-        IDataLayer Fennerel.WorkLayers.Label.IWorkLayer.NewDataLayer()
+        IDataLayer Fennerel.WorkLayers.IWorkLayer.NewDataLayer()
         {
             return NewDataLayer();
         }

@@ -7,11 +7,9 @@ using Fennerel.VectorGraphics;
 using System;
 using System.Drawing;
 using System.Linq;
-using Path = Fennerel.VectorGraphics.Path;
 using Fennerel.Visual.Elements;
 using Fennerel.WorkLayers.Label.Properties;
 using Fennerel.Forms;
-using Fennerel.VectorGraphics.GraphOperations;
 using System.Windows.Forms;
 using System.IO;
 
@@ -304,7 +302,7 @@ namespace Fennerel.WorkLayers.Label
                 case "Angle":
                     if (this.Graph is Fennerel.VectorGraphics.Curve == true)
                     {
-                        (this.Graph as Fennerel.VectorGraphics.Curve).Direction.Angle = (DataLayer.Angle) / 180 * Math.PI;
+                        (this.Graph as Fennerel.VectorGraphics.Curve).Direction.Angle = (DataLayer.Angle) / 180 * System.Math.PI;
                     };
                     break;
                 case "LineType":

@@ -6,12 +6,10 @@ using Fennerel.Visual;
 using Fennerel.VectorGraphics;
 using System;
 using System.Drawing;
-using Path = Fennerel.VectorGraphics.Path;
 using Fennerel.Visual.Elements;
 using System.ComponentModel;
 using Fennerel.WorkLayers.Label.Properties;
 using Fennerel.Forms;
-using Fennerel.VectorGraphics.GraphOperations;
 
 namespace Fennerel.WorkLayers.Label
 {
@@ -371,7 +369,7 @@ namespace Fennerel.WorkLayers.Label
                 }
                 // The graph angle is in radians and the record keeps degrees. For example, π/2 is
                 // stored as 90. The "Angle" case in NewObject_PropertyReplaced converts back.
-                DataLayer.Angle = graph.Direction.Angle / Math.PI * 180;
+                DataLayer.Angle = graph.Direction.Angle / System.Math.PI * 180;
                 DataLayer.HandUndoEnd(new OperateInfo(Resources.CurveDataLayer_SetPoint, Undo.UndoMode.DataUpdate));
                 
             }

@@ -10,8 +10,6 @@ using Fennerel.Math;
 using Fennerel.VectorGraphics;
 using Fennerel.Measurement;
 using Fennerel.Data;
-using Fennerel.Text;
-using Fennerel.Xml;
 using Fennerel.Undo;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
@@ -797,7 +795,7 @@ namespace Fennerel.WorkLayers.Label
 
         protected override void NormalDisplay(DrawGraphics ds)
         {
-            if (ds.DrawTarget == DrawTarget.Printer || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
+            if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
             {
                 // Finds the join between the container's main source and this band's source, in
                 // either direction, and normalizes it so the Left side is always the parent.
@@ -865,13 +863,13 @@ namespace Fennerel.WorkLayers.Label
                         DrawGraphicsState state = ds.Save();
                         ReadjustGraphics(ds);
                         DrawElements(ds);
-                        if (ds.DrawTarget == DrawTarget.Graphics)
+                        if (ds.DrawTarget == DrawTarget.Display)
                         {
                             DrawDragElements(ds);
                         }
                         ds.Load(state);
 
-                        if (ds.DrawTarget == DrawTarget.Printer)
+                        if (ds.DrawTarget == DrawTarget.Print)
                         {
                             this.OnOperateStateChanged(new OperateEventArgs(new OperateInfo("DataPrintCompleted", new PrintProgressState(this.MainDataSource, dataSourceTemp.GetKey(dataSourceTemp.Position), dataSourceTemp.Position), OperateType.Property)));
                         }
@@ -951,7 +949,7 @@ namespace Fennerel.WorkLayers.Label
                     DrawGraphicsState state = ds.Save();
                     ReadjustGraphics(ds);
                     DrawElements(ds);
-                    if (ds.DrawTarget == DrawTarget.Graphics)
+                    if (ds.DrawTarget == DrawTarget.Display)
                     {
                         DrawDragElements(ds);
                     }
@@ -2147,11 +2145,11 @@ namespace Fennerel.WorkLayers.Label
                     break;
                 case "RightAngledTriangle":
                     e.Cursor = cursorRightAngledTriangle;
-                    e.ClassType = typeof(RightAngledTriangle);
+                    e.ClassType = typeof(RightAngledTriangleWorkLayer);
                     break;
                 case "IsocelesTriangle":
                     e.Cursor = cursorIsocelesTriangle;
-                    e.ClassType = typeof(IsocelesTriangle);
+                    e.ClassType = typeof(IsocelesTriangleWorkLayer);
                     break;
                 case "Polyline":
                     e.Cursor = cursorPolyline;
@@ -2163,7 +2161,7 @@ namespace Fennerel.WorkLayers.Label
                     break;
                 case "InerraticPolygon":
                     e.Cursor = cursorInerraticPolygon;
-                    e.ClassType = typeof(InerraticPolygon);
+                    e.ClassType = typeof(PolygonWorkLayer);
                     break;
                 case "Picture":
                     e.Cursor = cursorPicture;
@@ -2498,11 +2496,11 @@ namespace Fennerel.WorkLayers.Label
             {
                 switch (ds.DrawTarget)
                 {
-                    case DrawTarget.Printer:
+                    case DrawTarget.Print:
                     case DrawTarget.PrintPreview:
                         base.Display(ds);
                         break;
-                    case DrawTarget.Graphics:
+                    case DrawTarget.Display:
                     case DrawTarget.Image:
                         base.Display(ds);
                         break;

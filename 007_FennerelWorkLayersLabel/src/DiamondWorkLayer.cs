@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Fennerel.Measurement;
 using Fennerel.Visual;
-using Fennerel.Exceptions;
 using Fennerel.Undo;
 using Fennerel.Visual.Elements;
 using Fennerel.DataLayers.Lable;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
-using Fennerel.Visual.Patterns;
 using Fennerel.VectorGraphics;
 using Fennerel.WorkLayers;
 using Fennerel.Undo;

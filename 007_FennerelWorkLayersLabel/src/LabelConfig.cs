@@ -28,7 +28,7 @@ namespace Fennerel.WorkLayers.Label
         {
             UnitBase.LengthUnit.Currnet = Settings.Default.Label_LengthUnit;
             UnitBase.LengthUnit.DisplayName = Settings.Default.LengthUnitDisplayName;
-            ActiveElement.DefaultPrecisionOfAngle = Settings.Default.PrecisionOfAngle / 180 * Math.PI;
+            ActiveElement.DefaultPrecisionOfAngle = Settings.Default.PrecisionOfAngle / 180 * System.Math.PI;
             ActiveElement.DefaultPrecision = Settings.Default.PrecisionOfPosition;
         }
 
@@ -69,7 +69,7 @@ namespace Fennerel.WorkLayers.Label
                 {
                     Settings.Default.PrecisionOfAngle = value;
                     Settings.Default.Save();
-                    ActiveElement.DefaultPrecisionOfAngle = value / 180 * Math.PI;
+                    ActiveElement.DefaultPrecisionOfAngle = value / 180 * System.Math.PI;
                 }
             }
         }

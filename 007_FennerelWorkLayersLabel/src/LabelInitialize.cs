@@ -8,9 +8,7 @@ using Microsoft.Win32;
 
 using Fennerel.Safety;
 using Fennerel.Visual;
-using Fennerel.Visual.Label;
 using Fennerel.Forms;
-using Fennerel.Object.Processing;
 
 namespace Fennerel.WorkLayers.Label
 {

@@ -349,21 +349,21 @@ namespace Fennerel.WorkLayers.Label
         // num4. Adding (num4 - num3) pads the count as if the first page were full. Example: a 3x4
         // grid gives num4 = 12; with 2 inactive cells num3 = 10; 25 labels give ceil(27 / 12) = 3
         // pages, which is 10 + 12 + 3 labels.
-        base.Pages = (int)Math.Ceiling((double)(this.totalLabelCount + num4 - num3) / (double)num4);
+        base.Pages = (int)System.Math.Ceiling((double)(this.totalLabelCount + num4 - num3) / (double)num4);
         // num is the 1-based position of the first label in the range, so this gives the page that
         // label falls on. Example with the same grid: 14 labels before the range gives num = 15
         // and ceil(17 / 12) = page 2.
-        base.FromPage = (int)Math.Ceiling((double)(num + num4 - num3) / (double)num4);
+        base.FromPage = (int)System.Math.Ceiling((double)(num + num4 - num3) / (double)num4);
         // The range's page span is added to FromPage. The span is measured as if the range started
         // at the top of a page, so the result depends only on num2 and the grid.
-        base.ToPage = (int)Math.Ceiling((double)(num2 + num4 - num3) / (double)num4) + base.FromPage - 1;
+        base.ToPage = (int)System.Math.Ceiling((double)(num2 + num4 - num3) / (double)num4) + base.FromPage - 1;
         return;
       }
       // Here inactive cells are skipped on every page, so each page holds exactly num3 labels.
       // Example: 25 labels with num3 = 10 gives 3 pages.
-      base.Pages = (int)Math.Ceiling((double)this.totalLabelCount / (double)num3);
-      base.FromPage = (int)Math.Ceiling((double)num / (double)num3);
-      base.ToPage = (int)Math.Ceiling((double)num2 / (double)num3) + base.FromPage - 1;
+      base.Pages = (int)System.Math.Ceiling((double)this.totalLabelCount / (double)num3);
+      base.FromPage = (int)System.Math.Ceiling((double)num / (double)num3);
+      base.ToPage = (int)System.Math.Ceiling((double)num2 / (double)num3) + base.FromPage - 1;
     }
 
     protected override bool IsUsingDataSource(Fennerel.Data.DataSource ds)
@@ -440,8 +440,8 @@ namespace Fennerel.WorkLayers.Label
         this.DataLayer.Elements.Added -= new EventHandler<AddObjectEventArgs<IDataLayer>>(this.Elements_AddedChild);
         this.DataLayer.Elements.Inserted -= new EventHandler<InsertObjectEventArgs<IDataLayer>>(this.Elements_Inserted);
         this.DataLayer.Elements.Removed -= new EventHandler<InsertObjectEventArgs<IDataLayer>>(this.Elements_RemovedChild);
-        this.DataLayer.JoinItems.Added -= new EventHandler<AddObjectEventArgs<JoinItem>>(this.JoinItems_Added);
-        this.DataLayer.JoinItems.Removed -= new EventHandler<InsertObjectEventArgs<JoinItem>>(this.JoinItems_Removed);
+        this.DataLayer.JoinItems.Added -= new EventHandler<AddObjectEventArgs<DataLayers.JoinItem>>(this.JoinItems_Added);
+        this.DataLayer.JoinItems.Removed -= new EventHandler<InsertObjectEventArgs<DataLayers.JoinItem>>(this.JoinItems_Removed);
       }
       foreach (DataSource dataSource in base.DataSourceContainer.DataSources)
       {
@@ -485,9 +485,9 @@ namespace Fennerel.WorkLayers.Label
         this.LabelConfig.GetRectangle(0, 0);
         switch (ds.DrawTarget)
         {
-          case DrawTarget.Paper:
-          case DrawTarget.PagePreview:
-          case DrawTarget.UnusedDrawingSurface:
+          case DrawTarget.Print:
+          case DrawTarget.PrintPreview:
+          case DrawTarget.PrintTest:
             if (this.LabelConfig.GetEffectiveCountPerPage() > 0)
             {
               // Any value other than "Vertical" fills the grid row by row. "Vertical" fills it
@@ -515,7 +515,7 @@ namespace Fennerel.WorkLayers.Label
               return;
             }
             break;
-          case DrawTarget.DrawingSurface:
+          case DrawTarget.Image:
             {
               ViewMode viewMode = this.ViewMode;
               switch (viewMode)
@@ -603,7 +603,7 @@ namespace Fennerel.WorkLayers.Label
                   return;
               }
             }
-          case DrawTarget.Canvas:
+          case DrawTarget.Display:
             {
               ViewMode viewMode = this.ViewMode;
               switch (viewMode)
@@ -800,7 +800,7 @@ namespace Fennerel.WorkLayers.Label
       // Elements are positioned relative to the cell, so the origin is moved to the cell's corner.
       ds.MoveGraphicsOrigin(rectangle.Location);
       // A background marked as not printed is still shown when designing on a surface or canvas.
-      if (ds.DrawTarget == DrawTarget.DrawingSurface || ds.DrawTarget == DrawTarget.Canvas || !base.BackgroundNotPrint)
+      if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Display || !base.BackgroundNotPrint)
       {
         this.DrawBackgroundElements(ds);
       }
@@ -808,7 +808,7 @@ namespace Fennerel.WorkLayers.Label
       ds.Load(state);
       // Progress is reported only for real paper output, once for each printed label, with the key
       // and position of the current record.
-      if (ds.DrawTarget == DrawTarget.Paper)
+      if (ds.DrawTarget == DrawTarget.Print)
       {
         if (base.SelectedDataSourceNumbers != null && base.SelectedDataSourceNumbers.Count >= 1 && base.IsMainItemDataSource(base.SelectedDataSourceNumbers.DataSource.Name))
         {
@@ -838,15 +838,12 @@ namespace Fennerel.WorkLayers.Label
     private void DrawContainer(DrawGraphics ds)
     {
       // The page frame and margin rectangle are drawn only on the canvas.
-      if (ds.DrawTarget == DrawTarget.Canvas)
+      if (ds.DrawTarget == DrawTarget.Display)
       {
         ds.Graphics.FillRectangle(Brushes.White, (float)this.Location.X, (float)this.Location.Y, (float)this.Size.Width, (float)this.Size.Height);
-        ds.Graphics.DrawRectangle(new Pen(Color.Black, 0.2f), (float)this.Location.X, (float)this.Location.Y, (float)this.Size.Width, (float)this.Size.Height);
-        ds.Graphics.DrawRectangle(new Pen(Color.LightSteelBlue, 0.1f), (float)(this.Location.X + base.Margins.Left), (float)(this.Location.Y + base.Margins.Top), (float)(this.Size.Width - base.Margins.Left - base.Margins.Right), (float)(this.Size.Height - base.Margins.Top - base.Margins.Bottom));
+        ds.Graphics.DrawRectangle(new Pen(System.Drawing.Color.Black, 0.2f), (float)this.Location.X, (float)this.Location.Y, (float)this.Size.Width, (float)this.Size.Height);
+        ds.Graphics.DrawRectangle(new Pen(System.Drawing.Color.LightSteelBlue, 0.1f), (float)(this.Location.X + base.Margins.Left), (float)(this.Location.Y + base.Margins.Top), (float)(this.Size.Width - base.Margins.Left - base.Margins.Right), (float)(this.Size.Height - base.Margins.Top - base.Margins.Bottom));
       }
     }
-
-    [Obfuscation(Exclude = true)]
-    private float _HorInterspace;
   }
 }

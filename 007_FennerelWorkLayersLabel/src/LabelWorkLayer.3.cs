@@ -12,144 +12,19 @@ using Fennerel.Undo;
 using Fennerel.Data;
 using Fennerel.DataLayers;
 using Fennerel.DataLayers.Lable;
-using Fennerel.Drawing;
 using Fennerel.Forms.Drawing;
 using Fennerel.Measurement;
-using Fennerel.Collections.Generic;
+using Color = System.Drawing.Color;
+using JoinItem = Fennerel.Data.JoinItem;
 
 namespace Fennerel.WorkLayers.Label
 {
     /// <summary>
     /// 标签页面工作图层
     /// </summary>
-    [Serializable]
     [Obfuscation(Exclude = true, ApplyToMembers = false)]
-    public class LabelWorkLayer : VisualContainer, IWorkLayer<LableDataLayer>, IWorkLayer
+    public partial class LabelWorkLayer : VisualContainer, IWorkLayer<LableDataLayer>, IWorkLayer
     {
-        #region 值参数
-        #region Width
-        /// <summary>
-        /// 纸张宽
-        /// </summary>
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public float Width { get; set; }
-        #endregion
-
-        #region OperateMode
-        /// <summary>
-        /// 操作模式
-        /// </summary>
-        public OperateMode OperateMode { get; set; }
-        #endregion
-
-        #region Height
-        /// <summary>
-        /// 纸高
-        /// </summary>
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public float Height { get; set; }
-        #endregion
-
-        #region HorizontalAmount
-        /// <summary>
-        /// 横向个数
-        /// </summary>
-        [Reflect(true)]
-        [DefaultValue(3)]
-        [Obfuscation(Exclude = true)]
-        public int HorizontalAmount { get; set; }
-        #endregion
-
-        #region VerticalAmount
-        /// <summary>
-        /// 竖向个数
-        /// </summary>
-        [Reflect(true)]
-        [DefaultValue(1)]
-        [Obfuscation(Exclude = true)]
-        public int VerticalAmount { get; set; }
-        #endregion
-
-        #region HorInterspace
-        /// <summary>
-        /// 横向间隔
-        /// </summary>
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public float HorInterspace { get; set; }
-        #endregion
-
-        #region VerInterspace
-        /// <summary>
-        /// 竖向间隔
-        /// </summary>
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public float VerInterspace { get; set; }
-        #endregion
-
-        #region LabelAmount
-        /// <summary>
-        /// 标签个数
-        /// </summary>
-        [DefaultValue(0)]
-        public int LabelAmount { get; set; }
-        #endregion
-
-        #region ForegroundColor
-        /// <summary>
-        /// 文本颜色
-        /// </summary> 
-        [DefaultValue(typeof(Color), "Black")]
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public Color ForegroundColor { get; set; }
-        #endregion
-
-        #region IsBackground
-        /// <summary>
-        /// 背景
-        /// </summary>
-        [Reflect(true)]
-        [DefaultValue(false)]
-        [Obfuscation(Exclude = true)]
-        public bool IsBackground { get; set; }
-        #endregion
-
-        #region ViewMode
-        /// <summary>
-        /// 查看模式
-        /// </summary>
-        public ViewMode ViewMode { get; set; }
-        #endregion
-
-        #region DataLayer
-        /// <summary>
-        /// 数据层
-        /// </summary>
-        [Reflect(true)]
-        [Obfuscation(Exclude = true)]
-        public LableDataLayer DataLayer { get; set; }
-        #endregion
-
-
-        #region FromLabelNumber
-        /// <summary>
-        /// 打印起始标签号
-        /// </summary>
-        public int FromLabelNumber { get; set; }
-        #endregion
-
-        #region ToLabelNumber
-        /// <summary>
-        /// 打印终止标签号
-        /// </summary>
-        public int ToLabelNumber { get; set; }
-        #endregion
-        #endregion
-
         #region SendCommand(OperateInfo e)
         /// <summary>
         /// 发送命令
@@ -619,7 +494,7 @@ namespace Fennerel.WorkLayers.Label
                         // Each inserted column gets a fresh cell centred both horizontally and
                         // vertically.
                         CellWorkLayer layer = new CellWorkLayer(20);
-                        layer.Format = new AlignmentFormat { Horizontal = HorizontalAlignment.Center, Vertical = VerticalAlignment.Middle };
+                        layer.Format = new AlignmentFormat { Horizontal = HorizontalAlignment.Center, Vertical = VerticalAlignment.Center };
 
                         // The new column goes before the first selected cell. It is appended when
                         // nothing is selected or the first selected cell is the last one. For

@@ -645,7 +645,7 @@ namespace Fennerel.WorkLayers.Label
                     gp.TranslateTransform(-totalRegion.X, -totalRegion.Y);
                     gp.Clear(BackgroundColor);
                     Forms.Drawing.DrawGraphics draw = new Fennerel.Forms.Drawing.DrawGraphics(gp, totalRegion);
-                    draw.DrawTarget = Forms.Drawing.DrawTarget.ExportImage;
+                    draw.DrawTarget = Forms.Drawing.DrawTarget.Image;
                     foreach (var e in es)
                     {
                         e.Display(draw);

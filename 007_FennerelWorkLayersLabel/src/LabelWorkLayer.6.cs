@@ -2,20 +2,14 @@ namespace Fennerel.WorkLayers.Label
 {
     using Fennerel;
     using Fennerel.Barcodes;
-    using Fennerel.ChineseTrans;
     using Fennerel.Comment;
     using Fennerel.Data;
     using Fennerel.DataLayers.Lable;
-    using Fennerel.Drawing;
     using Fennerel.Measurement;
     using Fennerel.Undo;
     using Fennerel.Visual;
     using Fennerel.Math;
-    using Fennerel.Visual.CellElements;
     using Fennerel.Visual.Elements;
-    using Fennerel.VPrint;
-    using Fennerel.VPrint.Serial;
-    using Fennerel.WorkLayers.Label.Forms;
     using Fennerel.WorkLayers.Label.Properties;
     using System;
     using System.Collections.Generic;

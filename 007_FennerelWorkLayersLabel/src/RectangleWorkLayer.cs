@@ -9,13 +9,8 @@ using Fennerel.Forms;
 using Fennerel.Forms.Drawing;
 using Fennerel.Measurement;
 using Fennerel.VectorGraphics;
-using Fennerel.Labeling;
 using Fennerel.Barcodes;
-using Fennerel.Visual.Start;
-using Fennerel.Visual.GraphicsPrinter;
 using Fennerel.Data;
-using Fennerel.Drawing;
-using Fennerel.TaobaoWay;
 using Fennerel.DataLayers;
 using Fennerel.Undo;
 

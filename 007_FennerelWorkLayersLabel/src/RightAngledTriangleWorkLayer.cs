@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using Fennerel.Visual;
-using Fennerel.Collections;
 using Fennerel.DataLayers;
 using Fennerel.VectorGraphics;
 using Fennerel.Visual.Elements;

@@ -5,15 +5,11 @@ using Fennerel;
 using Fennerel.Undo;
 using Fennerel.Forms;
 using Fennerel.Forms.Drawing;
-using Fennerel.NTL;
 using Fennerel.DataLayers;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
 using Fennerel.VectorGraphics;
-using Fennerel.Diagnostics;
 using Fennerel.Data;
-using Fennerel.Visual.Creators;
-using Fennerel.Forms.Drawing.Action;
 using Fennerel.DataLayers.Lable;
 using Fennerel.WorkLayers.Label.Properties;
 

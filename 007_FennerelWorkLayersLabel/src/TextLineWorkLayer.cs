@@ -6,7 +6,6 @@ using Fennerel.Visual;
 using Fennerel.Visual.Elements;
 using Fennerel.VectorGraphics;
 using Fennerel.Forms.Drawing;
-using Fennerel.Exceptions;
 using Fennerel.DataLayers;
 using Fennerel.DataLayers.Lable;
 using Fennerel.Measurement;

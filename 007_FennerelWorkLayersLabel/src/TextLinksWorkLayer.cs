@@ -212,7 +212,7 @@ namespace Fennerel.WorkLayers.Label
                 // -0.5 becomes 15.
                 foreach (var item in Cells)
                 {
-                    item.Width = (float)Math.Abs(item.Width * s1);
+                    item.Width = (float)System.Math.Abs(item.Width * s1);
                 }
             }
         }
