@@ -18,6 +18,9 @@ using Fennerel.VectorGraphics;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
 using Fennerel.WorkLayers.Label.Properties;
+using KeyEventArgs = System.Windows.Forms.KeyEventArgs;
+using KeyPressEventArgs = System.Windows.Forms.KeyPressEventArgs;
+using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 
 namespace Fennerel.WorkLayers.Label
 {

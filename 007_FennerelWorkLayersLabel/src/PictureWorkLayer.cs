@@ -23,6 +23,7 @@ using Point = Fennerel.DataLayers.Point;
 using Vector = Fennerel.DataLayers.Vector;
 using HorizontalAlignment = Fennerel.Forms.Drawing.HorizontalAlignment;
 using VerticalAlignment = Fennerel.Forms.Drawing.VerticalAlignment;
+using Alignment = Fennerel.DataLayers.Alignment;
 
 
 namespace Fennerel.WorkLayers.Label

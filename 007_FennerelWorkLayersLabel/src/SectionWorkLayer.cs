@@ -18,7 +18,7 @@ namespace Fennerel.WorkLayers.Label
     /// <summary>
     /// 区段工作层：同步可视元素与数据层
     /// </summary>
-    public class SectionWorkLayer : Section, IWorkLayer<SectionDataLayer>, IWorkLayer
+    public class SectionWorkLayer : Fennerel.Visual.Elements.Section, IWorkLayer<SectionDataLayer>, IWorkLayer
     {
         private bool _IsConstructing; // 是否在构造状态
 
