@@ -428,7 +428,7 @@ namespace Fennerel.WorkLayers.Label
         VisualElement visualElement = (VisualElement)activeElement;
         visualElement.MouseEnter -= new MouseEventHandler(this.Object_MouseEnter);
         visualElement.MouseMove -= new MouseEventHandler(this.Object_MouseMove);
-        DataElement dataElement = visualElement as DataElement;
+        Fennerel.Visual.Elements.DataElement dataElement = visualElement as Fennerel.Visual.Elements.DataElement;
         if (dataElement != null)
         {
           dataElement.LostInputFocus -= new EventHandler(this.Object_LostFocus);
