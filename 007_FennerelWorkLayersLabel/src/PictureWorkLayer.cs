@@ -16,16 +16,14 @@ using Fennerel.Forms.Drawing;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
 using Fennerel.Undo;
-using Fennerel.Forms.Drawing.AlignmentConstant;
 using System.Windows.Forms;
-using Fennerel.Provider.DataClientExtendables.Excel;
 using Fennerel.Barcodes;
-using Fennerel.DataLayers.LabelDataLayer;
 using Color = Fennerel.DataLayers.Color;
 using Point = Fennerel.DataLayers.Point;
 using Vector = Fennerel.DataLayers.Vector;
 using HorizontalAlignment = Fennerel.Forms.Drawing.HorizontalAlignment;
 using VerticalAlignment = Fennerel.Forms.Drawing.VerticalAlignment;
+using Alignment = Fennerel.DataLayers.Alignment;
 
 
 namespace Fennerel.WorkLayers.Label

@@ -5,15 +5,11 @@ using Fennerel;
 using Fennerel.Undo;
 using Fennerel.Forms;
 using Fennerel.Forms.Drawing;
-using Fennerel.NTL;
 using Fennerel.DataLayers;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
 using Fennerel.VectorGraphics;
-using Fennerel.Diagnostics;
 using Fennerel.Data;
-using Fennerel.Visual.Creators;
-using Fennerel.Forms.Drawing.Action;
 using Fennerel.DataLayers.Lable;
 using Fennerel.WorkLayers.Label.Properties;
 
@@ -22,7 +18,7 @@ namespace Fennerel.WorkLayers.Label
     /// <summary>
     /// 区段工作层：同步可视元素与数据层
     /// </summary>
-    public class SectionWorkLayer : Section, IWorkLayer<SectionDataLayer>, IWorkLayer
+    public class SectionWorkLayer : Fennerel.Visual.Elements.Section, IWorkLayer<SectionDataLayer>, IWorkLayer
     {
         private bool _IsConstructing; // 是否在构造状态
 
