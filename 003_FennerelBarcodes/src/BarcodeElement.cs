@@ -1274,7 +1274,7 @@ namespace Fennerel.Barcodes
 								StringFormat f = new StringFormat();
 								f.Alignment = StringAlignment.Center;
 								f.LineAlignment = StringAlignment.Center;
-								graphics.DrawString(Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new RectangleF(0, 0, this.Width, this.Height), f);
+								GraphicsText.DrawString(graphics, Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new RectangleF(0, 0, this.Width, this.Height), f);
 						}
 				}
 
@@ -1287,140 +1287,140 @@ namespace Fennerel.Barcodes
 										graphics.FillRectangle(this.Background, new RectangleF(0, this.Height - this.Font.GetHeight() * 0.26f * 0.5f, this.Width, this.Font.GetHeight() * 0.26f * 0.5f));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 3 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 42 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode[7].ToString(), this.Font, this.FontBrush, new PointF(this.Width - 0.5f * this.RightBlank, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[7].ToString(), this.Font, this.FontBrush, new PointF(this.Width - 0.5f * this.RightBlank, this.Height - this.Font.GetHeight() * 0.26f), format);
 										break;
 								case BarcodeType.UPCA:
 										graphics.FillRectangle(this.Background, new RectangleF(0, this.Height - this.Font.GetHeight() * 0.26f * 0.5f, this.Width, this.Font.GetHeight() * 0.26f * 0.5f));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 10 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 35 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 49 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 35 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode[11].ToString(), this.Font, this.FontBrush, new PointF(this.Width - 0.5f * this.RightBlank, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[11].ToString(), this.Font, this.FontBrush, new PointF(this.Width - 0.5f * this.RightBlank, this.Height - this.Font.GetHeight() * 0.26f), format);
 										break;
 								case BarcodeType.EAN13:
 								case BarcodeType.JAN13:
 										graphics.FillRectangle(this.Background, new RectangleF(0, this.Height - this.Font.GetHeight() * 0.26f * 0.5f, this.Width, this.Font.GetHeight() * 0.26f * 0.5f));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 3 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 42 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 49 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 42 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 13)
-												graphics.DrawString(this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 88 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 88 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										break;
 								case BarcodeType.EAN8:
 										graphics.FillRectangle(this.Background, new RectangleF(0, this.Height - this.Font.GetHeight() * 0.26f * 0.5f, this.Width, this.Font.GetHeight() * 0.26f * 0.5f));
 										format.Alignment = StringAlignment.Center;
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 3 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 28 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode.Substring(0, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(0, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 28 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 39 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 39 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 46 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 46 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										break;
 								case BarcodeType.Bookland:
 								case BarcodeType.ISBN:
 										graphics.FillRectangle(this.Background, new RectangleF(0, this.Height - this.Font.GetHeight() * 0.26f * 0.5f, this.Width, this.Font.GetHeight() * 0.26f * 0.5f));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new PointF(this.LeftBlank * 0.5f, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 3 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 42 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 7 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 14 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 21 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 28 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 35 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 42 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										graphics.FillRectangle(this.Background, new RectangleF(this.LeftBlank + 49 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f, 42 * this.BarWidth, this.Font.GetHeight() * 0.26f));
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 53 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 60 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 67 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 74 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 81 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 										if (this.RawCode.Length >= 13)
-												graphics.DrawString(this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 88 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new PointF(this.LeftBlank + 88 * this.BarWidth, this.Height - this.Font.GetHeight() * 0.26f), format);
 
 										if (this.RawCode.Length >= 12)
 										{
@@ -1589,11 +1589,11 @@ namespace Fennerel.Barcodes
 								{
 										// A space is measured as the width of "8", so it takes the
 										// same width as a digit.
-										width[i] = graphics.MeasureString("8", this.Font, new PointF(positionX, positionY), format).Width + this.WordSpacing;
+										width[i] = GraphicsText.MeasureString(graphics, "8", this.Font, new PointF(positionX, positionY), format).Width + this.WordSpacing;
 								}
 								else
 								{
-										width[i] = graphics.MeasureString(code.Substring(i, 1), this.Font, new PointF(positionX, positionY), format).Width + this.WordSpacing;
+										width[i] = GraphicsText.MeasureString(graphics, code.Substring(i, 1), this.Font, new PointF(positionX, positionY), format).Width + this.WordSpacing;
 								}
 								positionX += width[i];
 						}
@@ -1620,7 +1620,7 @@ namespace Fennerel.Barcodes
 						graphics.FillRectangle(this.Background, new RectangleF(0, positionY, this.Width, this.Font.GetHeight() * 0.26f));
 						for (int i = 0; i < code.Length; i++)
 						{
-								graphics.DrawString(code.Substring(i, 1), this.Font, this.FontBrush, startPosition, positionY, format);
+								GraphicsText.DrawString(graphics, code.Substring(i, 1), this.Font, this.FontBrush, startPosition, positionY, format);
 								startPosition += width[i];
 						}
 				}

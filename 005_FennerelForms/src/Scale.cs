@@ -317,7 +317,7 @@ namespace Fennerel.Forms
                     {
                         // Labels show the ruler value with at most one decimal, for example 2.5 or
                         // 10, centred in the shaded band.
-                        e.Graphics.DrawString(String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
+                        GraphicsTransform.DrawString(e.Graphics, String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
                             (float)((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor),
                             bandHeight * 0.5f + y3,
                             this.FmtString);
@@ -359,7 +359,7 @@ namespace Fennerel.Forms
                     if ((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor + 2 >= this.clipRectangle.Left
                         && (g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor - 2 <= this.clipRectangle.Right)
                     {
-                        e.Graphics.DrawString(String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
+                        GraphicsTransform.DrawString(e.Graphics, String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
                             (float)((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor),
                             bandHeight * 0.5f + y3,
                             this.FmtString);
@@ -423,7 +423,7 @@ namespace Fennerel.Forms
                     if ((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor + 1 >= this.clipRectangle.Top
                         && (g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor - 1 <= this.clipRectangle.Bottom)
                     {
-                        e.Graphics.DrawString(String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
+                        GraphicsTransform.DrawString(e.Graphics, String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
                             bandWidth * 0.5f + x3,
                             (float)((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor),
                             this.FmtString);
@@ -462,7 +462,7 @@ namespace Fennerel.Forms
                     if ((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor + 1 >= this.clipRectangle.Top
                         && (g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor - 1 <= this.clipRectangle.Bottom)
                     {
-                        e.Graphics.DrawString(String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
+                        GraphicsTransform.DrawString(e.Graphics, String.Format("{0:0.#}", i), this.Font, new SolidBrush(this.DialFontColor),
                             bandWidth * 0.5f + x3,
                             (float)((g_zeroline + i * this.UnitDialWidth) * this.ScalingFactor),
                             this.FmtString);

@@ -237,7 +237,7 @@ namespace Fennerel.Barcodes.DataMatrix
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
-				graphics.DrawString(Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new RectangleF(0, 0, Width, Height), sf);
+				GraphicsText.DrawString(graphics, Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new RectangleF(0, 0, Width, Height), sf);
 			}
 		}
 		static private bool successful = false;

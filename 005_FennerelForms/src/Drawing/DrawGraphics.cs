@@ -525,10 +525,10 @@ namespace Fennerel.Forms.Drawing
                     strStyle.Alignment = StringAlignment.Center;
                     // Centering shifts the start left by half of the measured width plus the total
                     // spacing, e.g. width 40, spacing 2, 5 chars gives x -= 24.
-                    x -= (Graphics.MeasureString(text, font).Width + spacing * (text.Length - 1)) * 0.5f;
+                    x -= (GraphicsTransform.MeasureString(Graphics, text, font).Width + spacing * (text.Length - 1)) * 0.5f;
                     for (int num = 0; num <= text.Length - 1; num++) {
-                        Graphics.DrawString(text.Substring(num, 1), font, brush, x, y, strStyle);
-                        x = x + Graphics.MeasureString(text.Substring(num, 1), font).Width + spacing;
+                        GraphicsTransform.DrawString(Graphics, text.Substring(num, 1), font, brush, x, y, strStyle);
+                        x = x + GraphicsTransform.MeasureString(Graphics, text.Substring(num, 1), font).Width + spacing;
                     }
                     break;
                 case StringAlignment.Far:
@@ -536,15 +536,15 @@ namespace Fennerel.Forms.Drawing
                     // Far alignment steps leftward from x, drawing each character right-aligned at
                     // the moving point.
                     for (int num = 0; num <= text.Length - 1; num++) {
-                        Graphics.DrawString(text.Substring(num, 1), font, brush, x, y, strStyle);
-                        x = x - Graphics.MeasureString(text.Substring(num, 1), font).Width - spacing;
+                        GraphicsTransform.DrawString(Graphics, text.Substring(num, 1), font, brush, x, y, strStyle);
+                        x = x - GraphicsTransform.MeasureString(Graphics, text.Substring(num, 1), font).Width - spacing;
                     }
                     break;
                 case StringAlignment.Near:
                     strStyle.Alignment = StringAlignment.Near;
                     for (int num = 0; num <= text.Length - 1; num++) {
-                        Graphics.DrawString(text.Substring(num, 1), font, brush, x, y, strStyle);
-                        x = x + Graphics.MeasureString(text.Substring(num, 1), font).Width + spacing;
+                        GraphicsTransform.DrawString(Graphics, text.Substring(num, 1), font, brush, x, y, strStyle);
+                        x = x + GraphicsTransform.MeasureString(Graphics, text.Substring(num, 1), font).Width + spacing;
                     }
                     break;
             }

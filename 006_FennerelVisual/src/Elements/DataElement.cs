@@ -684,20 +684,20 @@ namespace Fennerel.Visual.Elements
             if (this.AutoAdjectFontSize)
             {
                 // The font shrinks by 0.1 point until the wrapped text fits the height.
-                SizeF size = ds.Graphics.MeasureString(text, drawFont, (int)drawRect.Width, strFmt);
+                SizeF size = GraphicsTransform.MeasureString(ds.Graphics, text, drawFont, (int)drawRect.Width, strFmt);
                 while (size.Height > drawRect.Height && drawFont.Size > 0.2f)
                 {
                     drawFont = new Font(drawFont.FontFamily, drawFont.Size - 0.1f, drawFont.Style, drawFont.Unit, drawFont.GdiCharSet, drawFont.GdiVerticalFont);
-                    size = ds.Graphics.MeasureString(text, drawFont, (int)drawRect.Width, strFmt);
+                    size = GraphicsTransform.MeasureString(ds.Graphics, text, drawFont, (int)drawRect.Width, strFmt);
                 }
             }
             if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview)
             {
-                ds.Graphics.DrawString(text, drawFont, new SolidBrush(this.FontColor), drawRect, strFmt);
+                GraphicsTransform.DrawString(ds.Graphics, text, drawFont, new SolidBrush(this.FontColor), drawRect, strFmt);
             }
             else
             {
-                ds.Graphics.DrawString(text, drawFont, new SolidBrush(this.ToVirtualColor(this.FontColor)), drawRect, strFmt);
+                GraphicsTransform.DrawString(ds.Graphics, text, drawFont, new SolidBrush(this.ToVirtualColor(this.FontColor)), drawRect, strFmt);
             }
             ds.Load(gs);
         }

@@ -312,13 +312,13 @@ namespace Fennerel.Visual.Elements
                         r = Region;
                     if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
                     {
-                        ds.Graphics.DrawString(string.Format(Resources.Picture_IOException, ioe.Message), new Font(Resources.ActiveVisual_Font, 6F), Brushes.Red, r, StringFormat.GenericTypographic);
+                        GraphicsTransform.DrawString(ds.Graphics, string.Format(Resources.Picture_IOException, ioe.Message), new Font(Resources.ActiveVisual_Font, 6F), Brushes.Red, r, StringFormat.GenericTypographic);
                     }
                     else
                     {
                         // In editing views the red goes through ToVirtualColor, so it looks like
                         // other on-screen colours. Printed output uses pure red.
-                        ds.Graphics.DrawString(string.Format(Resources.Picture_IOException, ioe.Message), new Font(Resources.ActiveVisual_Font, 6F), new SolidBrush(ToVirtualColor(Color.Red)), r, StringFormat.GenericTypographic);
+                        GraphicsTransform.DrawString(ds.Graphics, string.Format(Resources.Picture_IOException, ioe.Message), new Font(Resources.ActiveVisual_Font, 6F), new SolidBrush(ToVirtualColor(Color.Red)), r, StringFormat.GenericTypographic);
                     }
                 }
             }

@@ -251,23 +251,23 @@ namespace Fennerel.Visual.Elements
                 {
                     // Measuring wraps text at the integer-truncated width of the rectangle, so the
                     // fit test matches the wrapping used for drawing.
-                    SizeF size = ds.Graphics.MeasureString(text, drawFont, (int)drawRect.Width, strFmt);
+                    SizeF size = GraphicsTransform.MeasureString(ds.Graphics, text, drawFont, (int)drawRect.Width, strFmt);
                     // The font size drops by 0.1 per pass until the text height fits. A new Font
                     // is made on every pass. Nothing in the loop checks for a lower size limit.
                     while (size.Height > drawRect.Height)
                     {
                         //只能缩小0.1$point;
                         drawFont = new Font(drawFont.FontFamily, drawFont.Size - 0.1f, drawFont.Style, drawFont.Unit, drawFont.GdiCharSet, drawFont.GdiVerticalFont);
-                        size = ds.Graphics.MeasureString(text, drawFont, (int)drawRect.Width, strFmt);
+                        size = GraphicsTransform.MeasureString(ds.Graphics, text, drawFont, (int)drawRect.Width, strFmt);
                     }
                 }
                 if (ds.DrawTarget == DrawTarget.Image || ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview)
                 {
-                    ds.Graphics.DrawString(text, drawFont, new System.Drawing.SolidBrush(this.FontColor), drawRect, strFmt);
+                    GraphicsTransform.DrawString(ds.Graphics, text, drawFont, new System.Drawing.SolidBrush(this.FontColor), drawRect, strFmt);
                 }
                 else
                 {
-                    ds.Graphics.DrawString(text, drawFont, new System.Drawing.SolidBrush(this.ToVirtualColor(this.FontColor)), drawRect, strFmt);
+                    GraphicsTransform.DrawString(ds.Graphics, text, drawFont, new System.Drawing.SolidBrush(this.ToVirtualColor(this.FontColor)), drawRect, strFmt);
                 }
                 ds.Load(gs);
             }

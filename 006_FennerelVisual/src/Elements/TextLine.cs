@@ -277,8 +277,7 @@ namespace Fennerel.Visual.Elements
         #endregion
 
         #region 矩形随文本
-        // Text is measured in pixels and turned into millimetres, the unit the elements are laid
-        // out in.
+        // Text is measured in millimetres, the unit the elements are laid out in.
         [NonSerialized]
         private static Graphics measureGraphics;
 
@@ -289,6 +288,7 @@ namespace Fennerel.Visual.Elements
                 if (measureGraphics == null)
                 {
                     measureGraphics = Graphics.FromImage(new Bitmap(1, 1));
+                    measureGraphics.PageUnit = GraphicsUnit.Millimeter;
                 }
                 return measureGraphics;
             }
@@ -300,20 +300,18 @@ namespace Fennerel.Visual.Elements
         /// </summary>
         private SizeF MeasureLine(Graphics g, string text)
         {
-            float mmX = 25.4f / g.DpiX;
-            float mmY = 25.4f / g.DpiY;
             if (this.Presentation == "MeasureSpacing")
             {
                 // The same steps DrawGraphics.DrawString takes from one character to the next.
                 float width = 0;
                 for (int i = 0; i <= text.Length - 1; i++)
                 {
-                    width += g.MeasureString(text.Substring(i, 1), this.Font).Width * mmX;
+                    width += GraphicsTransform.MeasureString(g, text.Substring(i, 1), this.Font).Width;
                 }
-                return new SizeF(width + this.WordSpacing * (text.Length - 1), this.Font.GetHeight(g) * mmY);
+                return new SizeF(width + this.WordSpacing * (text.Length - 1), this.Font.GetHeight(g));
             }
-            SizeF size = g.MeasureString(text, this.Font, PointF.Empty, StringFormat.GenericTypographic);
-            return new SizeF(size.Width * mmX * this.ScalingFactor.Width, size.Height * mmY * this.ScalingFactor.Height);
+            SizeF size = GraphicsTransform.MeasureString(g, text, this.Font, PointF.Empty, StringFormat.GenericTypographic);
+            return new SizeF(size.Width * this.ScalingFactor.Width, size.Height * this.ScalingFactor.Height);
         }
 
         /// <summary>
@@ -425,7 +423,7 @@ namespace Fennerel.Visual.Elements
             {
                 case "Zoom":
                     ds.ScaleGraphics(this.ScalingFactor);
-                    ds.Graphics.DrawString(text, this.Font, brush, PointF.Empty, strFmt);
+                    GraphicsTransform.DrawString(ds.Graphics, text, this.Font, brush, PointF.Empty, strFmt);
                     break;
                 case "MeasureSpacing":
                     strFmt.LineAlignment = StringAlignment.Near;
@@ -461,7 +459,7 @@ namespace Fennerel.Visual.Elements
                             strFmt.LineAlignment = StringAlignment.Center;
                             break;
                     }
-                    ds.Graphics.DrawString(text, this.Font, brush, drawRect, strFmt);
+                    GraphicsTransform.DrawString(ds.Graphics, text, this.Font, brush, drawRect, strFmt);
                     break;
             }
             ds.Load(gs);

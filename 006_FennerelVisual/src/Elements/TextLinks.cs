@@ -437,19 +437,19 @@ namespace Fennerel.Visual.Elements
                 {
                     if (item != null && (!item.IsBackground || !BackgroundNotPrint))
                     {
-                        ds.Graphics.DrawString(item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
+                        GraphicsTransform.DrawString(ds.Graphics, item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
                     }
                 }
                 else if (ds.DrawTarget == DrawTarget.PrintPreview)
                 {
                     if (item != null)
                     {
-                        ds.Graphics.DrawString(item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
+                        GraphicsTransform.DrawString(ds.Graphics, item.DisplayText, item.Font, new System.Drawing.SolidBrush(item.FontColor), rectF, sf);
                     }
                 }
                 else
                 {
-                    ds.Graphics.DrawString(item.ToString(), item.Font, new System.Drawing.SolidBrush(item.ToVirtualColor(item.FontColor)), rectF, sf);
+                    GraphicsTransform.DrawString(ds.Graphics, item.ToString(), item.Font, new System.Drawing.SolidBrush(item.ToVirtualColor(item.FontColor)), rectF, sf);
                 }
 
 

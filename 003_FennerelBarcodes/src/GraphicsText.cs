@@ -1,0 +1,88 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Fennerel.Barcodes
+{
+	/// <summary>
+	/// The text calls of BarcodeElement and DataMatrixElement as .NET does them when the graphics
+	/// is in millimetres: libgdiplus (System.Drawing under Mono) takes the position and layout size
+	/// of DrawString, and the size MeasureString returns, as pixels whatever the PageUnit, while it
+	/// applies the world transform. There the world is moved to the position and sizes are turned
+	/// between page units and pixels; on .NET Graphics is called as it is. The same as
+	/// Fennerel.Forms.Drawing.GraphicsTransform.DrawString/MeasureString, which this part cannot
+	/// reach.
+	/// </summary>
+	internal static class GraphicsText
+	{
+		private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
+
+		public static void DrawString(Graphics graphics, string s, Font font, Brush brush, RectangleF layoutRectangle, StringFormat format)
+		{
+			if (!libgdiplus)
+			{
+				graphics.DrawString(s, font, brush, layoutRectangle, format);
+				return;
+			}
+			GraphicsState state = graphics.Save();
+			graphics.TranslateTransform(layoutRectangle.X, layoutRectangle.Y);
+			graphics.DrawString(s, font, brush, new RectangleF(0, 0, layoutRectangle.Width * PixelsPerUnitX(graphics), layoutRectangle.Height * PixelsPerUnitY(graphics)), format);
+			graphics.Restore(state);
+		}
+
+		public static void DrawString(Graphics graphics, string s, Font font, Brush brush, PointF point, StringFormat format)
+		{
+			DrawString(graphics, s, font, brush, point.X, point.Y, format);
+		}
+
+		public static void DrawString(Graphics graphics, string s, Font font, Brush brush, float x, float y, StringFormat format)
+		{
+			if (!libgdiplus)
+			{
+				graphics.DrawString(s, font, brush, x, y, format);
+				return;
+			}
+			GraphicsState state = graphics.Save();
+			graphics.TranslateTransform(x, y);
+			graphics.DrawString(s, font, brush, 0, 0, format);
+			graphics.Restore(state);
+		}
+
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format)
+		{
+			if (!libgdiplus)
+			{
+				return graphics.MeasureString(text, font, origin, format);
+			}
+			// The origin does not change the size.
+			SizeF size = graphics.MeasureString(text, font, PointF.Empty, format);
+			return new SizeF(size.Width / PixelsPerUnitX(graphics), size.Height / PixelsPerUnitY(graphics));
+		}
+
+		private static float PixelsPerUnitX(Graphics graphics)
+		{
+			return PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale;
+		}
+
+		private static float PixelsPerUnitY(Graphics graphics)
+		{
+			return PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale;
+		}
+
+		private static float PageToPixel(GraphicsUnit unit, float dpi)
+		{
+			switch (unit)
+			{
+				case GraphicsUnit.Point:
+					return dpi / 72f;
+				case GraphicsUnit.Inch:
+					return dpi;
+				case GraphicsUnit.Document:
+					return dpi / 300f;
+				case GraphicsUnit.Millimeter:
+					return dpi / 25.4f;
+				default:
+					return 1f;
+			}
+		}
+	}
+}
