@@ -3,6 +3,7 @@ using Fennerel.Forms.Drawing;
 using Fennerel.Measurement;
 using Fennerel.Visual;
 using Fennerel.Visual.Elements;
+using Rectangle = System.Drawing.Rectangle;
 using Xunit;
 
 namespace Fennerel.Tests
