@@ -142,5 +142,41 @@ namespace Fennerel.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void TheNewTemplateFormsValuesReachTheSheetThroughTheSetCommands()
+        {
+            NewTemplateForm form = new NewTemplateForm();
+            // The sheet preset of a common printer: 3 x 7 labels of 63.4 x 39.6 with 10 mm margins.
+            ((RadioButton)form.Controls.Find("radioButtonCommonPrinter", true)[0]).Checked = true;
+            ((NumericUpDown)form.Controls.Find("numericUpDownWidth", true)[0]).Value = 210;
+            ((NumericUpDown)form.Controls.Find("numericUpDownHeight", true)[0]).Value = 297;
+            ((NumericUpDown)form.Controls.Find("numericUpDownHorInterspace", true)[0]).Value = 2.5m;
+            LabelWorkLayer label = new LabelWorkLayer();
+
+            // What the main window sends when the form closes with OK.
+            label.SendCommand(new OperateInfo("SetPaper", form.PaperSize, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetMargins", form.Margins, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetLabelWidth", form.LabelWidth, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetLabelHeight", form.LabelHeight, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetHorizontalAmount", form.HorizontalAmount, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetVerticalAmount", form.VerticalAmount, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetHorInterspace", form.HorInterspace, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetVerInterspace", form.VerInterspace, OperateType.Layer));
+            label.SendCommand(new OperateInfo("SetIsGray", form.IsGray, OperateType.Layer));
+
+            Assert.Equal(210f, label.PaperSize.Width);
+            Assert.Equal(297f, label.PaperSize.Height);
+            Assert.Equal(10, label.Margins.Left);
+            Assert.Equal(63.4f, label.Width);
+            Assert.Equal(39.6f, label.Height);
+            Assert.Equal(3, label.HorizontalAmount);
+            Assert.Equal(7, label.VerticalAmount);
+            Assert.Equal(2.5f, label.HorInterspace);
+            Assert.Equal(form.IsGray, label.IsGray);
+            // The third label of the second row starts after two labels and two gaps.
+            Assert.Equal(new RectangleF(2 * (63.4f + 2.5f), 39.6f, 63.4f, 39.6f), label.LabelConfig.GetRectangle(1, 2));
+            Assert.Equal(21, label.LabelConfig.GetEffectiveCountPerPage());
+        }
     }
 }
