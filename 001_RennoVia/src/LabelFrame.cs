@@ -102,7 +102,8 @@ namespace RennoVia
 
             // A toolbox button hands its operate code to the active view.
             foreach (TooBoxToolStrip strip in ToolBoxStrips())
-                strip.ItemClicked += new ToolStripItemClickedEventHandler(ToolBox_ItemClicked);
+                foreach (ToolStripItem item in strip.Items)
+                    item.Click += new EventHandler(ToolBoxButton_Click);
 
             this.fillLableForm.BackDesignModeChicked += delegate { SetDesignMode(true); };
             this.fillLableForm.PreviousViewChicked += delegate { StepRecord(-1); };
@@ -122,6 +123,14 @@ namespace RennoVia
                 NewByTemplate(FileName);
             else
                 AddView(this.viewsManager.OpenDocument(FileName));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The fill toolbar is a window of its own, not a child of the frame.
+            if (disposing)
+                this.fillLableForm.Dispose();
+            base.Dispose(disposing);
         }
 
         #region 菜单
@@ -167,6 +176,11 @@ namespace RennoVia
                 return null;
             labelView.OperateStateChanged += new OperateEventHandler(View_OperateStateChanged);
             labelView.MouseMove += new System.Windows.Forms.MouseEventHandler(View_MouseMove);
+            // Record positioning (a record per label when printing, related records following
+            // their main record) works only with join control on.
+            OperateInfo joinControl = new OperateInfo("SetJoinControl");
+            joinControl.Effective = true;
+            labelView.SendOperate(joinControl);
             SendRegisterState(labelView);
             return labelView;
         }
@@ -229,9 +243,9 @@ namespace RennoVia
             this.ActiveView.SendOperate(info);
         }
 
-        private void ToolBox_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        private void ToolBoxButton_Click(object sender, EventArgs e)
         {
-            ToolBoxStripButton button = e.ClickedItem as ToolBoxStripButton;
+            ToolBoxStripButton button = sender as ToolBoxStripButton;
             if (button != null)
                 SendOperate(button.OperateCode);
         }

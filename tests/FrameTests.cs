@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Odbc;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Fennerel.Barcodes;
+using Fennerel.Data;
+using Fennerel.Forms;
+using Fennerel.Forms.Drawing;
+using Fennerel.Visual;
+using Fennerel.Visual.Elements;
+using Fennerel.WorkLayers.Label;
+using RennoVia;
+using Xunit;
+
+namespace Fennerel.Tests
+{
+    /// <summary>
+    /// The main window driven as a user does: menu items clicked, dialogs answered as they open
+    /// (a timer on the same thread finds them), toolbox buttons clicked and the mouse pressed on
+    /// the label view.
+    /// </summary>
+    public class FrameTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "fennerel-frame-" + Guid.NewGuid().ToString("N"));
+        private readonly LabelFrame frame;
+        private DataSource linked;
+
+        public FrameTests()
+        {
+            Directory.CreateDirectory(folder);
+            LabelFrame.FileName = "";
+            frame = new LabelFrame();
+            frame.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            frame.Dispose();
+            if (linked != null)
+                DataSourceContainer.MainContainer.RemoveDataSource(linked);
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>Answers the next form that matches once it has been shown a moment (a modal dialog runs its own loop, where the timer fires).</summary>
+        private static void Answer(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            int shown = 0;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null || ++shown < 4)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        private static void Answer<T>(Action<T> act) where T : Form
+        {
+            Answer(f => f is T, f => act((T)f));
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static void Press(Form form, string buttonText)
+        {
+            All(form).OfType<Button>().First(b => b.Text == buttonText).PerformClick();
+        }
+
+        /// <summary>Mono's file dialog: the file name typed into its name box, then its Open or Save button.</summary>
+        private static void AnswerFileDialog(string file)
+        {
+            Answer(f => f.GetType().Name == "DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        private void Menu(string name)
+        {
+            MenuItems(frame.MainMenuStrip.Items).First(i => i.Name == name).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+            {
+                yield return item;
+                foreach (ToolStripMenuItem child in MenuItems(item.DropDownItems))
+                    yield return child;
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in All(control))
+                    yield return child;
+            }
+        }
+
+        private LabelWorkLayer Label
+        {
+            get { return (LabelWorkLayer)frame.ActiveView.CurrentCanvas; }
+        }
+
+        /// <summary>Picks a toolbox tool and clicks the view where the element goes.</summary>
+        private ActiveElement Place(string operateCode, Point at)
+        {
+            All(frame).OfType<TooBoxToolStrip>().SelectMany(s => s.Items.OfType<ToolBoxStripButton>())
+                .First(b => b.OperateCode == operateCode).PerformClick();
+            Mouse("OnMouseDown", at);
+            Mouse("OnMouseUp", at);
+            return Label.Elements[Label.Elements.Count - 1];
+        }
+
+        /// <summary>Drags a toolbox button onto the view and drops it there.</summary>
+        private ActiveElement Drag(string operateCode, Point at)
+        {
+            ToolBoxStripButton button = All(frame).OfType<TooBoxToolStrip>().SelectMany(s => s.Items.OfType<ToolBoxStripButton>())
+                .First(b => b.OperateCode == operateCode);
+            IDataObject data = (IDataObject)typeof(ToolBoxStripButton).GetMethod("CreateDragData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, null);
+            Point screen = frame.ActiveView.PointToScreen(at);
+            DragEventArgs e = new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+            foreach (string handler in new[] { "OnDragEnter", "OnDragOver", "OnDragDrop" })
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frame.ActiveView, new object[] { e });
+            return Label.Elements[Label.Elements.Count - 1];
+        }
+
+        private void Mouse(string handler, Point at)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frame.ActiveView,
+                new object[] { new System.Windows.Forms.MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+        }
+
+        private void LinkGoods(params string[] names)
+        {
+            string connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
+            using (OdbcConnection c = new OdbcConnection(connection))
+            {
+                c.Open();
+                new OdbcCommand("create table Goods (Name text)", c).ExecuteNonQuery();
+                new OdbcCommand("insert into Goods (Name) values ('" + string.Join("'), ('", names) + "')", c).ExecuteNonQuery();
+            }
+            Answer<ODBCDataSourceForm>(f => { f.Dsn = connection; f.TableName = "Goods"; Press(f, "OK"); });
+            Menu("LinkODBC");
+            linked = DataSourceContainer.MainContainer.DataSources["Goods"];
+        }
+
+        private void BindSelectedTo(string column)
+        {
+            Answer<DataSourceBindingForm>(f =>
+            {
+                Find<ComboBox>(f, "comboBoxDataSourceName").SelectedItem = linked;
+                Find<CheckBox>(f, "checkBoxBindingName").Checked = true;
+                Find<ComboBox>(f, "comboBoxColumnName").SelectedValue = column;
+                Find<RadioButton>(f, "radioButtonSelectedElement").Checked = true;
+                Find<Button>(f, "buttonOK").PerformClick();
+            });
+            Menu("Bind");
+        }
+
+        [Fact]
+        public void ANewLabelWithATextAndAnEan13IsSavedAndOpensAgain()
+        {
+            string file = Path.Combine(folder, "label.lbl");
+            Answer<SelectNewModeForm>(f => Find<Button>(f, "buttonEmptyDocument").PerformClick());
+            Answer<NewTemplateForm>(f =>
+            {
+                Find<RadioButton>(f, "radioButtonCommonPrinter").Checked = true;
+                Find<Button>(f, "buttonOK").PerformClick();
+            });
+            Menu("New");
+
+            Place("Text", new Point(100, 80));
+            Drag("EAN13", new Point(100, 160));
+            AnswerFileDialog(file);
+            Menu("Save");
+            Answer(f => f.GetType().Name == "MessageBoxForm", f => Press(f, "No"));
+            ((Form)frame.ActiveView.Parent).Close();
+            AnswerFileDialog(file);
+            Menu("Open");
+
+            Assert.Equal("label.lbl", frame.ActiveView.File.Name);
+            Assert.IsType<TextWorkLayer>(Label.Elements[0]);
+            Assert.Equal(BarcodeType.EAN13, Assert.IsType<BarcodeWorkLayer>(Label.Elements[1]).Type);
+        }
+
+        [Fact]
+        public void ATextBoundToAnOdbcColumnShowsTheSecondRecordInFillMode()
+        {
+            LinkGoods("apple", "pear", "plum");
+            DataElement text = (DataElement)Place("Text", new Point(100, 80));
+            BindSelectedTo("Name");
+
+            Menu("Fill");
+            FillLableForm fill = Application.OpenForms.OfType<FillLableForm>().Single();
+            fill.Controls.OfType<ToolStrip>().Single().Items["toolStripButtonNextView"].PerformClick();
+
+            Assert.Equal("Goods", text.TargetDataSource.Name);
+            Assert.Equal("pear", text.DataValue);
+        }
+
+        [Fact]
+        public void PrintPreviewOfThreeRecordsDrawsThreeLabels()
+        {
+            LinkGoods("apple", "pear", "plum");
+            Place("Text", new Point(100, 80));
+            BindSelectedTo("Name");
+            List<object> drawn = new List<object>();
+            Label.DoDrawElements += delegate(object sender, DrawEventArgs e)
+            {
+                if (e.DrawGraphics.DrawTarget == DrawTarget.PrintPreview)
+                    drawn.Add(((DataElement)Label.Elements[0]).DataValue);
+            };
+
+            Answer<PrintPreviewDialog>(f => f.Close());
+            Menu("PrintPreview");
+
+            Assert.Equal(new object[] { "apple", "pear", "plum" }, drawn);
+        }
+
+        [Fact]
+        public void UndoAfterAMovePutsTheElementBack()
+        {
+            ActiveElement text = Place("Text", new Point(100, 80));
+            double x = text.Location.X, y = text.Location.Y;
+            Mouse("OnMouseDown", new Point(105, 84));
+            Mouse("OnMouseMove", new Point(145, 124));
+            Mouse("OnMouseUp", new Point(145, 124));
+            Assert.NotEqual(x, text.Location.X, 3);
+
+            Menu("Undo");
+
+            Assert.Equal(x, text.Location.X, 3);
+            Assert.Equal(y, text.Location.Y, 3);
+        }
+
+        [Fact]
+        public void TheRegisterDialogRefusesAMadeUpCode()
+        {
+            bool refused = false;
+            Answer<MachineRegisterForm>(f =>
+            {
+                Find<TextBox>(f, "textBoxRegcode").Text = "MADE-UP-CODE";
+                Answer(m => m.GetType().Name == "MessageBoxForm", m =>
+                {
+                    m.Close();
+                    // The refusal keeps the dialog open, so it is closed here.
+                    Answer<MachineRegisterForm>(r => { refused = true; Find<Button>(r, "buttonCancel").PerformClick(); });
+                });
+                Find<Button>(f, "buttonOK").PerformClick();
+            });
+            Menu("Register");
+
+            Assert.True(refused);
+            Assert.False(LabelInitialize.Register.IsLicensed);
+        }
+    }
+}
