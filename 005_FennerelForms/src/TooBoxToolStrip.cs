@@ -66,14 +66,28 @@ namespace Fennerel.Forms
             }
         }
 
-        protected override void OnItemClicked(ToolStripItemClickedEventArgs e)
+        /// <summary>
+        /// Every added toolbox button is hooked up so that clicking it makes its operate current.
+        /// </summary>
+        protected override void OnItemAdded(ToolStripItemEventArgs e)
         {
-            ToolBoxStripButton button = e.ClickedItem as ToolBoxStripButton;
+            ToolBoxStripButton button = e.Item as ToolBoxStripButton;
             if (button != null)
-            {
-                this.CurrentOperate = button.OperateCode;
-            }
-            base.OnItemClicked(e);
+                button.Click += new EventHandler(ToolBoxButton_Click);
+            base.OnItemAdded(e);
+        }
+
+        protected override void OnItemRemoved(ToolStripItemEventArgs e)
+        {
+            ToolBoxStripButton button = e.Item as ToolBoxStripButton;
+            if (button != null)
+                button.Click -= new EventHandler(ToolBoxButton_Click);
+            base.OnItemRemoved(e);
+        }
+
+        private void ToolBoxButton_Click(object sender, EventArgs e)
+        {
+            this.CurrentOperate = ((ToolBoxStripButton)sender).OperateCode;
         }
     }
 }

@@ -1,0 +1,86 @@
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Fennerel.Forms;
+using Xunit;
+
+namespace Fennerel.Tests
+{
+    public class FormsControlsTests
+    {
+        private class DragProbe : ToolBoxStripButton
+        {
+            public IDataObject DragData()
+            {
+                return this.CreateDragData();
+            }
+        }
+
+        [Fact]
+        public void ToolBoxDragCarriesTheOperateCodeAsString()
+        {
+            IDataObject data = new DragProbe { OperateCode = "Code128" }.DragData();
+            // LabelWorkLayer.OnDragEnter reads the element kind this way.
+            Assert.Equal("Code128", data.GetData(typeof(string)));
+        }
+
+        [Fact]
+        public void ToolBoxStripChecksOneButtonAndDefaultUnchecksAll()
+        {
+            TooBoxToolStrip strip = new TooBoxToolStrip();
+            ToolBoxStripButton text = new ToolBoxStripButton { OperateCode = "Text" }, circle = new ToolBoxStripButton { OperateCode = "Circle" };
+            strip.Items.AddRange(new ToolStripItem[] { text, circle });
+            int changes = 0;
+            strip.CurrentOperateChanged += (sender, e) => changes++;
+
+            text.PerformClick();
+            circle.PerformClick();
+            Assert.Equal("Circle", strip.CurrentOperate);
+            Assert.False(text.Checked);
+            Assert.True(circle.Checked);
+
+            strip.CurrentOperate = strip.DefaultOperate;
+            Assert.False(text.Checked || circle.Checked);
+            Assert.Equal(3, changes);
+        }
+
+        [Fact]
+        public void ColorSplitButtonTakesAPaletteColour()
+        {
+            ColorToolStripSplitButton button = new ColorToolStripSplitButton();
+            int changes = 0;
+            button.ColorChanged += (sender, e) => changes++;
+            button.Color = Color.Red;
+            Assert.Equal(Color.Red.ToArgb(), button.Color.ToArgb());
+            Assert.NotNull(button.Image);
+            Assert.True(changes > 0);
+        }
+
+        [Fact]
+        public void GridCopiesARowAndPastesItAsANewRow()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Count", typeof(int));
+            table.Rows.Add("apple", 3);
+            table.Rows.Add("pear", 5);
+            using (Form form = new Form())
+            {
+                Fennerel.Forms.DataGridView grid = new Fennerel.Forms.DataGridView { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.DataSource = table;
+                grid.Rows[1].Selected = true;
+
+                grid.ASCopyLines(grid.SelectedRows);
+                Assert.Equal("pear\t5\r\n", Clipboard.GetText());
+                Assert.True(grid.ASPasteLine(2));
+                grid.EndEdit();
+
+                Assert.Equal(3, table.Rows.Count);
+                Assert.Equal("pear", table.Rows[2]["Name"]);
+                Assert.Equal(5, table.Rows[2]["Count"]);
+            }
+        }
+    }
+}
