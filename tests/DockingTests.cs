@@ -1,4 +1,9 @@
+using System;
+using System.Data.Odbc;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Fennerel.Data;
 using Fennerel.Forms.Docking;
 using Fennerel.Forms.Views;
 using Xunit;
@@ -57,6 +62,55 @@ namespace Fennerel.Tests
                 Assert.Same(first, panel.ActiveDocument);
                 Assert.Equal(new IDockContent[] { first }, panel.Documents);
                 Assert.Equal(3, changes);
+            }
+        }
+    
+        private class EditPanelProbe : DataSourceEditPanel
+        {
+            public System.Windows.Forms.DataGridView Grid
+            {
+                get { return this.DataGridView; }
+            }
+        }
+
+        /// <summary>
+        /// Through unixODBC and the SQLite3 ODBC driver, like DataTests.
+        /// </summary>
+        [Fact]
+        public void DataSourcePanelShowsTheRecordsAndInsertsARow()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "fennerel-panel-" + Guid.NewGuid().ToString("N") + ".db");
+            string connection = "Driver=SQLite3;Database=" + file;
+            try
+            {
+                using (OdbcConnection c = new OdbcConnection(connection))
+                {
+                    c.Open();
+                    new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
+                    new OdbcCommand("insert into Goods values ('apple', 0.5), ('pear', 1.5), ('plum', 2.5)", c).ExecuteNonQuery();
+                }
+                DataSource ds = new ODBCDataSource(connection) { Name = "Goods", TableName = "Goods" };
+                ds.Fill();
+                using (Form form = new Form())
+                {
+                    DockPanel panel = new DockPanel { Dock = DockStyle.Fill };
+                    form.Controls.Add(panel);
+                    form.Show();
+                    EditPanelProbe edit = new EditPanelProbe();
+                    edit.Show(panel, DockState.DockBottom);
+                    edit.DataSource = ds;
+                    Assert.Equal("Goods", edit.TabText);
+                    Assert.Equal(new object[] { "apple", "pear", "plum" }, edit.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Name"].Value));
+
+                    ToolStrip strip = edit.Controls.OfType<ToolStrip>().Single();
+                    strip.Items["toolStripButtonInsertRow"].PerformClick();
+                    Assert.Equal(4, ds.Count);
+                    Assert.Equal(4, edit.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
     }

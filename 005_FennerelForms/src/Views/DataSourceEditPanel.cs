@@ -422,7 +422,9 @@ namespace Fennerel.Forms.Views
         {
             try
             {
-                if (this.DataSource.InnerProcessing)
+                // Mono's grid clears its rows when it is disposed, after Dispose has dropped the
+                // data source.
+                if (this.DataSource == null || this.DataSource.InnerProcessing)
                     return;
                 // Removing rows shifts every later row up, so every header from the removed index
                 // to the end is renumbered, not just RowCount of them. Example: with 10 rows,
@@ -439,7 +441,7 @@ namespace Fennerel.Forms.Views
 
         }
 
-        private void dataGridViewDataEdit_KeyDown(object sender, KeyEventArgs e)
+        private void dataGridViewDataEdit_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             try
             {
@@ -455,7 +457,7 @@ namespace Fennerel.Forms.Views
             }
         }
 
-        private void dataGridViewDataEdit_MouseDown(object sender, MouseEventArgs e)
+        private void dataGridViewDataEdit_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             try
             {
