@@ -38,6 +38,7 @@ namespace RennoVia
         private ElementsToolForm elementsToolForm = new ElementsToolForm();
         private BarcodesForm barcodesForm = new BarcodesForm();
         private PropertyForm propertyForm = new PropertyForm();
+        private DataSourceEditPanel dataSourceEditPanel = new DataSourceEditPanel();
         private FillLableForm fillLableForm = new FillLableForm();
         private MenuStrip menuStrip = new MenuStrip();
         private ToolStrip toolStrip = new ToolStrip();
@@ -81,7 +82,8 @@ namespace RennoVia
                 Menu("View", Item("General", ViewMode_Click), Item("Page", ViewMode_Click), Item("PageSet", ViewMode_Click), Command("ZoomToFit"),
                     Item("Toolbox", delegate { this.elementsToolForm.Show(this.viewsManager, DockState.DockLeft); }),
                     Item("Barcodes", delegate { this.barcodesForm.Show(this.viewsManager, DockState.DockLeft); }),
-                    Item("Properties", delegate { this.propertyForm.Show(this.viewsManager, DockState.DockRight); })),
+                    Item("Properties", delegate { this.propertyForm.Show(this.viewsManager, DockState.DockRight); }),
+                    Item("DataSourceEdit", delegate { this.dataSourceEditPanel.Show(this.viewsManager, DockState.DockBottom); })),
                 Menu("Data", Item("LinkODBC", delegate { LinkDataSource(new ODBCDataSourceForm()); }),
                     Item("LinkMSSQL", delegate { LinkDataSource(new MSSQLDataSourceForm()); }),
                     Item("Bind", Bind_Click), this.mainDataSourceMenu,
@@ -112,10 +114,13 @@ namespace RennoVia
             this.fillLableForm.PrintPreviewChicked += new EventHandler(PrintPreview_Click);
             this.fillLableForm.PrintFromChanged += delegate { SendCommand("SetFromLabelNumber", this.fillLableForm.PrintFrom); };
             this.fillLableForm.PrintToChanged += delegate { SendCommand("SetToLabelNumber", this.fillLableForm.PrintTo); };
+            this.dataSourceEditPanel.PrintChicked += new EventHandler(Print_Click);
+            this.dataSourceEditPanel.PrintPreviewChicked += new EventHandler(PrintPreview_Click);
 
             this.elementsToolForm.Show(this.viewsManager, DockState.DockLeft);
             this.barcodesForm.Show(this.viewsManager, DockState.DockLeft);
             this.propertyForm.Show(this.viewsManager, DockState.DockRight);
+            this.dataSourceEditPanel.Show(this.viewsManager, DockState.DockBottom);
 
             if (string.IsNullOrEmpty(FileName))
                 AddView(this.viewsManager.NewDocument());
@@ -361,12 +366,16 @@ namespace RennoVia
 
         private void Print_Click(object sender, EventArgs e)
         {
+            this.dataSourceEditPanel.NotifyBeginPrint();
             this.viewsManager.Print();
+            this.dataSourceEditPanel.NotifyEndPrint();
         }
 
         private void PrintPreview_Click(object sender, EventArgs e)
         {
+            this.dataSourceEditPanel.NotifyBeginPrint();
             this.viewsManager.PrintPreview();
+            this.dataSourceEditPanel.NotifyEndPrint();
         }
         #endregion
 
@@ -430,6 +439,9 @@ namespace RennoVia
                     this.statusMode.Text = Resources.LabelFrame_LinkDataSourceError;
                     return;
                 }
+                ODBCDataSourceForm odbc = linkForm as ODBCDataSourceForm;
+                this.dataSourceEditPanel.DataSource = odbc != null ? odbc.DataSource : ((MSSQLDataSourceForm)linkForm).DataSource;
+                this.dataSourceEditPanel.Show(this.viewsManager, DockState.DockBottom);
                 this.statusMode.Text = Resources.LabelFrame_LinkDataSourceComplete;
             }
         }
