@@ -236,16 +236,17 @@ namespace RennoVia
         }
 
         /// <summary>
-        /// Picks a tool: Delete erases what is clicked, the others create their element.
+        /// Picks a tool: Delete erases what is clicked; a tool whose element type the sheet names
+        /// creates that element at the next click (the others are placed by dragging them in).
         /// </summary>
         private void SendOperate(string code)
         {
             if (this.ActiveView == null)
                 return;
             OperateInfo info = new OperateInfo(code);
-            if (code != "Delete")
-                info.Command = "Create";
             this.ActiveView.SendOperate(info);
+            if (info.ClassType != null)
+                info.Command = "Create";
         }
 
         private void ToolBoxButton_Click(object sender, EventArgs e)
@@ -256,14 +257,14 @@ namespace RennoVia
         }
 
         /// <summary>
-        /// When the view has used the tool, the toolbox goes back to no tool.
+        /// When the sheet has used the tool (its operation is back to "Null"), the toolbox goes
+        /// back to its default.
         /// </summary>
         private void View_OperateStateChanged(object sender, OperateEventArgs e)
         {
-            OperateInfo operate = CheckOperateState("Operate");
-            if (operate == null || operate.Parameter == null)
+            if (e.OperateInfo.Command == "Null")
                 foreach (TooBoxToolStrip strip in ToolBoxStrips())
-                    strip.CurrentOperate = null;
+                    strip.CurrentOperate = strip.DefaultOperate;
         }
 
         private void View_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
