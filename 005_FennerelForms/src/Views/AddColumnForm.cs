@@ -1,56 +1,63 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
-using Fennerel.Forms.Properties;
 
 namespace Fennerel.Forms.Views
 {
     /// <summary>
-    /// 添加列窗口：输入新列的名称
+    /// Asks for the name of a column to add to a data source's table.
     /// </summary>
+    [Obfuscation(Exclude = true, ApplyToMembers = false)]
     public class AddColumnForm : Form
     {
-        private TextBox textBoxName = new TextBox();
-
         public AddColumnForm()
         {
-            Label label = new Label();
-            label.Text = Resources.DataSourcePanel_NewColumn;
-            label.AutoSize = true;
-            label.Location = new Point(12, 15);
-            textBoxName.Location = new Point(12, 35);
-            textBoxName.Width = 260;
-            Button ok = new Button();
-            ok.Text = "OK";
-            ok.DialogResult = DialogResult.OK;
-            ok.Location = new Point(116, 70);
-            Button cancel = new Button();
-            cancel.Text = "Cancel";
-            cancel.DialogResult = DialogResult.Cancel;
-            cancel.Location = new Point(197, 70);
+            this.InitializeComponent();
+        }
 
-            this.Text = Resources.DataSourcePanel_NewColumn;
-            this.ClientSize = new Size(284, 105);
+        /// <summary>
+        /// The name typed in.
+        /// </summary>
+        public string ColunmName
+        {
+            get { return this.textBoxName.Text; }
+        }
+
+        private TextBox textBoxName;
+        private Button buttonOK;
+        private Button buttonCancel;
+
+        private void InitializeComponent()
+        {
+            this.textBoxName = new TextBox();
+            this.buttonOK = new Button();
+            this.buttonCancel = new Button();
+            this.SuspendLayout();
+            this.textBoxName.Location = new Point(12, 12);
+            this.textBoxName.Size = new Size(236, 21);
+            this.buttonOK.DialogResult = DialogResult.OK;
+            this.buttonOK.Location = new Point(92, 44);
+            this.buttonOK.Size = new Size(75, 23);
+            this.buttonOK.Text = "OK";
+            this.buttonCancel.DialogResult = DialogResult.Cancel;
+            this.buttonCancel.Location = new Point(173, 44);
+            this.buttonCancel.Size = new Size(75, 23);
+            this.buttonCancel.Text = "Cancel";
+            this.AcceptButton = this.buttonOK;
+            this.CancelButton = this.buttonCancel;
+            this.ClientSize = new Size(260, 79);
+            this.Controls.Add(this.textBoxName);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.buttonCancel);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.AcceptButton = ok;
-            this.CancelButton = cancel;
-            this.Controls.Add(label);
-            this.Controls.Add(textBoxName);
-            this.Controls.Add(ok);
-            this.Controls.Add(cancel);
-        }
-
-        /// <summary>
-        /// 新列的名称
-        /// </summary>
-        public string ColunmName
-        {
-            get { return textBoxName.Text.Trim(); }
-            set { textBoxName.Text = value; }
+            this.Text = Fennerel.Forms.Properties.Resources.DataSourcePanel_NewColumn;
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -422,7 +422,9 @@ namespace Fennerel.Forms.Views
         {
             try
             {
-                if (this.DataSource.InnerProcessing)
+                // Mono's grid clears its rows when it is disposed, after Dispose has dropped the
+                // data source.
+                if (this.DataSource == null || this.DataSource.InnerProcessing)
                     return;
                 // Removing rows shifts every later row up, so every header from the removed index
                 // to the end is renumbered, not just RowCount of them. Example: with 10 rows,
