@@ -78,6 +78,11 @@ namespace Fennerel.Barcodes
 			}
 		}
 		/// <summary>
+		/// Encodes RawCode with the current settings into Matrix.
+		/// </summary>
+		[Obfuscation(Exclude = true)]
+		public abstract void Encode();
+		/// <summary>
 		/// Keeps the encoded symbol, rows by cols modules, isDark(row, col) true for a dark one;
 		/// with IsFixedSize the module length follows the fixed width.
 		/// </summary>

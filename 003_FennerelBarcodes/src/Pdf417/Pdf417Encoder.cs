@@ -69,7 +69,7 @@ namespace Fennerel.Barcodes.Pdf417
 		/// is; a text that does not fit the asked columns and rows throws a BarcodeException.
 		/// </summary>
 		[Obfuscation(Exclude = true)]
-		public void Encode()
+		public override void Encode()
 		{
 			if (String.IsNullOrEmpty(RawCode))
 			{

@@ -53,7 +53,7 @@ namespace Fennerel.Barcodes.QRCode
 		/// is; a text that does not fit the asked version (or any) throws a BarcodeException.
 		/// </summary>
 		[Obfuscation(Exclude = true)]
-		public void Encode()
+		public override void Encode()
 		{
 			if (String.IsNullOrEmpty(RawCode))
 			{

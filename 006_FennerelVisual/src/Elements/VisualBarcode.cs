@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Reflection;
 using System.ComponentModel;
 using Fennerel.Comment;
-using Fennerel.Data;
 using Fennerel.Measurement;
 using Fennerel.Barcodes;
-using Fennerel.Forms.Drawing;
 using VG = Fennerel.VectorGraphics;
 
 namespace Fennerel.Visual.Elements
@@ -14,7 +12,7 @@ namespace Fennerel.Visual.Elements
     /// <summary>
     /// 该类型描述一个一维条码元素的可视化内容（同 VisualDataMatrix，编码与绘制交给 BarcodeElement）。
     /// </summary>
-    public class VisualBarcode : AutoText
+    public class VisualBarcode : VisualCode
     {
         /// <summary>
         /// 使用位置初始化<see cref="VisualBarcode"/>类的新实例。
@@ -22,14 +20,9 @@ namespace Fennerel.Visual.Elements
         public VisualBarcode(PointF location, bool b_create)
             : base(location, b_create)
         {
-            // As VisualDataMatrix: the encoder is created after the base constructors, so every
-            // member that the base may call first checks it for null.
             InlineBarcode = new BarcodeElement();
             InlineBarcode.EncodedType = BarcodeType.Code128;
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         /// <summary>
@@ -39,10 +32,7 @@ namespace Fennerel.Visual.Elements
         {
             InlineBarcode = new BarcodeElement();
             InlineBarcode.EncodedType = BarcodeType.Code128;
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         #region 条码对象
@@ -68,7 +58,7 @@ namespace Fennerel.Visual.Elements
         /// Encodes the displayed text again when it differs from the barcode's, and fits the
         /// rectangle to the barcode.
         /// </summary>
-        private void Recode()
+        protected override void Recode()
         {
             if (InlineBarcode != null && InlineBarcode.RawCode != DisplayText)
             {
@@ -78,59 +68,66 @@ namespace Fennerel.Visual.Elements
         }
 
         /// <summary>
-        /// 依据条码的编码，重新计算‘外部’的范围：宽为 Width（Side1），高为 Height（Side0）。
-        /// </summary>
-        protected override void ReCalculateContainRectangle()
-        {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlineBarcode != null && rect != null && InlineBarcode.Encoding.Length > 0)
-            {
-                if (rect.Side1.Length != InlineBarcode.Width)
-                {
-                    rect.Side1.Length = InlineBarcode.Width;
-                }
-                if (rect.Side0.Length != InlineBarcode.Height)
-                {
-                    rect.Side0.Length = InlineBarcode.Height;
-                }
-            }
-        }
-
-        /// <summary>
         /// A new rectangle size becomes the barcode's height and, through the bar width, its
         /// width (with IsFixedSize also its fixed size).
         /// </summary>
-        private void FollowGraphSize()
+        protected override void FollowGraphSize(VG.Rectangle rect)
         {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlineBarcode != null && rect != null && InlineBarcode.Encoding.Length > 0)
+            InlineBarcode.Height = (float)rect.Side0.Length;
+            if (IsFixedSize)
             {
-                InlineBarcode.Height = (float)rect.Side0.Length;
-                if (IsFixedSize)
-                {
-                    InlineBarcode.FixedSize = new SizeF((float)rect.Side1.Length, (float)rect.Side0.Length);
-                }
-                this.BarWidth = ((float)rect.Side1.Length - InlineBarcode.LeftBlank - InlineBarcode.RightBlank) / InlineBarcode.Encoding.Length;
+                InlineBarcode.FixedSize = new SizeF((float)rect.Side1.Length, (float)rect.Side0.Length);
+            }
+            this.BarWidth = ((float)rect.Side1.Length - InlineBarcode.LeftBlank - InlineBarcode.RightBlank) / InlineBarcode.Encoding.Length;
+        }
+
+        protected override bool IsEncoded
+        {
+            get
+            {
+                return InlineBarcode != null && InlineBarcode.Encoding.Length > 0;
             }
         }
 
-        /// <summary>
-        /// Size属性已经改变。
-        /// </summary>
-        protected override void OnSizeChanged(EventArgs e)
+        protected override SizeF CodeSize
         {
-            FollowGraphSize();
-            this.ReCalculateContainRectangle();
-            base.OnSizeChanged(e);
+            get
+            {
+                return new SizeF(InlineBarcode.Width, InlineBarcode.Height);
+            }
         }
 
-        /// <summary>
-        /// Zomm事件被引发。
-        /// </summary>
-        protected override void OnZoomed(ElementOperateArgs e)
+        protected override bool PrepareDisplay()
         {
-            FollowGraphSize();
-            base.OnZoomed(e);
+            if (InlineBarcode == null)
+            {
+                return false;
+            }
+            // As VisualDataMatrix: the length of a pixel follows the container's, so the bar
+            // width is rounded to the output's pixels.
+            if (Container != null)
+            {
+                if (InlineBarcode.LengthPerPixel != Container.LengthPerPixel)
+                {
+                    InlineBarcode.LengthPerPixel = Container.LengthPerPixel;
+                }
+            }
+            if (InlineBarcode.RawCode != DisplayText)
+            {
+                InlineBarcode.RawCode = DisplayText;
+            }
+            InlineBarcode.Font = Font;
+            InlineBarcode.AutoAdjectFontSize = AutoAdjectFontSize;
+            InlineBarcode.WordSpacing = WordSpacing;
+            return true;
+        }
+
+        protected override void DisplayCode(Graphics graphics, bool alignToPixel, Converter<Color, Color> color)
+        {
+            InlineBarcode.Foreground = new SolidBrush(color(ForegroundColor));
+            InlineBarcode.Background = new SolidBrush(color(BackgroundColor));
+            InlineBarcode.FontBrush = new SolidBrush(color(FontColor));
+            InlineBarcode.Display(graphics, alignToPixel);
         }
 
         #endregion
@@ -435,121 +432,6 @@ namespace Fennerel.Visual.Elements
                 IsFixedSizeChanged(this, e);
             }
             Redraw();
-        }
-
-        /// <summary>
-        /// Fits the rectangle to the barcode and asks for a redraw.
-        /// </summary>
-        private void Redraw()
-        {
-            this.ReCalculateContainRectangle();
-            OnVisualUpdate(new RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
-        }
-
-        #endregion
-
-        #region 文本与数据
-
-        /// <summary>
-        /// Text属性已经改变。
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            Recode();
-            base.OnTextChanged(e);
-        }
-
-        /// <summary>
-        /// <see cref="FillDataValid"/> 属性已经改变。
-        /// </summary>
-        protected override void OnFillDataValidChanged(EventArgs e)
-        {
-            Recode();
-            base.OnFillDataValidChanged(e);
-        }
-
-        /// <summary>
-        /// 参数e引用“DataPositionChanged”事件的数据源。
-        /// </summary>
-        protected override void OnDataPositionChanged(AddObjectEventArgs<DataSource> e)
-        {
-            Recode();
-            base.OnDataPositionChanged(e);
-        }
-
-        #endregion
-
-        #region 显示
-
-        /// <summary>
-        /// 普通显示的方法。
-        /// </summary>
-        protected override void NormalDisplay(DrawGraphics ds)
-        {
-            try
-            {
-                if (InlineBarcode != null && !string.IsNullOrEmpty(DisplayText))
-                {
-                    // As VisualDataMatrix: the length of a pixel follows the container's, so the
-                    // bar width is rounded to the output's pixels.
-                    if (Container != null)
-                    {
-                        if (InlineBarcode.LengthPerPixel != Container.LengthPerPixel)
-                        {
-                            InlineBarcode.LengthPerPixel = Container.LengthPerPixel;
-                        }
-                    }
-                    if (InlineBarcode.RawCode != DisplayText)
-                    {
-                        InlineBarcode.RawCode = DisplayText;
-                    }
-                    InlineBarcode.Font = Font;
-                    InlineBarcode.AutoAdjectFontSize = AutoAdjectFontSize;
-                    InlineBarcode.WordSpacing = WordSpacing;
-                    this.ReCalculateContainRectangle();
-                    DrawGraphicsState state = ds.Save();
-                    switch (ds.DrawTarget)
-                    {
-                        case DrawTarget.Print:
-                        case DrawTarget.PrintTest:
-                            // As VisualDataMatrix: on the printer the modules are drawn in whole
-                            // device pixels from the element's corner, turned by its angle.
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
-                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
-                            ds.Graphics.ResetTransform();
-                            ds.Graphics.PageUnit = GraphicsUnit.Pixel;
-                            ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineBarcode.Foreground = new SolidBrush(ForegroundColor);
-                            InlineBarcode.Background = new SolidBrush(BackgroundColor);
-                            InlineBarcode.FontBrush = new SolidBrush(FontColor);
-                            InlineBarcode.Display(ds.Graphics, true);
-                            break;
-                        case DrawTarget.PrintPreview:
-                        case DrawTarget.Image:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineBarcode.Foreground = new SolidBrush(ForegroundColor);
-                            InlineBarcode.Background = new SolidBrush(BackgroundColor);
-                            InlineBarcode.FontBrush = new SolidBrush(FontColor);
-                            InlineBarcode.Display(ds.Graphics, false);
-                            break;
-                        case DrawTarget.Display:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineBarcode.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
-                            InlineBarcode.Background = new SolidBrush(ToVirtualColor(BackgroundColor));
-                            InlineBarcode.FontBrush = new SolidBrush(ToVirtualColor(FontColor));
-                            InlineBarcode.Display(ds.Graphics, false);
-                            break;
-                    }
-                    ds.Load(state);
-                }
-            }
-            catch (System.Exception)
-            {
-            }
         }
 
         #endregion

@@ -3,18 +3,16 @@ using System.Drawing;
 using System.Reflection;
 using System.ComponentModel;
 using Fennerel.Comment;
-using Fennerel.Data;
 using Fennerel.Measurement;
+using Fennerel.Barcodes;
 using Fennerel.Barcodes.Pdf417;
-using Fennerel.Forms.Drawing;
-using VG = Fennerel.VectorGraphics;
 
 namespace Fennerel.Visual.Elements
 {
     /// <summary>
     /// 该类型描述一个PDF417码元素的可视化内容（同 VisualDataMatrix，编码与绘制交给 Pdf417Encoder）。
     /// </summary>
-    public class VisualPdf417 : AutoText
+    public class VisualPdf417 : VisualMatrixCode
     {
         /// <summary>
         /// 使用位置初始化<see cref="VisualPdf417"/>类的新实例。
@@ -23,10 +21,7 @@ namespace Fennerel.Visual.Elements
             : base(location, b_create)
         {
             InlinePdf417 = new Pdf417Encoder();
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         /// <summary>
@@ -35,10 +30,7 @@ namespace Fennerel.Visual.Elements
         public VisualPdf417()
         {
             InlinePdf417 = new Pdf417Encoder();
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         #region 条码对象
@@ -60,90 +52,24 @@ namespace Fennerel.Visual.Elements
             }
         }
 
-        /// <summary>
-        /// Encodes the displayed text again when it differs from the symbol's, and fits the
-        /// rectangle to the symbol.
-        /// </summary>
-        private void Recode()
+        protected override MatrixEncoder InlineEncoder
         {
-            if (InlinePdf417 != null && InlinePdf417.RawCode != DisplayText)
+            get
             {
-                InlinePdf417.RawCode = DisplayText;
-                InlinePdf417.Encode();
-                this.ReCalculateContainRectangle();
+                return InlinePdf417;
             }
         }
 
-        /// <summary>
-        /// Encodes with the new settings, fits the rectangle and asks for a redraw.
-        /// </summary>
-        private void Reencode()
+        protected override float ModuleLength
         {
-            if (InlinePdf417 != null)
+            get
             {
-                InlinePdf417.Encode();
-                this.ReCalculateContainRectangle();
-                OnVisualUpdate(new RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
+                return ModuleWidth;
             }
-        }
-
-        /// <summary>
-        /// 依据PDF417码的模块，重新计算‘外部’的范围：宽为 Width（Side1），高为 Height（Side0）。
-        /// </summary>
-        protected override void ReCalculateContainRectangle()
-        {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlinePdf417 != null && rect != null && InlinePdf417.Matrix != null)
+            set
             {
-                if (rect.Side1.Length != InlinePdf417.Width)
-                {
-                    rect.Side1.Length = InlinePdf417.Width;
-                }
-                if (rect.Side0.Length != InlinePdf417.Height)
-                {
-                    rect.Side0.Length = InlinePdf417.Height;
-                }
+                ModuleWidth = value;
             }
-        }
-
-        /// <summary>
-        /// As VisualDataMatrix: the module width grows by the larger ratio of the new rectangle to
-        /// the symbol (with IsFixedSize the fixed size follows the rectangle).
-        /// </summary>
-        private void FollowGraphSize()
-        {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlinePdf417 != null && rect != null && InlinePdf417.Matrix != null)
-            {
-                if (IsFixedSize)
-                {
-                    InlinePdf417.FixedSize = new SizeF((float)rect.Side1.Length, (float)rect.Side0.Length);
-                }
-                this.ModuleWidth = System.Math.Max
-                    (
-                        (float)(this.ModuleWidth * rect.Side1.Length / InlinePdf417.Width),
-                        (float)(this.ModuleWidth * rect.Side0.Length / InlinePdf417.Height)
-                    );
-            }
-        }
-
-        /// <summary>
-        /// Size属性已经改变。
-        /// </summary>
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            FollowGraphSize();
-            this.ReCalculateContainRectangle();
-            base.OnSizeChanged(e);
-        }
-
-        /// <summary>
-        /// Zomm事件被引发。
-        /// </summary>
-        protected override void OnZoomed(ElementOperateArgs e)
-        {
-            FollowGraphSize();
-            base.OnZoomed(e);
         }
 
         #endregion
@@ -375,105 +301,6 @@ namespace Fennerel.Visual.Elements
                 IsFixedSizeChanged(this, e);
             }
             Reencode();
-        }
-
-        #endregion
-
-        #region 文本与数据
-
-        /// <summary>
-        /// Text属性已经改变。
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            Recode();
-            base.OnTextChanged(e);
-        }
-
-        /// <summary>
-        /// <see cref="FillDataValid"/> 属性已经改变。
-        /// </summary>
-        protected override void OnFillDataValidChanged(EventArgs e)
-        {
-            Recode();
-            base.OnFillDataValidChanged(e);
-        }
-
-        /// <summary>
-        /// 参数e引用“DataPositionChanged”事件的数据源。
-        /// </summary>
-        protected override void OnDataPositionChanged(AddObjectEventArgs<DataSource> e)
-        {
-            Recode();
-            base.OnDataPositionChanged(e);
-        }
-
-        #endregion
-
-        #region 显示
-
-        /// <summary>
-        /// 普通显示的方法。
-        /// </summary>
-        protected override void NormalDisplay(DrawGraphics ds)
-        {
-            try
-            {
-                if (InlinePdf417 != null && !string.IsNullOrEmpty(DisplayText))
-                {
-                    if (Container != null)
-                    {
-                        if (InlinePdf417.LengthPerPixel != Container.LengthPerPixel)
-                        {
-                            InlinePdf417.LengthPerPixel = Container.LengthPerPixel;
-                        }
-                    }
-                    if (InlinePdf417.RawCode != DisplayText)
-                    {
-                        InlinePdf417.RawCode = DisplayText;
-                        InlinePdf417.Encode();
-                    }
-                    this.ReCalculateContainRectangle();
-                    DrawGraphicsState state = ds.Save();
-                    switch (ds.DrawTarget)
-                    {
-                        case DrawTarget.Print:
-                        case DrawTarget.PrintTest:
-                            // As VisualDataMatrix: on the printer the modules are drawn in whole
-                            // device pixels from the element's corner, turned by its angle.
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
-                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
-                            ds.Graphics.ResetTransform();
-                            ds.Graphics.PageUnit = GraphicsUnit.Pixel;
-                            ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlinePdf417.Foreground = new SolidBrush(ForegroundColor);
-                            InlinePdf417.Background = new SolidBrush(BackgroundColor);
-                            InlinePdf417.Display(ds.Graphics, true);
-                            break;
-                        case DrawTarget.PrintPreview:
-                        case DrawTarget.Image:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlinePdf417.Foreground = new SolidBrush(ForegroundColor);
-                            InlinePdf417.Background = new SolidBrush(BackgroundColor);
-                            InlinePdf417.Display(ds.Graphics, false);
-                            break;
-                        case DrawTarget.Display:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlinePdf417.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
-                            InlinePdf417.Background = new SolidBrush(ToVirtualColor(BackgroundColor));
-                            InlinePdf417.Display(ds.Graphics, false);
-                            break;
-                    }
-                    ds.Load(state);
-                }
-            }
-            catch (System.Exception)
-            {
-            }
         }
 
         #endregion

@@ -4,10 +4,9 @@ using System.Drawing;
 using System.Reflection;
 using System.ComponentModel;
 using Fennerel.Comment;
-using Fennerel.Data;
 using Fennerel.Measurement;
+using Fennerel.Barcodes;
 using Fennerel.Barcodes.QRCode;
-using Fennerel.Forms.Drawing;
 using VG = Fennerel.VectorGraphics;
 
 namespace Fennerel.Visual.Elements
@@ -15,7 +14,7 @@ namespace Fennerel.Visual.Elements
     /// <summary>
     /// 该类型描述一个QR码元素的可视化内容（同 VisualDataMatrix，编码与绘制交给 QRCodeEncoder）。
     /// </summary>
-    public class VisualQRCode : AutoText
+    public class VisualQRCode : VisualMatrixCode
     {
         /// <summary>
         /// 使用位置初始化<see cref="VisualQRCode"/>类的新实例。
@@ -24,10 +23,7 @@ namespace Fennerel.Visual.Elements
             : base(location, b_create)
         {
             InlineQRCode = new QRCodeEncoder();
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         /// <summary>
@@ -36,10 +32,7 @@ namespace Fennerel.Visual.Elements
         public VisualQRCode()
         {
             InlineQRCode = new QRCodeEncoder();
-            IsActived = true;
-            BackgroundColor = Color.White;
-            ForegroundColor = Color.Black;
-            Recode();
+            InitializeCode();
         }
 
         #region 条码对象
@@ -62,92 +55,6 @@ namespace Fennerel.Visual.Elements
         }
 
         /// <summary>
-        /// Encodes the displayed text again when it differs from the symbol's, and fits the
-        /// rectangle to the symbol.
-        /// </summary>
-        private void Recode()
-        {
-            if (InlineQRCode != null && InlineQRCode.RawCode != DisplayText)
-            {
-                InlineQRCode.RawCode = DisplayText;
-                InlineQRCode.Encode();
-                this.ReCalculateContainRectangle();
-            }
-        }
-
-        /// <summary>
-        /// Encodes with the new settings, fits the rectangle and asks for a redraw.
-        /// </summary>
-        private void Reencode()
-        {
-            if (InlineQRCode != null)
-            {
-                InlineQRCode.Encode();
-                this.ReCalculateContainRectangle();
-                OnVisualUpdate(new RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
-            }
-        }
-
-        /// <summary>
-        /// 依据QR码的模块，重新计算‘外部’的范围：宽为 Width（Side1），高为 Height（Side0）。
-        /// </summary>
-        protected override void ReCalculateContainRectangle()
-        {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlineQRCode != null && rect != null && InlineQRCode.Matrix != null)
-            {
-                if (rect.Side1.Length != InlineQRCode.Width)
-                {
-                    rect.Side1.Length = InlineQRCode.Width;
-                }
-                if (rect.Side0.Length != InlineQRCode.Height)
-                {
-                    rect.Side0.Length = InlineQRCode.Height;
-                }
-            }
-        }
-
-        /// <summary>
-        /// As VisualDataMatrix: the module grows by the larger ratio of the new rectangle to the
-        /// symbol (with IsFixedSize the fixed size follows the rectangle).
-        /// </summary>
-        private void FollowGraphSize()
-        {
-            VG.Rectangle rect = Graph as VG.Rectangle;
-            if (InlineQRCode != null && rect != null && InlineQRCode.Matrix != null)
-            {
-                if (IsFixedSize)
-                {
-                    InlineQRCode.FixedSize = new SizeF((float)rect.Side1.Length, (float)rect.Side0.Length);
-                }
-                this.ZoomFactor = System.Math.Max
-                    (
-                        (float)(this.ZoomFactor * rect.Side1.Length / InlineQRCode.Width),
-                        (float)(this.ZoomFactor * rect.Side0.Length / InlineQRCode.Height)
-                    );
-            }
-        }
-
-        /// <summary>
-        /// Size属性已经改变。
-        /// </summary>
-        protected override void OnSizeChanged(EventArgs e)
-        {
-            FollowGraphSize();
-            this.ReCalculateContainRectangle();
-            base.OnSizeChanged(e);
-        }
-
-        /// <summary>
-        /// Zomm事件被引发。
-        /// </summary>
-        protected override void OnZoomed(ElementOperateArgs e)
-        {
-            FollowGraphSize();
-            base.OnZoomed(e);
-        }
-
-        /// <summary>
         /// 实现控制点缩放：让QR码的长宽一致。
         /// </summary>
         protected override void Zoom(VG.Dot2D dot_q, double s0, VG.Vector2D vector0, double s1, VG.Vector2D vector1)
@@ -159,6 +66,26 @@ namespace Fennerel.Visual.Elements
             else
             {
                 base.Zoom(dot_q, s1, null, -1, null);
+            }
+        }
+
+        protected override MatrixEncoder InlineEncoder
+        {
+            get
+            {
+                return InlineQRCode;
+            }
+        }
+
+        protected override float ModuleLength
+        {
+            get
+            {
+                return ZoomFactor;
+            }
+            set
+            {
+                ZoomFactor = value;
             }
         }
 
@@ -383,105 +310,6 @@ namespace Fennerel.Visual.Elements
                 IsFixedSizeChanged(this, e);
             }
             Reencode();
-        }
-
-        #endregion
-
-        #region 文本与数据
-
-        /// <summary>
-        /// Text属性已经改变。
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            Recode();
-            base.OnTextChanged(e);
-        }
-
-        /// <summary>
-        /// <see cref="FillDataValid"/> 属性已经改变。
-        /// </summary>
-        protected override void OnFillDataValidChanged(EventArgs e)
-        {
-            Recode();
-            base.OnFillDataValidChanged(e);
-        }
-
-        /// <summary>
-        /// 参数e引用“DataPositionChanged”事件的数据源。
-        /// </summary>
-        protected override void OnDataPositionChanged(AddObjectEventArgs<DataSource> e)
-        {
-            Recode();
-            base.OnDataPositionChanged(e);
-        }
-
-        #endregion
-
-        #region 显示
-
-        /// <summary>
-        /// 普通显示的方法。
-        /// </summary>
-        protected override void NormalDisplay(DrawGraphics ds)
-        {
-            try
-            {
-                if (InlineQRCode != null && !string.IsNullOrEmpty(DisplayText))
-                {
-                    if (Container != null)
-                    {
-                        if (InlineQRCode.LengthPerPixel != Container.LengthPerPixel)
-                        {
-                            InlineQRCode.LengthPerPixel = Container.LengthPerPixel;
-                        }
-                    }
-                    if (InlineQRCode.RawCode != DisplayText)
-                    {
-                        InlineQRCode.RawCode = DisplayText;
-                        InlineQRCode.Encode();
-                    }
-                    this.ReCalculateContainRectangle();
-                    DrawGraphicsState state = ds.Save();
-                    switch (ds.DrawTarget)
-                    {
-                        case DrawTarget.Print:
-                        case DrawTarget.PrintTest:
-                            // As VisualDataMatrix: on the printer the modules are drawn in whole
-                            // device pixels from the element's corner, turned by its angle.
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
-                            GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
-                            ds.Graphics.ResetTransform();
-                            ds.Graphics.PageUnit = GraphicsUnit.Pixel;
-                            ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineQRCode.Foreground = new SolidBrush(ForegroundColor);
-                            InlineQRCode.Background = new SolidBrush(BackgroundColor);
-                            InlineQRCode.Display(ds.Graphics, true);
-                            break;
-                        case DrawTarget.PrintPreview:
-                        case DrawTarget.Image:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineQRCode.Foreground = new SolidBrush(ForegroundColor);
-                            InlineQRCode.Background = new SolidBrush(BackgroundColor);
-                            InlineQRCode.Display(ds.Graphics, false);
-                            break;
-                        case DrawTarget.Display:
-                            ds.MoveGraphicsOrigin(this.SizeRectangle.ParallelRectangle.Location);
-                            ds.RotateGraphics((float)this.Angle);
-                            InlineQRCode.Foreground = new SolidBrush(ToVirtualColor(ForegroundColor));
-                            InlineQRCode.Background = new SolidBrush(ToVirtualColor(BackgroundColor));
-                            InlineQRCode.Display(ds.Graphics, false);
-                            break;
-                    }
-                    ds.Load(state);
-                }
-            }
-            catch (System.Exception)
-            {
-            }
         }
 
         #endregion
