@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using Fennerel.Comment;
 using Fennerel.Forms.Drawing;
-using Fennerel.Forms.Views;
-using Fennerel.Measurement;
 
 namespace Fennerel.Visual.Elements
 {
@@ -13,7 +11,7 @@ namespace Fennerel.Visual.Elements
     /// 正多边形图形，其 Graph 为 InerraticPolygon（SideCount 个顶点等分其椭圆）；FilletRadius 给出圆角。
     /// </summary>
     [Serializable]
-    public class InerraticPolygon : Shape
+    public class InerraticPolygon : PolygonShape
     {
         public InerraticPolygon(PointF location, bool b_create)
             : base(location, b_create)
@@ -131,84 +129,23 @@ namespace Fennerel.Visual.Elements
                 base.Zoom(dot_q, s1, null, -1, null);
         }
 
-        private double _FilletRadius = 0;
-
-        /// <summary>
-        /// 圆角半径。0 为直角。
-        /// </summary>
-        [CategoryByCulture("Category_Appearance", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [DisplayNameByCulture("EquilateralTriangle_FilletRadius_DisplayName", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [DescriptionByCulture("EquilateralTriangle_FilletRadius_Description", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [Obfuscation(Exclude = true)]
-        [LengthUnit("Millimeter"), TypeConverter(typeof(DoubleLengthUnitConverter))]
-        public double FilletRadius
+        protected override PointF[] Vertices
         {
             get
             {
-                return this._FilletRadius;
-            }
-            set
-            {
-                if (this._FilletRadius != value)
+                VectorGraphics.InerraticPolygon polygon = this.Graph as VectorGraphics.InerraticPolygon;
+                if (polygon == null)
                 {
-                    this._FilletRadius = value;
-                    this.OnFilletRadiusChanged(EventArgs.Empty);
+                    return null;
                 }
-            }
-        }
-
-        [field: NonSerialized]
-        public event EventHandler FilletRadiusChanged;
-
-        protected virtual void OnFilletRadiusChanged(EventArgs e)
-        {
-            if (this.FilletRadiusChanged != null)
-            {
-                this.FilletRadiusChanged(this, e);
-            }
-            this.OnVisualUpdate(new RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
-        }
-
-        protected override void NormalDisplay(DrawGraphics ds)
-        {
-            VectorGraphics.InerraticPolygon polygon = this.Graph as VectorGraphics.InerraticPolygon;
-            if (polygon != null)
-            {
                 System.Collections.ObjectModel.ReadOnlyCollection<VectorGraphics.Dot2D> dots = polygon.VertexDots;
                 PointF[] points = new PointF[dots.Count];
                 for (int i = 0; i < points.Length; i++)
                 {
                     points[i] = dots[i];
                 }
-                if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
-                {
-                    ds.DrawRoundPolygon(this.Stroke, this.Fill, points, this.FilletRadius);
-                }
-                else
-                {
-                    ds.DrawRoundPolygon(this.VirtualStroke, this.VirtualFill, points, this.FilletRadius);
-                }
+                return points;
             }
-            base.NormalDisplay(ds);
-        }
-
-        protected internal override void OnMouseDoubleClick(MouseEventArgs e)
-        {
-            base.OnMouseDoubleClick(e);
-            if (this.IsInsideEditing && this.Capture(e.GSPoint))
-            {
-                this.ShowInputBox(e.DrawGraphics);
-            }
-        }
-
-        protected override void OnIsSelectedChanged(EventArgs e)
-        {
-            if (!this.IsSelected)
-            {
-                this.IsInsideEditing = false;
-                this.CloseInputBox();
-            }
-            base.OnIsSelectedChanged(e);
         }
     }
 }

@@ -1,11 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
-using Fennerel.Comment;
-using Fennerel.Forms.Drawing;
-using Fennerel.Forms.Views;
-using Fennerel.Measurement;
 
 namespace Fennerel.Visual.Elements
 {
@@ -13,105 +7,28 @@ namespace Fennerel.Visual.Elements
     /// 矩形图形，其 Graph 为 Rectangle；FilletRadius 给出圆角。
     /// </summary>
     [Serializable]
-    public class Rectangle : Shape
+    public class Rectangle : PolygonShape
     {
         public Rectangle(PointF location, bool b_create)
-            : base(location, b_create)
+            : base(location, b_create, frame => new Fennerel.VectorGraphics.Rectangle(frame))
         {
-            // As Text: a newly created rectangle starts at 2 by 2 with size dot 3 active, so the
-            // drag sets its size; otherwise it takes DefauteSize.
-            if (b_create)
-            {
-                Graph = new Fennerel.VectorGraphics.Rectangle(new RectangleF(location, new SizeF(2, 2)));
-                SizeRectangle.CurOperateItem = new ElementOperateItemArgs(ElementOperateItemName.SizeDot, 3);
-            }
-            else
-            {
-                Graph = new Fennerel.VectorGraphics.Rectangle(new RectangleF(location, this.DefauteSize));
-            }
-            this.Transforms.ControlPointsViald = false;
         }
 
         public Rectangle()
+            : base(frame => new Fennerel.VectorGraphics.Rectangle(frame))
         {
-            Graph = new Fennerel.VectorGraphics.Rectangle(new RectangleF(new Point(), this.DefauteSize));
-            this.Transforms.ControlPointsViald = false;
         }
 
-        private double _FilletRadius = 0;
-
         /// <summary>
-        /// 圆角半径。0 为直角。
+        /// The corners go round the edge in the order Origin, One, Three, Two, as in Text.
         /// </summary>
-        [CategoryByCulture("Category_Appearance", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [DisplayNameByCulture("EquilateralTriangle_FilletRadius_DisplayName", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [DescriptionByCulture("EquilateralTriangle_FilletRadius_Description", ClassName = "Fennerel.Visual.Properties.Resources, Fennerel.Visual")]
-        [Obfuscation(Exclude = true)]
-        [LengthUnit("Millimeter"), TypeConverter(typeof(DoubleLengthUnitConverter))]
-        public double FilletRadius
+        protected override PointF[] Vertices
         {
             get
             {
-                return this._FilletRadius;
+                Fennerel.VectorGraphics.Rectangle rect = Graph as Fennerel.VectorGraphics.Rectangle;
+                return rect == null ? null : new PointF[] { rect.Origin, rect.DotOne, rect.DotThree, rect.DotTwo };
             }
-            set
-            {
-                if (this._FilletRadius != value)
-                {
-                    this._FilletRadius = value;
-                    this.OnFilletRadiusChanged(EventArgs.Empty);
-                }
-            }
-        }
-
-        [field: NonSerialized]
-        public event EventHandler FilletRadiusChanged;
-
-        protected virtual void OnFilletRadiusChanged(EventArgs e)
-        {
-            if (this.FilletRadiusChanged != null)
-            {
-                this.FilletRadiusChanged(this, e);
-            }
-            this.OnVisualUpdate(new RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
-        }
-
-        protected override void NormalDisplay(DrawGraphics ds)
-        {
-            Fennerel.VectorGraphics.Rectangle rect = Graph as Fennerel.VectorGraphics.Rectangle;
-            if (rect != null)
-            {
-                // The corners go round the edge in the order Origin, One, Three, Two, as in Text.
-                PointF[] points = new PointF[] { rect.Origin, rect.DotOne, rect.DotThree, rect.DotTwo };
-                if (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image)
-                {
-                    ds.DrawRoundPolygon(this.Stroke, this.Fill, points, this.FilletRadius);
-                }
-                else
-                {
-                    ds.DrawRoundPolygon(this.VirtualStroke, this.VirtualFill, points, this.FilletRadius);
-                }
-            }
-            base.NormalDisplay(ds);
-        }
-
-        protected internal override void OnMouseDoubleClick(MouseEventArgs e)
-        {
-            base.OnMouseDoubleClick(e);
-            if (this.IsInsideEditing && this.Capture(e.GSPoint))
-            {
-                this.ShowInputBox(e.DrawGraphics);
-            }
-        }
-
-        protected override void OnIsSelectedChanged(EventArgs e)
-        {
-            if (!this.IsSelected)
-            {
-                this.IsInsideEditing = false;
-                this.CloseInputBox();
-            }
-            base.OnIsSelectedChanged(e);
         }
     }
 }
