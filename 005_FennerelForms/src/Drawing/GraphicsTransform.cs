@@ -27,89 +27,41 @@ namespace Fennerel.Forms.Drawing
         private static Matrix ToDevice(Graphics graphics, CoordinateSpace space) {
             Matrix matrix = space == CoordinateSpace.World ? graphics.Transform : new Matrix();
             if (space != CoordinateSpace.Device) {
-                matrix.Scale(PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale,
-                             PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale, MatrixOrder.Append);
+                matrix.Scale(GraphicsText.PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale,
+                             GraphicsText.PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale, MatrixOrder.Append);
             }
             return matrix;
-        }
-
-        private static float PageToPixel(GraphicsUnit unit, float dpi) {
-            switch (unit) {
-                case GraphicsUnit.Point:
-                    return dpi / 72f;
-                case GraphicsUnit.Inch:
-                    return dpi;
-                case GraphicsUnit.Document:
-                    return dpi / 300f;
-                case GraphicsUnit.Millimeter:
-                    return dpi / 25.4f;
-                default:
-                    return 1f;
-            }
         }
         #endregion
 
         #region   文字
         /// <summary>
-        /// libgdiplus (System.Drawing under Mono) takes the position and layout size given to
-        /// DrawString, and the size MeasureString returns, as device pixels whatever the PageUnit;
-        /// it does apply the world transform. There the methods below move the world to the
-        /// position and turn sizes between page units and pixels; on .NET they just call Graphics.
+        /// The text calls under libgdiplus, which takes the position and layout size given to
+        /// DrawString, and the size MeasureString returns, as device pixels whatever the PageUnit:
+        /// see Fennerel.GraphicsText.
         /// </summary>
-        private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
-
         public static void DrawString(Graphics graphics, string s, Font font, Brush brush, RectangleF layoutRectangle, StringFormat format) {
-            if (!libgdiplus) {
-                graphics.DrawString(s, font, brush, layoutRectangle, format);
-                return;
-            }
-            GraphicsState state = graphics.Save();
-            graphics.TranslateTransform(layoutRectangle.X, layoutRectangle.Y);
-            graphics.DrawString(s, font, brush, new RectangleF(0, 0, layoutRectangle.Width * PixelsPerUnitX(graphics), layoutRectangle.Height * PixelsPerUnitY(graphics)), format);
-            graphics.Restore(state);
+            GraphicsText.DrawString(graphics, s, font, brush, layoutRectangle, format);
         }
 
         public static void DrawString(Graphics graphics, string s, Font font, Brush brush, PointF point, StringFormat format) {
-            DrawString(graphics, s, font, brush, point.X, point.Y, format);
+            GraphicsText.DrawString(graphics, s, font, brush, point, format);
         }
 
         public static void DrawString(Graphics graphics, string s, Font font, Brush brush, float x, float y, StringFormat format) {
-            if (!libgdiplus) {
-                graphics.DrawString(s, font, brush, x, y, format);
-                return;
-            }
-            GraphicsState state = graphics.Save();
-            graphics.TranslateTransform(x, y);
-            graphics.DrawString(s, font, brush, 0, 0, format);
-            graphics.Restore(state);
+            GraphicsText.DrawString(graphics, s, font, brush, x, y, format);
         }
 
         public static SizeF MeasureString(Graphics graphics, string text, Font font) {
-            return libgdiplus ? ToPage(graphics, graphics.MeasureString(text, font)) : graphics.MeasureString(text, font);
+            return GraphicsText.MeasureString(graphics, text, font);
         }
 
         public static SizeF MeasureString(Graphics graphics, string text, Font font, int width, StringFormat format) {
-            if (!libgdiplus) {
-                return graphics.MeasureString(text, font, width, format);
-            }
-            return ToPage(graphics, graphics.MeasureString(text, font, new SizeF(width * PixelsPerUnitX(graphics), 999999f), format));
+            return GraphicsText.MeasureString(graphics, text, font, width, format);
         }
 
         public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format) {
-            // The origin does not change the size.
-            return libgdiplus ? ToPage(graphics, graphics.MeasureString(text, font, PointF.Empty, format)) : graphics.MeasureString(text, font, origin, format);
-        }
-
-        private static SizeF ToPage(Graphics graphics, SizeF size) {
-            return new SizeF(size.Width / PixelsPerUnitX(graphics), size.Height / PixelsPerUnitY(graphics));
-        }
-
-        private static float PixelsPerUnitX(Graphics graphics) {
-            return PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale;
-        }
-
-        private static float PixelsPerUnitY(Graphics graphics) {
-            return PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale;
+            return GraphicsText.MeasureString(graphics, text, font, origin, format);
         }
         #endregion
 

@@ -1,18 +1,18 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace Fennerel.Barcodes
+namespace Fennerel
 {
 	/// <summary>
-	/// The text calls of BarcodeElement and DataMatrixElement as .NET does them when the graphics
-	/// is in millimetres: libgdiplus (System.Drawing under Mono) takes the position and layout size
-	/// of DrawString, and the size MeasureString returns, as pixels whatever the PageUnit, while it
-	/// applies the world transform. There the world is moved to the position and sizes are turned
-	/// between page units and pixels; on .NET Graphics is called as it is. The same as
-	/// Fennerel.Forms.Drawing.GraphicsTransform.DrawString/MeasureString, which this part cannot
-	/// reach.
+	/// The text calls of Graphics as .NET does them when the graphics is in millimetres (or any
+	/// other page unit), for BarcodeElement, DataMatrixElement and
+	/// Fennerel.Forms.Drawing.GraphicsTransform: libgdiplus (System.Drawing under Mono) takes the
+	/// position and layout size of DrawString, and the size MeasureString returns, as pixels
+	/// whatever the PageUnit, while it applies the world transform. There the world is moved to
+	/// the position and sizes are turned between page units and pixels; on .NET Graphics is
+	/// called as it is.
 	/// </summary>
-	internal static class GraphicsText
+	public static class GraphicsText
 	{
 		private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
 
@@ -47,14 +47,28 @@ namespace Fennerel.Barcodes
 			graphics.Restore(state);
 		}
 
-		public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format)
+		public static SizeF MeasureString(Graphics graphics, string text, Font font)
+		{
+			return libgdiplus ? ToPage(graphics, graphics.MeasureString(text, font)) : graphics.MeasureString(text, font);
+		}
+
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, int width, StringFormat format)
 		{
 			if (!libgdiplus)
 			{
-				return graphics.MeasureString(text, font, origin, format);
+				return graphics.MeasureString(text, font, width, format);
 			}
+			return ToPage(graphics, graphics.MeasureString(text, font, new SizeF(width * PixelsPerUnitX(graphics), 999999f), format));
+		}
+
+		public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format)
+		{
 			// The origin does not change the size.
-			SizeF size = graphics.MeasureString(text, font, PointF.Empty, format);
+			return libgdiplus ? ToPage(graphics, graphics.MeasureString(text, font, PointF.Empty, format)) : graphics.MeasureString(text, font, origin, format);
+		}
+
+		private static SizeF ToPage(Graphics graphics, SizeF size)
+		{
 			return new SizeF(size.Width / PixelsPerUnitX(graphics), size.Height / PixelsPerUnitY(graphics));
 		}
 
@@ -68,7 +82,9 @@ namespace Fennerel.Barcodes
 			return PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale;
 		}
 
-		private static float PageToPixel(GraphicsUnit unit, float dpi)
+		/// <summary> The device pixels in one page unit at the given resolution (Display counts as
+		/// pixels, as on a screen).</summary>
+		public static float PageToPixel(GraphicsUnit unit, float dpi)
 		{
 			switch (unit)
 			{
