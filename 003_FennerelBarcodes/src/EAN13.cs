@@ -34,18 +34,7 @@ namespace Fennerel.Barcodes
 		/// </summary>
 		public override bool CheckRawCode(string old, out string @new)
 		{
-			if (!Symbology.IsDigits(old))
-			{
-				@new = Resources.EAN13_NumericOnly;
-				return false;
-			}
-			if (old.Length != 12 && old.Length != 13)
-			{
-				@new = Resources.EAN13_CodeLengthInvalid;
-				return false;
-			}
-			@new = Symbology.AppendCheckDigit(old.Substring(0, 12));
-			return true;
+			return Symbology.CheckDigits(old, 12, Resources.EAN13_NumericOnly, Resources.EAN13_CodeLengthInvalid, out @new);
 		}
 
 		public override string Encode()

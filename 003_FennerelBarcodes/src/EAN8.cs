@@ -34,18 +34,7 @@ namespace Fennerel.Barcodes
 		/// </summary>
 		public override bool CheckRawCode(string old, out string @new)
 		{
-			if (!Symbology.IsDigits(old))
-			{
-				@new = Resources.EAN8_NumericOnly;
-				return false;
-			}
-			if (old.Length != 7 && old.Length != 8)
-			{
-				@new = Resources.EAN8_InvalidCodeLength;
-				return false;
-			}
-			@new = Symbology.AppendCheckDigit(old.Substring(0, 7));
-			return true;
+			return Symbology.CheckDigits(old, 7, Resources.EAN8_NumericOnly, Resources.EAN8_InvalidCodeLength, out @new);
 		}
 
 		public override string Encode()

@@ -36,18 +36,7 @@ namespace Fennerel.Barcodes
 		/// </summary>
 		public override bool CheckRawCode(string old, out string @new)
 		{
-			if (!Symbology.IsDigits(old))
-			{
-				@new = Resources.EITF14_NumericOnly;
-				return false;
-			}
-			if (old.Length != 13 && old.Length != 14)
-			{
-				@new = Resources.EITF14_InvalidCodeLength;
-				return false;
-			}
-			@new = Symbology.AppendCheckDigit(old.Substring(0, 13));
-			return true;
+			return Symbology.CheckDigits(old, 13, Resources.EITF14_NumericOnly, Resources.EITF14_InvalidCodeLength, out @new);
 		}
 
 		public override string Encode()

@@ -52,6 +52,27 @@ namespace Fennerel.Barcodes
 		}
 
 		/// <summary>
+		/// The check of EAN, UPC-A and ITF-14: length digits, or length + 1 with a check digit. The
+		/// check digit is always computed again, so a wrong one is corrected; a code that is not
+		/// digits or not of those lengths gives the message for it.
+		/// </summary>
+		internal static bool CheckDigits(string old, int length, string numericOnly, string invalidLength, out string @new)
+		{
+			if (!IsDigits(old))
+			{
+				@new = numericOnly;
+				return false;
+			}
+			if (old.Length != length && old.Length != length + 1)
+			{
+				@new = invalidLength;
+				return false;
+			}
+			@new = AppendCheckDigit(old.Substring(0, length));
+			return true;
+		}
+
+		/// <summary>
 		/// True when the code is not empty and holds the digits 0 to 9 only.
 		/// </summary>
 		internal static bool IsDigits(string code)

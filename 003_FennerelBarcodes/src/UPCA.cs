@@ -34,18 +34,7 @@ namespace Fennerel.Barcodes
 		/// </summary>
 		public override bool CheckRawCode(string old, out string @new)
 		{
-			if (!Symbology.IsDigits(old))
-			{
-				@new = Resources.UPCA_NumericOnly;
-				return false;
-			}
-			if (old.Length != 11 && old.Length != 12)
-			{
-				@new = Resources.UPCA_InvalidCodeLength;
-				return false;
-			}
-			@new = Symbology.AppendCheckDigit(old.Substring(0, 11));
-			return true;
+			return Symbology.CheckDigits(old, 11, Resources.UPCA_NumericOnly, Resources.UPCA_InvalidCodeLength, out @new);
 		}
 
 		public override string Encode()
