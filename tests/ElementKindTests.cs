@@ -18,43 +18,8 @@ namespace Fennerel.Tests
     /// The element kinds of 006 (shapes, polyline, 1-D and 2-D codes) created on a container
     /// through its create tool and painted into a bitmap in millimetres, 4 pixels a millimetre.
     /// </summary>
-    public class ElementKindTests
+    public class ElementKindTests : CanvasTests
     {
-        private readonly Bitmap bitmap = new Bitmap(400, 300);
-        private readonly Graphics graphics;
-        private readonly DrawGraphics drawGraphics;
-        private readonly VisualContainer container = new VisualContainer(new LengthPoint(0, 0), new LengthSize(100, 75));
-
-        public ElementKindTests()
-        {
-            bitmap.SetResolution(101.6f, 101.6f);
-            graphics = Graphics.FromImage(bitmap);
-            graphics.PageUnit = GraphicsUnit.Millimeter;
-            drawGraphics = new DrawGraphics(graphics, new RectangleF(0, 0, 100, 75));
-            drawGraphics.DrawTarget = DrawTarget.Image;
-        }
-
-        private MouseEventArgs Mouse(MouseButtons button, float x, float y)
-        {
-            return new MouseEventArgs(button, 1, (int)(x * 4), (int)(y * 4), 0, drawGraphics, null);
-        }
-
-        private ActiveElement Create(Type type, float x, float y)
-        {
-            OperateInfo create = new OperateInfo("Create");
-            create.ClassType = type;
-            container.SendOperate(create);
-            container.HandMouseDown(Mouse(MouseButtons.Left, x, y));
-            container.HandMouseUp(Mouse(MouseButtons.Left, x, y));
-            return container.Elements[container.Elements.Count - 1];
-        }
-
-        private void Paint()
-        {
-            graphics.Clear(Color.White);
-            container.HandPaint(new DrawEventArgs(drawGraphics));
-        }
-
         private bool Dark(double x, double y)
         {
             return bitmap.GetPixel((int)(x * 4), (int)(y * 4)).GetBrightness() < 0.5f;

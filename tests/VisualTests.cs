@@ -18,37 +18,8 @@ namespace Fennerel.Tests
     /// container's own mouse handling, serial numbers and data-bound text. The canvas is drawn
     /// in millimetres at 4 pixels a millimetre.
     /// </summary>
-    public class VisualTests
+    public class VisualTests : CanvasTests
     {
-        private readonly Bitmap bitmap = new Bitmap(400, 300);
-        private readonly Graphics graphics;
-        private readonly DrawGraphics drawGraphics;
-        private readonly VisualContainer container = new VisualContainer(new LengthPoint(0, 0), new LengthSize(100, 75));
-
-        public VisualTests()
-        {
-            bitmap.SetResolution(101.6f, 101.6f);
-            graphics = Graphics.FromImage(bitmap);
-            graphics.PageUnit = GraphicsUnit.Millimeter;
-            drawGraphics = new DrawGraphics(graphics, new RectangleF(0, 0, 100, 75));
-            drawGraphics.DrawTarget = DrawTarget.Image;
-        }
-
-        private MouseEventArgs Mouse(float x, float y)
-        {
-            return new MouseEventArgs(MouseButtons.Left, 1, (int)(x * 4), (int)(y * 4), 0, drawGraphics, null);
-        }
-
-        private ActiveElement Create(Type type, float x, float y)
-        {
-            OperateInfo create = new OperateInfo("Create");
-            create.ClassType = type;
-            container.SendOperate(create);
-            container.HandMouseDown(Mouse(x, y));
-            container.HandMouseUp(Mouse(x, y));
-            return container.Elements[container.Elements.Count - 1];
-        }
-
         private void Drag(float x0, float y0, float x1, float y1)
         {
             container.HandMouseDown(Mouse(x0, y0));
@@ -59,8 +30,7 @@ namespace Fennerel.Tests
         /// <summary>Paints the canvas and returns the dark pixels of a rectangle in millimetres as '#'.</summary>
         private string Shot(RectangleF mm)
         {
-            graphics.Clear(Color.White);
-            container.HandPaint(new DrawEventArgs(drawGraphics));
+            Paint();
             System.Text.StringBuilder shot = new System.Text.StringBuilder();
             for (int y = (int)(mm.Top * 4); y < (int)(mm.Bottom * 4); y++)
             {
