@@ -75,7 +75,7 @@ namespace Fennerel.Tests
 
         private static void Press(Form form, string buttonText)
         {
-            All(form).OfType<Button>().First(b => b.Text == buttonText).PerformClick();
+            All(form).OfType<Button>().First(b => b.Text.Replace("&", "") == buttonText).PerformClick();
         }
 
         /// <summary>Mono's file dialog: the file name typed into its name box, then its Open or Save button.</summary>
@@ -83,9 +83,23 @@ namespace Fennerel.Tests
         {
             Answer(f => f.GetType().Name == "DialogForm", f =>
             {
+                // A message the dialog shows about the file is answered too, so a test fails instead of hanging:
+                // an overwrite question with Yes, any other message with OK and then the dialog is cancelled.
+                Answer(m => m.GetType().Name == "MessageBoxForm" && (MessageText(m).Contains("overwrite it") || MessageText(m).Contains("does not exist")), m =>
+                {
+                    bool overwrite = MessageText(m).Contains("overwrite");
+                    Press(m, overwrite ? "Yes" : "OK");
+                    if (!overwrite && f.Visible)
+                        Press(f, "Cancel");
+                });
                 f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = file;
                 f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
             });
+        }
+
+        private static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box) ?? "";
         }
 
         private void Menu(string name)
