@@ -215,7 +215,7 @@ namespace Fennerel.Forms
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+            GraphicsTransform.SetPageUnit(e.Graphics, GraphicsUnit.Millimeter);
             e.Graphics.ResetTransform();
             // Both transforms are reset and PageUnit is set first so that every coordinate below,
             // including the tick sizes and margins, is in millimetres.

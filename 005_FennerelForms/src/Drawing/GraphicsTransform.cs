@@ -32,6 +32,23 @@ namespace Fennerel.Forms.Drawing
             }
             return matrix;
         }
+
+        /// <summary>
+        /// Sets the page unit of a graphics with no world transform yet and keeps its clip on the
+        /// same device pixels. libgdiplus keeps the clip in page units, so a new PageUnit would
+        /// stretch it with the unit (a repaint of part of a control, clipped in pixels, would then
+        /// draw millimetres away from that part); the clip is set again in the new unit.
+        /// </summary>
+        public static void SetPageUnit(Graphics graphics, GraphicsUnit unit) {
+            using (Region clip = graphics.Clip)
+            using (Matrix matrix = new Matrix()) {
+                matrix.Scale(GraphicsText.PageToPixel(graphics.PageUnit, graphics.DpiX) / GraphicsText.PageToPixel(unit, graphics.DpiX),
+                             GraphicsText.PageToPixel(graphics.PageUnit, graphics.DpiY) / GraphicsText.PageToPixel(unit, graphics.DpiY));
+                clip.Transform(matrix);
+                graphics.PageUnit = unit;
+                graphics.Clip = clip;
+            }
+        }
         #endregion
 
         #region   文字

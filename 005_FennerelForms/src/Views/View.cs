@@ -224,17 +224,22 @@ namespace Fennerel.Forms.Views
 
         /// <summary>
         /// Puts this view's own transform on the graphics (a canvas adds its own after it): the
-        /// unit, the rulers' zero point, the zoom, the origin and the angle.
+        /// unit, the rulers' zero point, the zoom, the origin and the angle. The drawing rectangle,
+        /// given in device pixels (a paint's clip), follows into world units, where the canvas
+        /// compares it with its elements' regions.
         /// </summary>
         public bool ReadjustGraphics(DrawGraphics ds)
         {
-            ds.Graphics.PageUnit = this.GraphicsUnit;
+            GraphicsTransform.SetPageUnit(ds.Graphics, this.GraphicsUnit);
             PointF start = this.ScaleZeroPoint;
             GraphicsTransform.DeviceToWorld(ds.Graphics, ref start);
             ds.MoveGraphicsOrigin(start);
             ds.ScaleGraphics(this.ZoomScale);
             ds.MoveGraphicsOrigin(this.OriginLocation);
             ds.RotateGraphics(this.GraphicsAngle);
+            RectangleF rect = ds.DrawRectangle;
+            GraphicsTransform.DeviceToWorld(ds.Graphics, ref rect);
+            ds.DrawRectangle = rect;
             return true;
         }
 
