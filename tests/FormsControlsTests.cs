@@ -45,6 +45,23 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void NumberBoxOnAToolStripKeepsItsWidth()
+        {
+            using (Form form = new Form())
+            {
+                ToolStrip strip = new ToolStrip();
+                ToolStripNumericUpDown box = new ToolStripNumericUpDown();
+                box.Size = new Size(64, 23);
+                strip.Items.Add(box);
+                form.Controls.Add(strip);
+                form.Show();
+                Application.DoEvents();
+
+                Assert.Equal(64, box.Width);
+            }
+        }
+
+        [Fact]
         public void ColorSplitButtonTakesAPaletteColour()
         {
             ColorToolStripSplitButton button = new ColorToolStripSplitButton();

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -79,6 +80,15 @@ namespace Fennerel.Forms
             {
                 this.ValueChanged(this, e);
             }
+        }
+
+        /// <summary>
+        /// The item keeps the size it was given: Mono takes a NumericUpDown's preferred width
+        /// as its buttons alone, which hides the number.
+        /// </summary>
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            return this.Size;
         }
 
         protected override void OnSubscribeControlEvents(Control control)
