@@ -236,6 +236,27 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void TheRulersCountInTheUnitChosenInOptions()
+        {
+            string unit = LabelConfig.LengthUnit, name = LabelConfig.LengthUnitDisplayName;
+            double precision = LabelConfig.DefaultPrecision;
+            try
+            {
+                Answer<OptionsForm>(f => { Find<RadioButton>(f, "radioButtonInch").Checked = true; Find<Button>(f, "buttonOK").PerformClick(); });
+                Menu("Options");
+
+                Assert.Equal("Inch", frame.ActiveView.HorizontalScale.Unit);
+                Assert.Equal("Inch", frame.ActiveView.VerticalScale.Unit);
+            }
+            finally
+            {
+                LabelConfig.LengthUnit = unit;
+                LabelConfig.LengthUnitDisplayName = name;
+                LabelConfig.DefaultPrecision = precision;
+            }
+        }
+
+        [Fact]
         public void UndoAfterAMovePutsTheElementBack()
         {
             ActiveElement text = Place("Text", new Point(100, 80));

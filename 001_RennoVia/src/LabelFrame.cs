@@ -88,7 +88,7 @@ namespace RennoVia
                     Item("LinkMSSQL", delegate { LinkDataSource(new MSSQLDataSourceForm()); }),
                     Item("Bind", Bind_Click), this.mainDataSourceMenu,
                     Item("Design", delegate { SetDesignMode(true); }), Item("Fill", delegate { SetDesignMode(false); })),
-                Menu("Tools", Item("Options", delegate { using (OptionsForm form = new OptionsForm()) form.ShowDialog(this); })),
+                Menu("Tools", Item("Options", Options_Click)),
                 Menu("Help", Item("Register", Register_Click),
                     Item("About", delegate { using (LabelAboutBox form = new LabelAboutBox()) form.ShowDialog(this); })) });
 
@@ -187,7 +187,24 @@ namespace RennoVia
             joinControl.Effective = true;
             labelView.SendOperate(joinControl);
             SendRegisterState(labelView);
+            SetRulerUnit(labelView);
             return labelView;
+        }
+
+        /// <summary>
+        /// The rulers count in the length unit chosen in Tools > Options.
+        /// </summary>
+        private static void SetRulerUnit(Fennerel.Forms.Views.View view)
+        {
+            view.HorizontalScale.Unit = view.VerticalScale.Unit = LabelConfig.LengthUnit;
+        }
+
+        private void Options_Click(object sender, EventArgs e)
+        {
+            using (OptionsForm form = new OptionsForm())
+                form.ShowDialog(this);
+            foreach (Fennerel.Forms.Views.View view in this.viewsManager.Views)
+                SetRulerUnit(view);
         }
 
         private void NewByTemplate(string file)
