@@ -202,6 +202,19 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void SaveAsPngDrawsTheLabelsText()
+        {
+            string png = Path.Combine(folder, "label.png");
+            Place("Text", new Point(100, 80));
+            AnswerFileDialog(png);
+            Menu("SaveAs");
+
+            using (Bitmap bitmap = new Bitmap(png))
+                Assert.Contains(Enumerable.Range(0, bitmap.Width * bitmap.Height),
+                    i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).A > 0 && bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).R < 128);
+        }
+
+        [Fact]
         public void ATextBoundToAnOdbcColumnShowsTheSecondRecordInFillMode()
         {
             LinkGoods("apple", "pear", "plum");

@@ -517,7 +517,7 @@ namespace Fennerel.WorkLayers.Label
                 {
                     g.PageUnit = this.GraphicsUnit;
                     DrawGraphics dg = new DrawGraphics(g, rect);
-                    dg.DrawTarget = DrawTarget.Print;
+                    dg.DrawTarget = DrawTarget.Image;
                     // The label is drawn into the bitmap before the extension is checked. The
                     // raster cases below save this bitmap, and the metafile cases draw the label a
                     // second time into their own file.
@@ -535,7 +535,7 @@ namespace Fennerel.WorkLayers.Label
                                 {
                                     tempG.PageUnit = this.GraphicsUnit;
                                     DrawGraphics tempDG = new DrawGraphics(tempG, rect);
-                                    tempDG.DrawTarget = DrawTarget.Print;
+                                    tempDG.DrawTarget = DrawTarget.Image;
                                     drawingExamplePanel.Display(tempDG);
                                 }
                                 break;
@@ -545,7 +545,7 @@ namespace Fennerel.WorkLayers.Label
                                 {
                                     tempG.PageUnit = this.GraphicsUnit;
                                     DrawGraphics tempDG = new DrawGraphics(tempG, rect);
-                                    tempDG.DrawTarget = DrawTarget.Print;
+                                    tempDG.DrawTarget = DrawTarget.Image;
                                     drawingExamplePanel.Display(tempDG);
                                 }
                                 break;
