@@ -435,7 +435,7 @@ namespace Fennerel.Visual
                     newPoint[0] = TempDotLocked1;
                     newPoint[1] = InsideSizeRectangle.DotTwo;
                     newPoint[2] = TempDotLocked2;
-                    ds.Graphics.DrawImage(Visual.Properties.Resources.Locked, newPoint);
+                    Fennerel.Forms.Drawing.GraphicsTransform.DrawImage(ds.Graphics, Visual.Properties.Resources.Locked, newPoint);
 
                 }
                 else if (ParentElement != null && ParentElement.IsInsideEditing)

@@ -2407,7 +2407,7 @@ namespace Fennerel.Visual
 
 						if (!this.IsGray)
 						{
-							ds.Graphics.DrawImage(image, points);
+							GraphicsTransform.DrawImage(ds.Graphics, image, points);
 						}
 						else
 						{
@@ -2432,7 +2432,7 @@ namespace Fennerel.Visual
 
 							attributes.SetColorMatrix(matrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-							ds.Graphics.DrawImage(image, points, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
+							GraphicsTransform.DrawImage(ds.Graphics, image, points, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
 						}
 					}
 
@@ -2475,7 +2475,7 @@ namespace Fennerel.Visual
 
 						if (!this.IsGray)
 						{
-							ds.Graphics.DrawImage(image, points);
+							GraphicsTransform.DrawImage(ds.Graphics, image, points);
 						}
 						else
 						{
@@ -2495,7 +2495,7 @@ namespace Fennerel.Visual
 
 							attributes.SetColorMatrix(matrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
-							ds.Graphics.DrawImage(image, points, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
+							GraphicsTransform.DrawImage(ds.Graphics, image, points, new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel, attributes);
 						}
 					}
 					break;
@@ -2529,7 +2529,7 @@ namespace Fennerel.Visual
 						// is set.
 						if (!this.BackgroundNotPrint)
 						{
-							ds.Graphics.DrawImage(image, points);
+							GraphicsTransform.DrawImage(ds.Graphics, image, points);
 						}
 					}
 					break;

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 
 namespace Fennerel.Forms.Drawing
 {
@@ -8,6 +9,8 @@ namespace Fennerel.Forms.Drawing
     /// 注意:只能进行当前坐标转换
     /// </summary>
     public class GraphicsTransform {
+        private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
+
         #region   坐标空间转换
         /// <summary>
         /// Does what Graphics.TransformPoints does, which libgdiplus (System.Drawing under Mono)
@@ -79,6 +82,45 @@ namespace Fennerel.Forms.Drawing
 
         public static SizeF MeasureString(Graphics graphics, string text, Font font, PointF origin, StringFormat format) {
             return GraphicsText.MeasureString(graphics, text, font, origin, format);
+        }
+        #endregion
+
+        #region   图像
+        /// <summary>
+        /// DrawImage to a parallelogram (upper-left, upper-right, lower-left points). libgdiplus
+        /// places the first point in page units but takes the sides as pixels, and ignores the
+        /// world transform, so a 20 mm wide image comes out 20 pixels wide. There the points are
+        /// turned into device pixels and drawn with no world transform in pixels (the clip stays on
+        /// the same device pixels); on .NET Graphics is called as it is.
+        /// </summary>
+        public static void DrawImage(Graphics graphics, Image image, PointF[] destPoints) {
+            if (!libgdiplus) {
+                graphics.DrawImage(image, destPoints);
+                return;
+            }
+            GraphicsState state = ToPixels(graphics, ref destPoints);
+            graphics.DrawImage(image, destPoints);
+            graphics.Restore(state);
+        }
+
+        public static void DrawImage(Graphics graphics, Image image, PointF[] destPoints, RectangleF srcRect, GraphicsUnit srcUnit, ImageAttributes imageAttr) {
+            if (!libgdiplus) {
+                graphics.DrawImage(image, destPoints, srcRect, srcUnit, imageAttr);
+                return;
+            }
+            GraphicsState state = ToPixels(graphics, ref destPoints);
+            graphics.DrawImage(image, destPoints, srcRect, srcUnit, imageAttr);
+            graphics.Restore(state);
+        }
+
+        private static GraphicsState ToPixels(Graphics graphics, ref PointF[] points) {
+            points = (PointF[])points.Clone();
+            TransformPoints(graphics, CoordinateSpace.Device, CoordinateSpace.World, points);
+            GraphicsState state = graphics.Save();
+            graphics.ResetTransform();
+            graphics.PageScale = 1;
+            graphics.PageUnit = GraphicsUnit.Pixel;
+            return state;
         }
         #endregion
 

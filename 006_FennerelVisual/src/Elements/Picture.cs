@@ -272,7 +272,7 @@ namespace Fennerel.Visual.Elements
                     // Only other views dim it while IsGray is set.
                     if (i != null && (ds.DrawTarget == DrawTarget.Print || ds.DrawTarget == DrawTarget.PrintPreview || ds.DrawTarget == DrawTarget.Image))
                     {
-                        ds.Graphics.DrawImage(i, vs);
+                        GraphicsTransform.DrawImage(ds.Graphics, i, vs);
                     }
                     else if (i != null && this.IsGray)
                     {
@@ -292,11 +292,11 @@ namespace Fennerel.Visual.Elements
                         if (!(i is Bitmap) && i != null)
                             i = new Bitmap(i);
                         iatt.SetColorMatrix(cmx, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-                        ds.Graphics.DrawImage(i, vs, new RectangleF(0, 0, i.Width, i.Height), GraphicsUnit.Pixel, iatt);
+                        GraphicsTransform.DrawImage(ds.Graphics, i, vs, new RectangleF(0, 0, i.Width, i.Height), GraphicsUnit.Pixel, iatt);
                     }
                     else if (i != null)
                     {
-                        ds.Graphics.DrawImage(i, vs);
+                        GraphicsTransform.DrawImage(ds.Graphics, i, vs);
                     }
                     // Runs only after a successful image draw. An exception skips it.
                     base.NormalDisplay(ds);
