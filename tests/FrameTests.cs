@@ -284,6 +284,17 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void NoFrameTakesTheFrameOffAText()
+        {
+            Text text = (Text)Place("Text", new Point(100, 80));
+            Menu("Frame");
+            Assert.NotNull(text.SideFrame.LeftSide);
+            Menu("NoFrame");
+            // The record keeps a missing side as an empty (transparent) line.
+            Assert.True(text.SideFrame.LeftSide == null || text.SideFrame.LeftSide.Color.A == 0);
+        }
+
+        [Fact]
         public void UndoAfterAMovePutsTheElementBack()
         {
             ActiveElement text = Place("Text", new Point(100, 80));

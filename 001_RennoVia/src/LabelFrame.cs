@@ -417,8 +417,9 @@ namespace RennoVia
         private void SetFrame(bool frame)
         {
             SideFrame sideFrame = new SideFrame();
-            sideFrame.LeftSide = sideFrame.RightSide = sideFrame.TopSide = sideFrame.BottomSide = new SideLine(LineType.Solid, 0.26f, Color.Black);
-            sideFrame.LeftSideValid = sideFrame.RightSideValid = sideFrame.TopSideValid = sideFrame.BottomSideValid = frame;
+            // A side is drawn where it has a line; Valid marks the sides the frame sets.
+            sideFrame.LeftSide = sideFrame.RightSide = sideFrame.TopSide = sideFrame.BottomSide = frame ? new SideLine(LineType.Solid, 0.26f, Color.Black) : null;
+            sideFrame.LeftSideValid = sideFrame.RightSideValid = sideFrame.TopSideValid = sideFrame.BottomSideValid = true;
             SendCommand("SetFrame", sideFrame);
         }
 
