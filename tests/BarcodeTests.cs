@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using Fennerel.Barcodes;
 using Fennerel.Barcodes.DataMatrix;
@@ -69,6 +71,15 @@ namespace Fennerel.Tests
         {
             BarcodeElement element = Element(BarcodeType.EAN13, "6901234567891");
             Assert.Equal("6901234567892", element.RawCode);
+        }
+
+        [Theory]
+        [InlineData(typeof(BarcodeType))]
+        [InlineData(typeof(BarcodeCodePosition))]
+        public void TheListOfAnEnumWithAliasesShowsEachValueOnce(System.Type type)
+        {
+            System.Collections.ICollection values = TypeDescriptor.GetConverter(type).GetStandardValues();
+            Assert.Equal(values.Count, values.Cast<object>().Distinct().Count());
         }
 
         [Fact]

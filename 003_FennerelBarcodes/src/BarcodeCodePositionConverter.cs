@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
 
@@ -11,6 +12,14 @@ namespace Fennerel.Barcodes
     public class BarcodeCodePositionConverter : EnumConverter
     {
         public BarcodeCodePositionConverter(Type type) : base(type) {}
+
+        /// <summary>
+        /// Each value once: an alias (Above) shares its value with Top.
+        /// </summary>
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            return BarcodeTypeConverter.Distinct(this.EnumType);
+        }
 
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Reflection;
 
 namespace Fennerel.Barcodes
@@ -9,6 +10,7 @@ namespace Fennerel.Barcodes
 	/// their own and BarcodeElement maps them to one encoder.
 	/// </summary>
 	[Obfuscation(Exclude = true)]
+	[TypeConverter(typeof(BarcodeTypeConverter))]
 	public enum BarcodeType
 	{
 		UnSpecified = 0,
