@@ -99,5 +99,31 @@ namespace Fennerel.Tests
                 Assert.Equal(5, table.Rows[2]["Count"]);
             }
         }
+    
+        [Fact]
+        public void GridDeletesSelectedRowsFromItsData()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add("apple");
+            table.Rows.Add("pear");
+            table.Rows.Add("plum");
+            BindingSource source = new BindingSource { DataSource = table };
+            using (Form form = new Form())
+            {
+                Fennerel.Forms.DataGridView grid = new Fennerel.Forms.DataGridView { Dock = DockStyle.Fill, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.DataSource = source;
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                grid.Rows[2].Selected = true;
+
+                grid.DeleteRows(grid.SelectedRows);
+
+                Assert.Equal(1, source.Count);
+                Assert.Equal("pear", ((DataRowView)source[0])["Name"]);
+            }
+        }
     }
 }

@@ -457,7 +457,7 @@ namespace Fennerel.Forms
 					}
 					else
 					{
-						this.Rows.Remove (rows[i]);
+						this.RemoveRow (rows[i]);
 					}
 				}
 			}
@@ -470,11 +470,23 @@ namespace Fennerel.Forms
 				}
 				else
 				{
-                    this.Rows.Remove (this.CurrentRow);
+                    this.RemoveRow (this.CurrentRow);
 				}
 			}
 			// 强制提交
 			this.EndEdit ();
+		}
+		/// <summary>
+		/// A bound row leaves through its BindingSource: Mono's Rows.Remove takes it out of the grid
+		/// only and the data keeps it.
+		/// </summary>
+		private void RemoveRow (DataGridViewRow row)
+		{
+			BindingSource source = this.DataSource as BindingSource;
+			if (source != null)
+				source.Remove (row.DataBoundItem);
+			else
+				this.Rows.Remove (row);
 		}
 		/// <summary>
 		/// 按下键盘按键时的响应函数.
