@@ -113,5 +113,41 @@ namespace Fennerel.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void DataSourcePanelRemovesTheCurrentColumnFromItsGrid()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "fennerel-panel-" + Guid.NewGuid().ToString("N") + ".db");
+            string connection = "Driver=SQLite3;Database=" + file;
+            try
+            {
+                using (OdbcConnection c = new OdbcConnection(connection))
+                {
+                    c.Open();
+                    new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
+                    new OdbcCommand("insert into Goods values ('apple', 0.5)", c).ExecuteNonQuery();
+                }
+                DataSource ds = new ODBCDataSource(connection) { Name = "Goods", TableName = "Goods" };
+                ds.Fill();
+                using (Form form = new Form())
+                {
+                    DockPanel panel = new DockPanel { Dock = DockStyle.Fill };
+                    form.Controls.Add(panel);
+                    form.Show();
+                    EditPanelProbe edit = new EditPanelProbe();
+                    edit.Show(panel, DockState.DockBottom);
+                    edit.DataSource = ds;
+                    edit.Grid.CurrentCell = edit.Grid.Rows[0].Cells["Price"];
+
+                    edit.Controls.OfType<ToolStrip>().Single().Items["toolStripButtonRemoveColumn"].PerformClick();
+                    Assert.Equal(new[] { "Name" }, edit.Grid.Columns.Cast<DataGridViewColumn>().Select(col => col.DataPropertyName));
+                    edit.Grid.Refresh();
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

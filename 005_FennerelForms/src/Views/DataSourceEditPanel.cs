@@ -215,6 +215,8 @@ namespace Fennerel.Forms.Views
                                 // ItemsInfo is rebuilt after every schema change so it matches the
                                 // table's columns.
                                 this.DataSource.UpdateItemsInfo();
+                                // Mono's grid does not regenerate its columns on a schema change.
+                                this.RefreshDataSource();
                             }
                         }
                     }
@@ -241,6 +243,7 @@ namespace Fennerel.Forms.Views
                             // is the bound DataTable column name, not the header text.
                             dataTable.Columns.Remove(this.dataGridViewDataEdit.Columns[this.dataGridViewDataEdit.CurrentCell.ColumnIndex].DataPropertyName);
                             this.DataSource.UpdateItemsInfo();
+                            this.RefreshDataSource();
                         }
                 }
             }
