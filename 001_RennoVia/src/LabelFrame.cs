@@ -91,6 +91,7 @@ namespace RennoVia
                 Menu("Tools", Item("Options", Options_Click)),
                 Menu("Help", Item("Register", Register_Click),
                     Item("About", delegate { using (LabelAboutBox form = new LabelAboutBox()) form.ShowDialog(this); })) });
+            ((ToolStripMenuItem)this.menuStrip.Items["Edit"]).DropDownOpening += new EventHandler(Edit_DropDownOpening);
 
             this.foreColorButton.Style = ColorButtonStyle.Rectangle;
             this.fillColorButton.Style = ColorButtonStyle.FillRectangle;
@@ -398,6 +399,19 @@ namespace RennoVia
         #endregion
 
         #region 编辑与格式
+        /// <summary>
+        /// Undo and Redo name the step they would replay, and are off when there is none.
+        /// </summary>
+        private void Edit_DropDownOpening(object sender, EventArgs e)
+        {
+            ToolStripMenuItem edit = (ToolStripMenuItem)sender;
+            Fennerel.Documents.SingleDataLayerDocument doc = this.ActiveView == null ? null : this.ActiveView.DrawDocument;
+            edit.DropDownItems["Undo"].Enabled = doc != null && doc.CanUndo;
+            edit.DropDownItems["Undo"].Text = "Undo " + (doc == null ? "" : doc.UndoMessage);
+            edit.DropDownItems["Redo"].Enabled = doc != null && doc.CanRedo;
+            edit.DropDownItems["Redo"].Text = "Redo " + (doc == null ? "" : doc.RedoMessage);
+        }
+
         private void Undo_Click(object sender, EventArgs e)
         {
             if (this.ActiveView != null && this.ActiveView.DrawDocument != null && this.ActiveView.DrawDocument.CanUndo)
