@@ -9,7 +9,7 @@ using MouseEventArgs = Fennerel.Forms.Views.MouseEventArgs;
 namespace Fennerel.Tests
 {
     /// <summary>
-    /// The label canvas of ElementKindTests and VisualTests: a 100 by 75 mm container painted into
+    /// The label canvas of the element, work layer and Mono drawing tests: a 100 by 75 mm container painted into
     /// a bitmap in millimetres, 4 pixels a millimetre, its elements created through its create tool.
     /// </summary>
     public abstract class CanvasTests
@@ -52,6 +52,25 @@ namespace Fennerel.Tests
         {
             graphics.Clear(Color.White);
             container.HandPaint(new DrawEventArgs(drawGraphics));
+        }
+
+        /// <summary>Paints the canvas and returns the smallest rectangle of pixels around those that are ink.</summary>
+        protected System.Drawing.Rectangle Ink(Func<Color, bool> isInk)
+        {
+            Paint();
+            System.Drawing.Rectangle ink = System.Drawing.Rectangle.Empty;
+            for (int y = 0; y < bitmap.Height; y++)
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    if (isInk(bitmap.GetPixel(x, y)))
+                    {
+                        System.Drawing.Rectangle pixel = new System.Drawing.Rectangle(x, y, 1, 1);
+                        ink = ink.IsEmpty ? pixel : System.Drawing.Rectangle.Union(ink, pixel);
+                    }
+                }
+            }
+            return ink;
         }
     }
 }

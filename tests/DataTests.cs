@@ -1,5 +1,4 @@
 using System;
-using System.Data.Odbc;
 using System.IO;
 using Fennerel.Data;
 using Fennerel.DataLayers;
@@ -9,52 +8,21 @@ using Xunit;
 namespace Fennerel.Tests
 {
     /// <summary>
-    /// Data sources through unixODBC and the SQLite3 ODBC driver (Debian: unixodbc, libsqliteodbc).
+    /// Data sources through unixODBC and the SQLite3 ODBC driver (GoodsDatabase).
     /// </summary>
     public class DataTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "fennerel-data-" + Guid.NewGuid().ToString("N"));
-        private readonly string connection;
-
-        public DataTests()
-        {
-            Directory.CreateDirectory(folder);
-            connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
-            using (OdbcConnection c = new OdbcConnection(connection))
-            {
-                c.Open();
-                new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
-                OdbcCommand insert = new OdbcCommand("insert into Goods (Name, Price) values (?, ?)", c);
-                insert.Parameters.Add("name", OdbcType.Text);
-                insert.Parameters.Add("price", OdbcType.Double);
-                foreach (object[] row in new[] { new object[] { "apple", 0.5 }, new object[] { "pear", 1.5 }, new object[] { "plum", 2.5 } })
-                {
-                    insert.Parameters[0].Value = row[0];
-                    insert.Parameters[1].Value = row[1];
-                    insert.ExecuteNonQuery();
-                }
-            }
-        }
+        private readonly GoodsDatabase goods = new GoodsDatabase("apple", "pear", "plum");
 
         public void Dispose()
         {
-            foreach (DataSource ds in new System.Collections.Generic.List<DataSource>(DataSourceContainer.MainContainer.DataSources))
-                DataSourceContainer.MainContainer.RemoveDataSource(ds);
-            Directory.Delete(folder, true);
-        }
-
-        private DataSource Link()
-        {
-            ODBCDataSourceForm form = new ODBCDataSourceForm();
-            form.Dsn = connection;
-            form.TableName = "Goods";
-            return form.LinkDataSource();
+            goods.Dispose();
         }
 
         [Fact]
         public void LinkedOdbcSourceMovesThroughItsRecords()
         {
-            DataSource ds = Link();
+            DataSource ds = goods.Link();
             int moved = 0;
             ds.PositionChanged += (s, e) => moved++;
 
@@ -75,7 +43,7 @@ namespace Fennerel.Tests
         [Fact]
         public void OptionFormFiltersTheSource()
         {
-            DataSource ds = Link();
+            DataSource ds = goods.Link();
             DataSourceItemInfo price = ds.ItemsInfo["Price"];
             price.FilterSign = DataCompareSign.GreaterThan;
             price.FilterValue = "1";
@@ -93,8 +61,8 @@ namespace Fennerel.Tests
         [Fact]
         public void StoredListReloadsAndRefillsItsSources()
         {
-            Link().ItemsInfo["Name"].DisplayName = "Product";
-            string file = Path.Combine(folder, "DataSource");
+            goods.Link().ItemsInfo["Name"].DisplayName = "Product";
+            string file = Path.GetTempFileName();
             DataSourceContainer.MainContainer.StoreDataSources(file);
 
             DataSourceContainer container = new DataSourceContainer();
@@ -105,13 +73,14 @@ namespace Fennerel.Tests
             Assert.Equal("Product", ds.ItemsInfo["Name"].DisplayName);
             Assert.Equal(3, ds.Count);
             Assert.Equal("apple", ds["Name"]);
+            File.Delete(file);
         }
 
         [Fact]
         public void LinkWithoutTableIsRefusedWithItsMessage()
         {
             ODBCDataSourceForm form = new ODBCDataSourceForm();
-            form.Dsn = connection;
+            form.Dsn = goods.Connection;
 
             ArgumentException e = Assert.Throws<ArgumentException>(() => form.LinkDataSource());
 

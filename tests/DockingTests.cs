@@ -1,6 +1,4 @@
 using System;
-using System.Data.Odbc;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Fennerel.Data;
@@ -25,7 +23,7 @@ namespace Fennerel.Tests
                 tool.DockPanelChanged += (sender, e) => changed = e;
 
                 tool.Show(panel, DockState.DockRight);
-                DockPane pane = tool.DockHandler.Pane;
+                DockPane pane = panel.Controls.OfType<DockPane>().Single(p => p.DockState == DockState.DockRight);
                 Assert.Same(panel, changed.NewObject);
                 Assert.True(tool.Visible && pane.Visible);
                 Assert.Equal(panel.ClientSize.Width, pane.Right);
@@ -73,80 +71,49 @@ namespace Fennerel.Tests
             }
         }
 
-        /// <summary>
-        /// Through unixODBC and the SQLite3 ODBC driver, like DataTests.
-        /// </summary>
+        /// <summary>Shows the goods, filled from their table, in an edit panel docked at the bottom of the form.</summary>
+        private static EditPanelProbe ShowGoods(Form form, GoodsDatabase goods)
+        {
+            DataSource ds = new ODBCDataSource(goods.Connection) { Name = "Goods", TableName = "Goods" };
+            ds.Fill();
+            DockPanel panel = new DockPanel { Dock = DockStyle.Fill };
+            form.Controls.Add(panel);
+            form.Show();
+            EditPanelProbe edit = new EditPanelProbe();
+            edit.Show(panel, DockState.DockBottom);
+            edit.DataSource = ds;
+            return edit;
+        }
+
         [Fact]
         public void DataSourcePanelShowsTheRecordsAndInsertsARow()
         {
-            string file = Path.Combine(Path.GetTempPath(), "fennerel-panel-" + Guid.NewGuid().ToString("N") + ".db");
-            string connection = "Driver=SQLite3;Database=" + file;
-            try
+            using (GoodsDatabase goods = new GoodsDatabase("apple", "pear", "plum"))
+            using (Form form = new Form())
             {
-                using (OdbcConnection c = new OdbcConnection(connection))
-                {
-                    c.Open();
-                    new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
-                    new OdbcCommand("insert into Goods values ('apple', 0.5), ('pear', 1.5), ('plum', 2.5)", c).ExecuteNonQuery();
-                }
-                DataSource ds = new ODBCDataSource(connection) { Name = "Goods", TableName = "Goods" };
-                ds.Fill();
-                using (Form form = new Form())
-                {
-                    DockPanel panel = new DockPanel { Dock = DockStyle.Fill };
-                    form.Controls.Add(panel);
-                    form.Show();
-                    EditPanelProbe edit = new EditPanelProbe();
-                    edit.Show(panel, DockState.DockBottom);
-                    edit.DataSource = ds;
-                    Assert.Equal("Goods", edit.TabText);
-                    Assert.Equal(new object[] { "apple", "pear", "plum" }, edit.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Name"].Value));
+                EditPanelProbe edit = ShowGoods(form, goods);
+                Assert.Equal("Goods", edit.TabText);
+                Assert.Equal(new object[] { "apple", "pear", "plum" }, edit.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["Name"].Value));
 
-                    ToolStrip strip = edit.Controls.OfType<ToolStrip>().Single();
-                    strip.Items["toolStripButtonInsertRow"].PerformClick();
-                    Assert.Equal(4, ds.Count);
-                    Assert.Equal(4, edit.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
-                }
-            }
-            finally
-            {
-                File.Delete(file);
+                ToolStrip strip = edit.Controls.OfType<ToolStrip>().Single();
+                strip.Items["toolStripButtonInsertRow"].PerformClick();
+                Assert.Equal(4, edit.DataSource.Count);
+                Assert.Equal(4, edit.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
             }
         }
 
         [Fact]
         public void DataSourcePanelRemovesTheCurrentColumnFromItsGrid()
         {
-            string file = Path.Combine(Path.GetTempPath(), "fennerel-panel-" + Guid.NewGuid().ToString("N") + ".db");
-            string connection = "Driver=SQLite3;Database=" + file;
-            try
+            using (GoodsDatabase goods = new GoodsDatabase("apple"))
+            using (Form form = new Form())
             {
-                using (OdbcConnection c = new OdbcConnection(connection))
-                {
-                    c.Open();
-                    new OdbcCommand("create table Goods (Name text, Price real)", c).ExecuteNonQuery();
-                    new OdbcCommand("insert into Goods values ('apple', 0.5)", c).ExecuteNonQuery();
-                }
-                DataSource ds = new ODBCDataSource(connection) { Name = "Goods", TableName = "Goods" };
-                ds.Fill();
-                using (Form form = new Form())
-                {
-                    DockPanel panel = new DockPanel { Dock = DockStyle.Fill };
-                    form.Controls.Add(panel);
-                    form.Show();
-                    EditPanelProbe edit = new EditPanelProbe();
-                    edit.Show(panel, DockState.DockBottom);
-                    edit.DataSource = ds;
-                    edit.Grid.CurrentCell = edit.Grid.Rows[0].Cells["Price"];
+                EditPanelProbe edit = ShowGoods(form, goods);
+                edit.Grid.CurrentCell = edit.Grid.Rows[0].Cells["Price"];
 
-                    edit.Controls.OfType<ToolStrip>().Single().Items["toolStripButtonRemoveColumn"].PerformClick();
-                    Assert.Equal(new[] { "Name" }, edit.Grid.Columns.Cast<DataGridViewColumn>().Select(col => col.DataPropertyName));
-                    edit.Grid.Refresh();
-                }
-            }
-            finally
-            {
-                File.Delete(file);
+                edit.Controls.OfType<ToolStrip>().Single().Items["toolStripButtonRemoveColumn"].PerformClick();
+                Assert.Equal(new[] { "Name" }, edit.Grid.Columns.Cast<DataGridViewColumn>().Select(col => col.DataPropertyName));
+                edit.Grid.Refresh();
             }
         }
     }

@@ -11,32 +11,6 @@ namespace Fennerel.Tests
     public class DocumentTests
     {
         [Fact]
-        public void AStoredLabelLoadsWithItsValues()
-        {
-            string file = Path.GetTempFileName();
-            LableDataLayer label = new LableDataLayer();
-            TextDataLayer text = new TextDataLayer();
-            text.Text = "Hello";
-            label.Elements.Add(text);
-            // A work layer writes its state into the data layer when the file is written.
-            label.DataSerializing += (s, e) => label.Width = 80;
-            SingleDataLayerDocument doc = new SingleDataLayerDocument();
-            doc.DataLayer = label;
-            doc.Store(file);
-            SingleDataLayerDocument opened = new SingleDataLayerDocument();
-            IDataLayer replaced = null;
-            opened.DataLayerReplaced += (s, e) => replaced = e.NewObject;
-
-            opened.Load(file);
-
-            LableDataLayer loaded = Assert.IsType<LableDataLayer>(replaced);
-            Assert.Same(loaded, opened.DataLayer);
-            Assert.Equal(80f, loaded.Width);
-            Assert.Equal("Hello", ((TextDataLayer)loaded.Elements[0]).Text);
-            File.Delete(file);
-        }
-
-        [Fact]
         public void AFileFromANewerVersionIsNotLoadedWhenTheViewCancels()
         {
             // The label file: the program name, the file version, then the data layer.

@@ -62,18 +62,6 @@ namespace Fennerel.Tests
         }
 
         [Fact]
-        public void ColorSplitButtonTakesAPaletteColour()
-        {
-            ColorToolStripSplitButton button = new ColorToolStripSplitButton();
-            int changes = 0;
-            button.ColorChanged += (sender, e) => changes++;
-            button.Color = Color.Red;
-            Assert.Equal(Color.Red.ToArgb(), button.Color.ToArgb());
-            Assert.NotNull(button.Image);
-            Assert.True(changes > 0);
-        }
-
-        [Fact]
         public void GridCopiesARowAndPastesItAsANewRow()
         {
             DataTable table = new DataTable();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Odbc;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -27,6 +26,7 @@ namespace Fennerel.Tests
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "fennerel-frame-" + Guid.NewGuid().ToString("N"));
         private readonly LabelFrame frame;
+        private GoodsDatabase goods;
         private DataSource linked;
 
         public FrameTests()
@@ -41,8 +41,8 @@ namespace Fennerel.Tests
         public void Dispose()
         {
             frame.Dispose();
-            if (linked != null)
-                DataSourceContainer.MainContainer.RemoveDataSource(linked);
+            if (goods != null)
+                goods.Dispose();
             Directory.Delete(folder, true);
         }
 
@@ -164,14 +164,8 @@ namespace Fennerel.Tests
 
         private void LinkGoods(params string[] names)
         {
-            string connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
-            using (OdbcConnection c = new OdbcConnection(connection))
-            {
-                c.Open();
-                new OdbcCommand("create table Goods (Name text)", c).ExecuteNonQuery();
-                new OdbcCommand("insert into Goods (Name) values ('" + string.Join("'), ('", names) + "')", c).ExecuteNonQuery();
-            }
-            Answer<ODBCDataSourceForm>(f => { f.Dsn = connection; f.TableName = "Goods"; Press(f, "OK"); });
+            goods = new GoodsDatabase(names);
+            Answer<ODBCDataSourceForm>(f => { f.Dsn = goods.Connection; f.TableName = "Goods"; Press(f, "OK"); });
             Menu("LinkODBC");
             linked = DataSourceContainer.MainContainer.DataSources["Goods"];
         }

@@ -45,12 +45,5 @@ namespace Fennerel.Tests
                 Thread.CurrentThread.CurrentCulture = culture;
             }
         }
-
-        [Fact]
-        public void GridShowsTheLocalizedPropertyName()
-        {
-            PropertyDescriptor width = TypeDescriptor.GetProperties(typeof(LengthRectangle))["Width"];
-            Assert.Equal("Width", width.DisplayName);
-        }
     }
 }

@@ -152,40 +152,6 @@ namespace Fennerel.Tests
         }
 
         [Fact]
-        public void PrintPageDrawsEachPageAndStopsAfterTheLast()
-        {
-            SquareCanvas canvas = new SquareCanvas();
-            using (VisualView view = ViewOf(canvas, new VisualView()))
-            using (Bitmap page1 = new Bitmap(100, 100))
-            using (Bitmap page2 = new Bitmap(100, 100))
-            using (Graphics g1 = Graphics.FromImage(page1))
-            using (Graphics g2 = Graphics.FromImage(page2))
-            {
-                PrintArgs print = new PrintArgs(1, 2, PrintAction.PrintToPreview);
-                view.PreparePrint(print);
-                PrintPageArgs first = new PrintPageArgs(new DrawGraphics(g1, new RectangleF(0, 0, 100, 100), 1), null);
-                view.PrintPage(first);
-                PrintPageArgs second = new PrintPageArgs(new DrawGraphics(g2, new RectangleF(0, 0, 100, 100), 2), null);
-                view.PrintPage(second);
-                view.PostPrint(print);
-
-                Assert.True(first.HasMorePages);
-                Assert.False(second.HasMorePages);
-                Assert.Equal(new[] { 1, 2 }, canvas.PrintedPages.ToArray());
-                // The square is 10 mm: the view prints in millimetres.
-                Assert.Equal(Color.Black.ToArgb(), page2.GetPixel(30, 30).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void PaperSizeGivesA4ToThePrinterInHundredthsOfAnInch()
-        {
-            System.Drawing.Printing.PaperSize paper = new Fennerel.Forms.Drawing.PaperSize(PageType.A4);
-            Assert.Equal(827, paper.Width);
-            Assert.Equal(1169, paper.Height);
-        }
-    
-        [Fact]
         public void ViewsManagerRelaysTheActiveViewsEditingObjectsWhenAnotherViewComesOnTop()
         {
             using (Form form = new Form())

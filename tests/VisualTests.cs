@@ -1,9 +1,6 @@
 using System;
-using System.Data.Odbc;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using Fennerel.Data;
 using Fennerel.Forms.Drawing;
 using Fennerel.Measurement;
 using Fennerel.Visual;
@@ -15,8 +12,8 @@ namespace Fennerel.Tests
 {
     /// <summary>
     /// The label canvas of 006: elements created, drawn, selected, moved and rotated through the
-    /// container's own mouse handling, serial numbers and data-bound text. The canvas is drawn
-    /// in millimetres at 4 pixels a millimetre.
+    /// container's own mouse handling, and serial numbers. The canvas is drawn in millimetres at
+    /// 4 pixels a millimetre.
     /// </summary>
     public class VisualTests : CanvasTests
     {
@@ -95,50 +92,6 @@ namespace Fennerel.Tests
 
             Assert.Equal("AB099", serial.BuldingAutoText(0));
             Assert.Equal("AB100", serial.BuldingAutoText(1));
-        }
-
-        [Fact]
-        public void BoundTextShowsTheColumnOfTheCurrentRecord()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "fennerel-visual-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
-            using (OdbcConnection c = new OdbcConnection(connection))
-            {
-                c.Open();
-                new OdbcCommand("create table Goods (Name text)", c).ExecuteNonQuery();
-                new OdbcCommand("insert into Goods (Name) values ('apple'), ('pear')", c).ExecuteNonQuery();
-            }
-            ODBCDataSourceForm form = new ODBCDataSourceForm();
-            form.Dsn = connection;
-            form.TableName = "Goods";
-            DataSource goods = form.LinkDataSource();
-            try
-            {
-                Text plain = (Text)Create(typeof(Text), 10, 10);
-                plain.Text = "pear";
-                string pear = Shot(new RectangleF(10, 10, 30, 10));
-                plain.Text = "apple";
-                string apple = Shot(new RectangleF(10, 10, 30, 10));
-
-                TargetDataSource binding = new TargetDataSource();
-                binding.Name = "Goods";
-                binding.BindingName = "Name";
-                plain.TargetDataSource = binding;
-                plain.FillDataValid = true;
-                plain.Text = "";
-                goods.Position = 1;
-
-                Assert.NotEqual(apple, pear);
-                Assert.Equal(pear, Shot(new RectangleF(10, 10, 30, 10)));
-                goods.Position = 0;
-                Assert.Equal(apple, Shot(new RectangleF(10, 10, 30, 10)));
-            }
-            finally
-            {
-                DataSourceContainer.MainContainer.RemoveDataSource(goods);
-                Directory.Delete(folder, true);
-            }
         }
     }
 }

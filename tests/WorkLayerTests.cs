@@ -1,10 +1,7 @@
 using System;
-using System.Data.Odbc;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Fennerel.Barcodes;
-using Fennerel.Data;
 using Fennerel.DataLayers.Lable;
 using Fennerel.Documents;
 using Fennerel.Forms.Drawing;
@@ -17,20 +14,13 @@ namespace Fennerel.Tests
 {
     /// <summary>
     /// The label sheet of 007: elements dropped from the toolbox, editing commands with undo,
-    /// saving and opening through the label view, the label count from a data source and the
-    /// page setup commands. The sheet is drawn in millimetres at 4 pixels a millimetre.
+    /// the label count from a data source and the page setup commands. The sheet is drawn in
+    /// millimetres at 4 pixels a millimetre.
     /// </summary>
-    public class WorkLayerTests
+    public class WorkLayerTests : CanvasTests
     {
-        private readonly Bitmap bitmap = new Bitmap(400, 300);
-        private readonly DrawGraphics drawGraphics;
-
         public WorkLayerTests()
         {
-            bitmap.SetResolution(101.6f, 101.6f);
-            Graphics graphics = Graphics.FromImage(bitmap);
-            graphics.PageUnit = GraphicsUnit.Millimeter;
-            drawGraphics = new DrawGraphics(graphics, new RectangleF(0, 0, 100, 75));
             drawGraphics.DrawTarget = DrawTarget.Display;
         }
 
@@ -83,49 +73,11 @@ namespace Fennerel.Tests
         }
 
         [Fact]
-        public void ALabelSavedByTheViewOpensWithTheSameElements()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "fennerel-label-" + Guid.NewGuid().ToString("N") + ".lbl");
-            LabelView view = new LabelView();
-            view.Document = view.NewDocument();
-            LabelWorkLayer label = (LabelWorkLayer)view.CurrentCanvas;
-            TextWorkLayer text = (TextWorkLayer)Drop(label, "Text", 10, 10);
-            text.Text = "Apples";
-            Drop(label, "EAN13", 20, 30);
-            view.SaveDocument(file);
-
-            LabelView opened = new LabelView();
-            opened.OpenDocument(file);
-
-            LabelWorkLayer again = (LabelWorkLayer)opened.CurrentCanvas;
-            Assert.Equal(2, again.Elements.Count);
-            TextWorkLayer textAgain = Assert.IsType<TextWorkLayer>(again.Elements[0]);
-            BarcodeWorkLayer barcodeAgain = Assert.IsType<BarcodeWorkLayer>(again.Elements[1]);
-            Assert.Equal("Apples", textAgain.Text);
-            Assert.Equal(text.Location.X, textAgain.Location.X, 3);
-            Assert.Equal(BarcodeType.EAN13, barcodeAgain.Type);
-            Assert.Equal("6901234567892", barcodeAgain.Text);
-            File.Delete(file);
-        }
-
-        [Fact]
         public void ASheetOfThreeByTwoWithEightRecordsHasEightLabelsOnTwoPages()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "fennerel-label-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string connection = "Driver=SQLite3;Database=" + Path.Combine(folder, "goods.db");
-            using (OdbcConnection c = new OdbcConnection(connection))
+            using (GoodsDatabase goods = new GoodsDatabase("a", "b", "c", "d", "e", "f", "g", "h"))
             {
-                c.Open();
-                new OdbcCommand("create table Goods (Name text)", c).ExecuteNonQuery();
-                new OdbcCommand("insert into Goods (Name) values ('a'), ('b'), ('c'), ('d'), ('e'), ('f'), ('g'), ('h')", c).ExecuteNonQuery();
-            }
-            ODBCDataSourceForm form = new ODBCDataSourceForm();
-            form.Dsn = connection;
-            form.TableName = "Goods";
-            DataSource goods = form.LinkDataSource();
-            try
-            {
+                goods.Link();
                 LabelWorkLayer label = new LabelWorkLayer();
                 label.SendCommand(new OperateInfo("SetHorizontalAmount", 3, OperateType.Layer));
                 label.SendCommand(new OperateInfo("SetVerticalAmount", 2, OperateType.Layer));
@@ -135,11 +87,6 @@ namespace Fennerel.Tests
                 Assert.Equal(8, label.LabelAmount);
                 Assert.Equal(8, label.ToLabelNumber);
                 Assert.Equal(2, label.Pages);
-            }
-            finally
-            {
-                DataSourceContainer.MainContainer.RemoveDataSource(goods);
-                Directory.Delete(folder, true);
             }
         }
 

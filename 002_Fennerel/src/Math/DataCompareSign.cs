@@ -58,14 +58,6 @@ namespace Fennerel.Math
         /// 自定义条件
         /// </summary>
         [DisplayNameByCulture("DataCompareSign_Custom_DisplayNameByCulture", ClassName = "Fennerel.Properties.Resources,Fennerel")]
-        Custom,
-
-        // Fennerel.Visual.ControlCondition names the comparisons in other words.
-        BiggerThan = GreaterThan,
-        NoSmallerThan = GreaterEqual,
-        NoEqual = NotEqual,
-        NoBiggerThan = LessEqual,
-        CloseBetween = Between,
-        OpenBetween = LessThan
+        Custom
     }
 }

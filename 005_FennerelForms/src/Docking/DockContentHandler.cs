@@ -53,14 +53,10 @@ namespace Fennerel.Forms.Docking
             set { this.SetDockPlace(this._DockPanel, value); }
         }
 
-        private DockPane _Pane;
         /// <summary>
         /// The pane that holds the content, null when it is floating or not placed.
         /// </summary>
-        public DockPane Pane
-        {
-            get { return this._Pane; }
-        }
+        private DockPane _Pane;
 
         private bool _IsHidden = true;
         /// <summary>
