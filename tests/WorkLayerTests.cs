@@ -178,5 +178,20 @@ namespace Fennerel.Tests
             Assert.Equal(new RectangleF(2 * (63.4f + 2.5f), 39.6f, 63.4f, 39.6f), label.LabelConfig.GetRectangle(1, 2));
             Assert.Equal(21, label.LabelConfig.GetEffectiveCountPerPage());
         }
+
+        [Fact]
+        public void CutWithNothingSelectedLeavesUndoWorking()
+        {
+            LabelWorkLayer label = new LabelWorkLayer();
+            SingleDataLayerDocument doc = new SingleDataLayerDocument();
+            doc.DataLayer = label.DataLayer;
+            doc.RecordChanged = true;
+
+            label.SendCommand(new OperateInfo("Cut"));
+            Drop(label, "Text", 10, 5);
+            doc.Undo();
+
+            Assert.Empty(label.Elements);
+        }
     }
 }

@@ -694,7 +694,7 @@ namespace Fennerel.WorkLayers.Label
                 return;
 
             var dataObject = SetElementsToDataObject(SelectedElementsCollection);
-            if (dataObject != null)
+            if (dataObject != null && SelectedElementsCollection.Count >= 1)
             {
                 // The clipboard write and the removal are placed between undo begin and end, so
                 // they undo as one step.

@@ -71,7 +71,7 @@ namespace Fennerel.WorkLayers.Label
                 return;
             }
             IDataObject dataObject = Clipboard.GetDataObject();
-            IEnumerable<ActiveElement> elements = GetElementsFromDataObject(dataObject);
+            IEnumerable<ActiveElement> elements = dataObject == null ? null : GetElementsFromDataObject(dataObject);
             // A null result means the clipboard held nothing that converts to elements, and no
             // undo step is recorded.
             if (elements != null)
