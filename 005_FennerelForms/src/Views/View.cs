@@ -34,6 +34,8 @@ namespace Fennerel.Forms.Views
             _VerticalScale.Dock = DockStyle.Left;
             hScrollBar.Dock = DockStyle.Bottom;
             vScrollBar.Dock = DockStyle.Right;
+            // The rulers take no focus, so a click on the view keeps the keyboard on the view.
+            _HorizontalScale.TabStop = _VerticalScale.TabStop = false;
             hScrollBar.ValueChanged += new EventHandler(ScrollBar_ValueChanged);
             vScrollBar.ValueChanged += new EventHandler(ScrollBar_ValueChanged);
             // Docking starts from the control added last: the vertical scroll bar takes the whole
@@ -429,6 +431,17 @@ namespace Fennerel.Forms.Views
                 vScrollBar.Value = System.Math.Max(vScrollBar.Minimum, System.Math.Min(value, vScrollBar.Maximum - vScrollBar.LargeChange));
             }
             base.OnMouseWheel(e);
+        }
+
+        /// <summary>
+        /// A click gives the view the keyboard unless a control in it has it, as .NET's UserControl
+        /// does; Mono's does not when the view is already its form's active control.
+        /// </summary>
+        protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)
+        {
+            if (!this.ContainsFocus)
+                this.Focus();
+            base.OnMouseDown(e);
         }
 
         /// <summary>
