@@ -330,5 +330,20 @@ namespace Fennerel.Tests
             Assert.True(refused);
             Assert.False(LabelInitialize.Register.IsLicensed);
         }
+
+        [Fact]
+        public void EditDeleteRemovesTheUnlockedSelectionAsOneUndoStep()
+        {
+            Place("Text", new Point(100, 80));
+            Place("Rectangle", new Point(300, 80));
+            ActiveElement ellipse = Place("Ellipse", new Point(300, 200));
+            Menu("Lock");
+            Menu("SelectAll");
+
+            Menu("Delete");
+            Assert.Equal(new[] { ellipse }, Label.Elements);
+            Menu("Undo");
+            Assert.Equal(3, Label.Elements.Count);
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace RennoVia
                     Item("SaveAsTemplate", SaveAsTemplate_Click), Item("Print", Print_Click), Item("PrintPreview", PrintPreview_Click),
                     Item("Exit", delegate { this.Close(); })),
                 Menu("Edit", Item("Undo", Undo_Click), Item("Redo", Redo_Click), Command("Cut"), Command("Copy"), Command("Paste"),
-                    Item("Delete", delegate { SendOperate("Delete"); }), Command("SelectAll"), Command("Lock"), Command("Unlock")),
+                    Command("Delete"), Command("SelectAll"), Command("Lock"), Command("Unlock")),
                 Menu("Arrange", Command("LeftAlignment"), Command("HorizontalCenterAlignment"), Command("RightAlignment"),
                     Command("TopAlignment"), Command("VerticalCenterAlignment"), Command("BottomAlignment"),
                     Command("SameWidth"), Command("SameHeight"), Command("SameWidthAndHeight"), Command("HorizontalEqual"), Command("VerticalEqual"),

@@ -45,6 +45,12 @@ namespace Fennerel.WorkLayers.Label
                 case "Paste":// 粘贴
                     this.Paste();
                     break;
+                case "Delete":// 删除
+                    // The selected unlocked elements go as with the sheet's Delete key, as one undo step.
+                    this.DataLayer.HandUndoBegin(new OperateInfo(Properties.Resources.VisualContainer_DeleteSelectedElements, UndoMode.Normal));
+                    this.OnKeyDown(new Fennerel.Forms.Views.KeyEventArgs(System.Windows.Forms.Keys.Delete, null, null));
+                    this.DataLayer.HandUndoEnd(new OperateInfo(Properties.Resources.VisualContainer_DeleteSelectedElements, UndoMode.Normal));
+                    break;
                 case "LeftAlignment"://左对齐
                     {
                         ActiveElement[] elements = null;

@@ -991,6 +991,12 @@ namespace Fennerel.WorkLayers.Label.Properties {
             }
         }
         
+        internal static string VisualContainer_DeleteSelectedElements {
+            get {
+                return ResourceManager.GetString("VisualContainer_DeleteSelectedElements", resourceCulture);
+            }
+        }
+        
         internal static string VisualContainer_ElementsHorizontalEqual {
             get {
                 return ResourceManager.GetString("VisualContainer_ElementsHorizontalEqual", resourceCulture);
