@@ -330,5 +330,16 @@ namespace Fennerel.Tests
             Assert.True(refused);
             Assert.False(LabelInitialize.Register.IsLicensed);
         }
+
+        [Fact]
+        public void CentreAlignmentCentresOnTheLabel()
+        {
+            ActiveElement text = Place("Text", new Point(100, 80));
+            Menu("HorizontalCenterAlignment");
+            Menu("VerticalCenterAlignment");
+
+            Assert.Equal(Label.Width / 2, text.Location.X + text.Size.Width / 2, 3);
+            Assert.Equal(Label.Height / 2, text.Location.Y + text.Size.Height / 2, 3);
+        }
     }
 }

@@ -1379,8 +1379,8 @@ namespace Fennerel.Visual
 		/// <param name="es">绘图元素的集合</param>
 		public void HorizontalCenterAlignmentElements(IEnumerable<ActiveElement> es)
 		{
-			// The centre comes from the alignment rectangle, which is the area inside the margins
-			// starting at 0,0. Elements are centred on the page content, not on each other.
+			// The centre comes from the alignment rectangle, the design area at 0,0 (inside the margins,
+			// or a label sheet's one label). Elements are centred on it, not on each other.
 			// Example: width 210 with 10 mm margins gives centre x = 95.
 			RectangleF rect = this.GetAlignmentRectangle();
 			double x = (rect.Left + rect.Right) * 0.5;

@@ -172,6 +172,14 @@ namespace Fennerel.WorkLayers.Label
             OnVisualUpdate(new RegionRefreshEventArgs(this, true));
         }
 
+        /// <summary>
+        /// Elements are aligned within the design area, which is one label at the origin.
+        /// </summary>
+        public override RectangleF GetAlignmentRectangle()
+        {
+            return new RectangleF(0, 0, Width, Height);
+        }
+
         protected override void HandMouseDownToElement(ActiveElement child, MouseEventArgs e)
         {
             // Locked elements get no press, click or double-click handling, so they cannot be
