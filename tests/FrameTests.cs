@@ -341,5 +341,13 @@ namespace Fennerel.Tests
             Assert.Equal(Label.Width / 2, text.Location.X + text.Size.Width / 2, 3);
             Assert.Equal(Label.Height / 2, text.Location.Y + text.Size.Height / 2, 3);
         }
+
+        [Fact]
+        public void ZoomToFitLeavesNothingToScroll()
+        {
+            Menu("ZoomToFit");
+
+            Assert.All(All(frame.ActiveView).OfType<ScrollBar>(), b => Assert.False(b.Enabled));
+        }
     }
 }

@@ -322,7 +322,7 @@ namespace Fennerel.Forms.Views
         /// <summary>
         /// The client area (pixels) not covered by the rulers and scroll bars.
         /// </summary>
-        private Rectangle DrawingArea
+        protected Rectangle DrawingArea
         {
             get
             {

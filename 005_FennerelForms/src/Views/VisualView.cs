@@ -902,14 +902,14 @@ namespace Fennerel.Forms.Views
             SizeF size = this.DisplaySize;
             Graphics g = CreateGraphics();
             g.PageUnit = this.GraphicsUnit;
-            // The display size is turned into device pixels so it can be compared with the client
+            // The display size is turned into device pixels so it can be compared with the drawing
             // area in pixels.
             GraphicsTransform.WorldToDevice(g, ref size);
             g.Dispose();
             // One scale is used for both axes so proportions stay. A usable area of 800 by 600 for
             // 1600 by 800 pixels gives min(0.5, 0.75) = 0.5. A zero width or height gives an
             // infinite float scale.
-            float scale = System.Math.Min((ClientSize.Width - Padding.Left - Padding.Right) / size.Width, (ClientSize.Height - Padding.Top - Padding.Bottom) / size.Height);
+            float scale = System.Math.Min((DrawingArea.Width - Padding.Left - Padding.Right) / size.Width, (DrawingArea.Height - Padding.Top - Padding.Bottom) / size.Height);
             ZoomScale = new SizeF(scale, scale);
         }
 
