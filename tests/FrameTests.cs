@@ -349,5 +349,16 @@ namespace Fennerel.Tests
 
             Assert.All(All(frame.ActiveView).OfType<ScrollBar>(), b => Assert.False(b.Enabled));
         }
+
+        [Fact]
+        public void TheDataSourceWindowClosedShowsAgainFromTheViewMenu()
+        {
+            Fennerel.Forms.Views.DataSourceEditPanel panel = All(frame).OfType<Fennerel.Forms.Views.DataSourceEditPanel>().Single();
+            panel.DockHandler.Pane.CloseActiveContent();
+            Menu("DataSourceEdit");
+
+            Assert.False(panel.IsDisposed);
+            Assert.True(panel.Visible);
+        }
     }
 }

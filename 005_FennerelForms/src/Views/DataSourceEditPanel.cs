@@ -697,6 +697,7 @@ namespace Fennerel.Forms.Views
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.dataGridViewDataEdit);
             this.Controls.Add(this.toolStripDataSource);
+            this.HideOnClose = true;
             this.Name = "DataSourceEditPanel";
             this.Load += new System.EventHandler(this.DataSourceEditPanel_Load);
             this.Shown += new System.EventHandler(this.DataSourceEditPanel_Shown);
