@@ -360,5 +360,29 @@ namespace Fennerel.Tests
             Assert.False(panel.IsDisposed);
             Assert.True(panel.Visible);
         }
+
+        [Fact]
+        public void TheStatusBarCountsInTheUnitChosenInOptions()
+        {
+            string unit = LabelConfig.LengthUnit, name = LabelConfig.LengthUnitDisplayName;
+            double precision = LabelConfig.DefaultPrecision;
+            ToolStripItem position = frame.Controls.OfType<StatusStrip>().Single().Items[1];
+            try
+            {
+                Mouse("OnMouseMove", new Point(300, 200));
+                double millimetres = double.Parse(position.Text.Split(',')[0]);
+                Answer<OptionsForm>(f => { Find<RadioButton>(f, "radioButtonInch").Checked = true; Find<Button>(f, "buttonOK").PerformClick(); });
+                Menu("Options");
+                Mouse("OnMouseMove", new Point(300, 200));
+
+                Assert.InRange(double.Parse(position.Text.Split(',')[0]), millimetres / 25.4 - 0.1, millimetres / 25.4 + 0.1);
+            }
+            finally
+            {
+                LabelConfig.LengthUnit = unit;
+                LabelConfig.LengthUnitDisplayName = name;
+                LabelConfig.DefaultPrecision = precision;
+            }
+        }
     }
 }

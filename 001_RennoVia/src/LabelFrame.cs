@@ -293,7 +293,7 @@ namespace RennoVia
                 view.ReadjustGraphics(new DrawGraphics(g, view.ClientRectangle));
                 PointF point = e.Location;
                 GraphicsTransform.DeviceToWorld(g, ref point);
-                this.statusPosition.Text = string.Format(Resources.LableFrame_StatusPosition, point.X, point.Y);
+                this.statusPosition.Text = string.Format(Resources.LableFrame_StatusPosition, point.X / view.HorizontalScale.UnitDialWidth, point.Y / view.VerticalScale.UnitDialWidth);
             }
         }
         #endregion
