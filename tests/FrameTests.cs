@@ -384,5 +384,40 @@ namespace Fennerel.Tests
                 LabelConfig.DefaultPrecision = precision;
             }
         }
+
+        [Fact]
+        public void ThePropertiesWindowShowsTheSelectionAfterUndoPasteAndCut()
+        {
+            PropertyGrid grid = All(frame).OfType<PropertyGrid>().Single();
+            Place("Text", new Point(100, 80));
+            Menu("Undo");
+            Assert.Same(Label, grid.SelectedObject);
+
+            Place("Text", new Point(100, 80));
+            Menu("Copy");
+            Menu("Paste");
+            Assert.Same(Label.Elements[1], grid.SelectedObject);
+            Menu("Cut");
+            Assert.Same(Label, grid.SelectedObject);
+        }
+
+        [Fact]
+        public void ThePropertiesWindowRereadsTheValuesAfterAColourButtonAndUndo()
+        {
+            PropertyGrid grid = All(frame).OfType<PropertyGrid>().Single();
+            int reread = 0;
+            grid.SelectedObjectsChanged += delegate { reread++; };
+            Place("Text", new Point(100, 80));
+            Mouse("OnMouseDown", new Point(105, 84));
+            Mouse("OnMouseMove", new Point(145, 124));
+            Mouse("OnMouseUp", new Point(145, 124));
+
+            reread = 0;
+            All(frame).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ColorToolStripSplitButton>()).First().Color = Color.Red;
+            Assert.NotEqual(0, reread);
+            reread = 0;
+            Menu("Undo");
+            Assert.NotEqual(0, reread);
+        }
     }
 }

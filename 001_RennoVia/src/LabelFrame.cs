@@ -416,12 +416,14 @@ namespace RennoVia
         {
             if (this.ActiveView != null && this.ActiveView.DrawDocument != null && this.ActiveView.DrawDocument.CanUndo)
                 this.ActiveView.DrawDocument.Undo();
+            this.propertyForm.SelectedObjects = this.viewsManager.PropertyEditingObjects;
         }
 
         private void Redo_Click(object sender, EventArgs e)
         {
             if (this.ActiveView != null && this.ActiveView.DrawDocument != null && this.ActiveView.DrawDocument.CanRedo)
                 this.ActiveView.DrawDocument.Redo();
+            this.propertyForm.SelectedObjects = this.viewsManager.PropertyEditingObjects;
         }
 
         /// <summary>

@@ -927,6 +927,8 @@ namespace Fennerel.WorkLayers.Label
                     }
                     break;
             }
+            // A command may change the selection or its values, so the property editor is told.
+            OnPropertyEditingObjectsChanged(EventArgs.Empty);
         }
         #endregion
     }
