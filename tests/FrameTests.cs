@@ -257,17 +257,22 @@ namespace Fennerel.Tests
         }
 
         [Fact]
-        public void TheRulersCountInTheUnitChosenInOptions()
+        public void TheRulersAndTheStatusBarCountInTheUnitChosenInOptions()
         {
             string unit = LabelConfig.LengthUnit, name = LabelConfig.LengthUnitDisplayName;
             double precision = LabelConfig.DefaultPrecision;
+            ToolStripItem position = frame.Controls.OfType<StatusStrip>().Single().Items[1];
             try
             {
+                Mouse("OnMouseMove", new Point(300, 200));
+                double millimetres = double.Parse(position.Text.Split(',')[0]);
                 Answer<OptionsForm>(f => { Find<RadioButton>(f, "radioButtonInch").Checked = true; Find<Button>(f, "buttonOK").PerformClick(); });
                 Menu("Options");
+                Mouse("OnMouseMove", new Point(300, 200));
 
                 Assert.Equal("Inch", frame.ActiveView.HorizontalScale.Unit);
                 Assert.Equal("Inch", frame.ActiveView.VerticalScale.Unit);
+                Assert.InRange(double.Parse(position.Text.Split(',')[0]), millimetres / 25.4 - 0.1, millimetres / 25.4 + 0.1);
             }
             finally
             {
@@ -338,6 +343,71 @@ namespace Fennerel.Tests
             Assert.Equal(new[] { ellipse }, Label.Elements);
             Menu("Undo");
             Assert.Equal(3, Label.Elements.Count);
+        }
+
+        [Fact]
+        public void CentreAlignmentCentresOnTheLabel()
+        {
+            ActiveElement text = Place("Text", new Point(100, 80));
+            Menu("HorizontalCenterAlignment");
+            Menu("VerticalCenterAlignment");
+
+            Assert.Equal(Label.Width / 2, text.Location.X + text.Size.Width / 2, 3);
+            Assert.Equal(Label.Height / 2, text.Location.Y + text.Size.Height / 2, 3);
+        }
+
+        [Fact]
+        public void ZoomToFitLeavesNothingToScroll()
+        {
+            Menu("ZoomToFit");
+
+            Assert.All(All(frame.ActiveView).OfType<ScrollBar>(), b => Assert.False(b.Enabled));
+        }
+
+        [Fact]
+        public void TheDataSourceWindowClosedShowsAgainFromTheViewMenu()
+        {
+            Fennerel.Forms.Views.DataSourceEditPanel panel = All(frame).OfType<Fennerel.Forms.Views.DataSourceEditPanel>().Single();
+            panel.Close();
+            Menu("DataSourceEdit");
+
+            Assert.False(panel.IsDisposed);
+            Assert.True(panel.Visible);
+        }
+
+        [Fact]
+        public void ThePropertiesWindowShowsTheSelectionAfterUndoPasteAndCut()
+        {
+            PropertyGrid grid = All(frame).OfType<PropertyGrid>().Single();
+            Place("Text", new Point(100, 80));
+            Menu("Undo");
+            Assert.Same(Label, grid.SelectedObject);
+
+            Place("Text", new Point(100, 80));
+            Menu("Copy");
+            Menu("Paste");
+            Assert.Same(Label.Elements[1], grid.SelectedObject);
+            Menu("Cut");
+            Assert.Same(Label, grid.SelectedObject);
+        }
+
+        [Fact]
+        public void ThePropertiesWindowRereadsTheValuesAfterAColourButtonAndUndo()
+        {
+            PropertyGrid grid = All(frame).OfType<PropertyGrid>().Single();
+            int reread = 0;
+            grid.SelectedObjectsChanged += delegate { reread++; };
+            Place("Text", new Point(100, 80));
+            Mouse("OnMouseDown", new Point(105, 84));
+            Mouse("OnMouseMove", new Point(145, 124));
+            Mouse("OnMouseUp", new Point(145, 124));
+
+            reread = 0;
+            All(frame).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ColorToolStripSplitButton>()).First().Color = Color.Red;
+            Assert.NotEqual(0, reread);
+            reread = 0;
+            Menu("Undo");
+            Assert.NotEqual(0, reread);
         }
     }
 }

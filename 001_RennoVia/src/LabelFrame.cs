@@ -293,7 +293,7 @@ namespace RennoVia
                 view.ReadjustGraphics(new DrawGraphics(g, view.ClientRectangle));
                 PointF point = e.Location;
                 GraphicsTransform.DeviceToWorld(g, ref point);
-                this.statusPosition.Text = string.Format(Resources.LableFrame_StatusPosition, point.X, point.Y);
+                this.statusPosition.Text = string.Format(Resources.LableFrame_StatusPosition, point.X / view.HorizontalScale.UnitDialWidth, point.Y / view.VerticalScale.UnitDialWidth);
             }
         }
         #endregion
@@ -416,12 +416,14 @@ namespace RennoVia
         {
             if (this.ActiveView != null && this.ActiveView.DrawDocument != null && this.ActiveView.DrawDocument.CanUndo)
                 this.ActiveView.DrawDocument.Undo();
+            this.propertyForm.SelectedObjects = this.viewsManager.PropertyEditingObjects;
         }
 
         private void Redo_Click(object sender, EventArgs e)
         {
             if (this.ActiveView != null && this.ActiveView.DrawDocument != null && this.ActiveView.DrawDocument.CanRedo)
                 this.ActiveView.DrawDocument.Redo();
+            this.propertyForm.SelectedObjects = this.viewsManager.PropertyEditingObjects;
         }
 
         /// <summary>
