@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -260,6 +261,47 @@ namespace Fennerel.Tests
             Menu("PrintPreview");
 
             Assert.Equal(new object[] { "apple", "pear", "plum" }, drawn);
+        }
+
+        /// <summary>A printer whose pages are kept as bitmaps: Mono's preview controller, not telling that it previews.</summary>
+        private class BitmapPrinter : PreviewPrintController
+        {
+            public override bool IsPreview { get { return false; } }
+        }
+
+        [Fact]
+        public void APrintedPageOfABoundEan13HasItsBars()
+        {
+            LinkGoods("590123412345", "590123412346");
+            Drag("EAN13", new Point(100, 80));
+            BindSelectedTo("Name");
+            BitmapPrinter printer = new BitmapPrinter();
+            Answer(f => f.Text == "Print", f =>
+            {
+                ((PrintDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Document.PrintController = printer;
+                Press(f, "OK");
+            });
+            Menu("Print");
+
+            Bitmap page = (Bitmap)printer.GetPreviewPageInfo()[0].Image;
+            Assert.Contains(Enumerable.Range(0, page.Width * 300), i => page.GetPixel(i % page.Width, i / page.Width).GetBrightness() < 0.2f);
+        }
+
+        [Fact]
+        public void ThreeLabelsOfFourRecordsPreviewOnOnePage()
+        {
+            LinkGoods("apple", "pear", "plum", "fig");
+            Place("Text", new Point(100, 80));
+            BindSelectedTo("Name");
+            Menu("Fill");
+            Application.OpenForms.OfType<FillLableForm>().Single().PrintTo = 3;
+            int pages = 0;
+            Label.DoPrintPage += delegate { pages++; };
+
+            Answer<PrintPreviewDialog>(f => f.Close());
+            Menu("PrintPreview");
+
+            Assert.Equal(1, pages);
         }
 
         [Fact]

@@ -212,6 +212,7 @@ namespace Fennerel.Tests
         public void ViewsManagerPrintLoopDrivesATwoPageViewToTheEnd()
         {
             SquareCanvas canvas = new SquareCanvas();
+            canvas.ToPage = 2;
             using (VisualView view = ViewOf(canvas, new VisualView()))
             using (BitmapPrintDocument document = new BitmapPrintDocument())
             {

@@ -394,7 +394,7 @@ namespace Fennerel.Forms.Views
         /// </summary>
         /// <remarks>
         /// A page range chosen in the print dialog is printed as chosen; otherwise the pages run
-        /// from the printer's MinimumPage to MaximumPage, which the view set in InitialPrinter.
+        /// from the printer's FromPage to ToPage, which the view set in InitialPrinter.
         /// Every page is drawn through a DrawGraphics targeted at the printer or the preview (the
         /// document's controller tells which), and the document goes on while the view reports
         /// HasMorePages.
@@ -415,7 +415,7 @@ namespace Fennerel.Forms.Views
                 }
                 else
                 {
-                    printArgs = new PrintArgs(printer.MinimumPage, printer.MaximumPage, action);
+                    printArgs = new PrintArgs(printer.FromPage, printer.ToPage, action);
                 }
                 page = printArgs.StartPage;
                 view.PreparePrint(printArgs);

@@ -187,7 +187,7 @@ namespace Fennerel.Visual.Elements
                             PointF[] afterMovingPoint = new PointF[1] { new PointF(0, 0) };
                             GraphicsTransform.TransformPoints(ds.Graphics, System.Drawing.Drawing2D.CoordinateSpace.Device, System.Drawing.Drawing2D.CoordinateSpace.World, afterMovingPoint);
                             ds.Graphics.ResetTransform();
-                            ds.Graphics.PageUnit = GraphicsUnit.Pixel;
+                            GraphicsTransform.SetPageUnit(ds.Graphics, GraphicsUnit.Pixel);
                             ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
                             ds.RotateGraphics((float)this.Angle);
                             DisplayCode(ds.Graphics, true, color => color);

@@ -365,7 +365,7 @@ namespace Fennerel.Visual.Elements
                     {
                         case DrawTarget.Print:
                         case DrawTarget.PrintTest:
-                            // On the screen, virtual-container and on-screen real-size targets,
+                            // On the printer and its test target,
                             // the origin is first moved through the element's own transform, then
                             // that origin is read back in device pixels, and the world transform
                             // is discarded so the symbol is drawn in raw pixels at that point. The
@@ -380,7 +380,7 @@ namespace Fennerel.Visual.Elements
                             // equal one device pixel. The translation below is then in the same
                             // pixels that TransformPoints returned. For example, a corner at
                             // device (120, 45) becomes a translation of 120 by 45 pixels.
-                            ds.Graphics.PageUnit = GraphicsUnit.Pixel;
+                            GraphicsTransform.SetPageUnit(ds.Graphics, GraphicsUnit.Pixel);
                             ds.Graphics.TranslateTransform(afterMovingPoint[0].X, afterMovingPoint[0].Y);
                             ds.RotateGraphics((float)this.Angle);
                             InlineDataMatrix.Foreground = new SolidBrush(ForegroundColor);
