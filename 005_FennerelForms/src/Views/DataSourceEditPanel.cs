@@ -560,6 +560,7 @@ namespace Fennerel.Forms.Views
             // 
             // dataGridViewDataEdit
             // 
+            this.dataGridViewDataEdit.AllowUserToAddRows = false;
             this.dataGridViewDataEdit.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridViewDataEdit.ContextMenuStrip = this.contextMenuStrip;
             resources.ApplyResources(this.dataGridViewDataEdit, "dataGridViewDataEdit");
