@@ -434,6 +434,23 @@ namespace Fennerel.Forms.Views
         }
 
         /// <summary>
+        /// The arrow keys go to the canvas (they move the selected elements) instead of moving the
+        /// focus to another control.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Left:
+                case Keys.Up:
+                case Keys.Right:
+                case Keys.Down:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
+        /// <summary>
         /// A click gives the view the keyboard unless a control in it has it, as .NET's UserControl
         /// does; Mono's does not when the view is already its form's active control.
         /// </summary>
