@@ -544,6 +544,7 @@ namespace Fennerel.Barcodes
 														gm.Clear(Color.White);
 														this.Display(gm, true);
 												}
+												g.ReleaseHdc();
 												break;
 										case ".emf":
 												using (Metafile mf = new Metafile(file, g.GetHdc(), EmfType.EmfPlusDual))
@@ -552,6 +553,7 @@ namespace Fennerel.Barcodes
 														gm.Clear(Color.White);
 														this.Display(gm, true);
 												}
+												g.ReleaseHdc();
 												break;
 										case ".gif":
 												i.Save(file, System.Drawing.Imaging.ImageFormat.Gif);

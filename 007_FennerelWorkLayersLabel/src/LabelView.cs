@@ -538,6 +538,7 @@ namespace Fennerel.WorkLayers.Label
                                     tempDG.DrawTarget = DrawTarget.Image;
                                     drawingExamplePanel.Display(tempDG);
                                 }
+                                g.ReleaseHdc();
                                 break;
                             case ".emf":
                                 // The EMF frame is the same rect, read in millimetres.
@@ -548,6 +549,7 @@ namespace Fennerel.WorkLayers.Label
                                     tempDG.DrawTarget = DrawTarget.Image;
                                     drawingExamplePanel.Display(tempDG);
                                 }
+                                g.ReleaseHdc();
                                 break;
                             case ".gif":
                                 bitmap.Save(file_name, ImageFormat.Gif);
