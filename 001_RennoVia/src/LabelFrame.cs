@@ -126,7 +126,16 @@ namespace RennoVia
             if (string.IsNullOrEmpty(FileName))
                 AddView(this.viewsManager.NewDocument());
             else if (Path.GetExtension(FileName).ToLower() == ".lbt")
-                NewByTemplate(FileName);
+            {
+                try
+                {
+                    NewByTemplate(FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
             else
                 AddView(this.viewsManager.OpenDocument(FileName));
         }
