@@ -100,11 +100,11 @@ namespace RennoVia
             {
                 if (radioButtonMM.Checked)
                 {
-                    numericUpDownPositionPrecision.Value = (decimal)UnitBase.LengthUnit.ConvertUnit("Millimeter", 1.0f, LabelConfig.LengthUnit);
+                    numericUpDownPositionPrecision.Value = (decimal)UnitBase.LengthUnit.ConvertUnit("Millimeter", 1.0f, "Millimeter");
                 }
                 else if (radioButtonInch.Checked)
                 {
-                    numericUpDownPositionPrecision.Value = (decimal)UnitBase.LengthUnit.ConvertUnit("Millimeter", 1.0f, UnitBase.LengthUnit.Currnet);
+                    numericUpDownPositionPrecision.Value = (decimal)UnitBase.LengthUnit.ConvertUnit("Millimeter", 1.0f, "Inch");
                 }
                 numericUpDownPrecisionOfAngle.Value = 5.625m;
             }
