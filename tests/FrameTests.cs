@@ -330,5 +330,35 @@ namespace Fennerel.Tests
             Assert.True(refused);
             Assert.False(LabelInitialize.Register.IsLicensed);
         }
+
+        [Fact]
+        public void OptionsDefaultGivesOneMillimetreInInchesWhenInchIsChosen()
+        {
+            decimal precision = 0;
+            Answer<OptionsForm>(f =>
+            {
+                Find<RadioButton>(f, "radioButtonInch").Checked = true;
+                Find<Button>(f, "buttonDefault").PerformClick();
+                precision = Find<NumericUpDown>(f, "numericUpDownPositionPrecision").Value;
+                Find<Button>(f, "buttonCancel").PerformClick();
+            });
+            Menu("Options");
+
+            Assert.Equal(0.04, (double)precision, 2);
+        }
+
+        [Fact]
+        public void ExitAsksAboutTheOpenLabelAndCancelKeepsTheWindow()
+        {
+            Place("Text", new Point(100, 80));
+            string asked = null;
+            // Only while this frame lives, so a failing run leaves no answer for a later test.
+            Answer(f => f.GetType().Name == "MessageBoxForm" && !frame.IsDisposed, f => { asked = MessageText(f); Press(f, "Cancel"); });
+            Menu("Exit");
+
+            Assert.Contains("Untitled", asked);
+            Assert.False(frame.IsDisposed);
+            Assert.NotNull(frame.ActiveView);
+        }
     }
 }

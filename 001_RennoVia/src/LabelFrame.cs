@@ -148,6 +148,21 @@ namespace RennoVia
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// Closes each label's window first, which asks about saving as closing its tab does; a
+        /// label left open keeps the main window open.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            foreach (Form content in this.viewsManager.Documents)
+                if (!e.Cancel)
+                {
+                    content.Close();
+                    e.Cancel = !content.IsDisposed;
+                }
+            base.OnFormClosing(e);
+        }
+
         #region 菜单
         private static ToolStripMenuItem Menu(string name, params ToolStripItem[] items)
         {
