@@ -126,7 +126,16 @@ namespace RennoVia
             if (string.IsNullOrEmpty(FileName))
                 AddView(this.viewsManager.NewDocument());
             else if (Path.GetExtension(FileName).ToLower() == ".lbt")
-                NewByTemplate(FileName);
+            {
+                try
+                {
+                    NewByTemplate(FileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
             else
                 AddView(this.viewsManager.OpenDocument(FileName));
         }
@@ -137,6 +146,21 @@ namespace RennoVia
             if (disposing)
                 this.fillLableForm.Dispose();
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Closes each label's window first, which asks about saving as closing its tab does; a
+        /// label left open keeps the main window open.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            foreach (Form content in this.viewsManager.Documents)
+                if (!e.Cancel)
+                {
+                    content.Close();
+                    e.Cancel = !content.IsDisposed;
+                }
+            base.OnFormClosing(e);
         }
 
         #region 菜单
