@@ -330,5 +330,56 @@ namespace Fennerel.Tests
             Assert.True(refused);
             Assert.False(LabelInitialize.Register.IsLicensed);
         }
+
+        [Fact]
+        public void AnEan13SavedAsPngReadsBack()
+        {
+            string png = Path.Combine(folder, "label.png");
+            BarcodeWorkLayer ean = (BarcodeWorkLayer)Drag("EAN13", new Point(100, 160));
+            ean.Text = "4006381333931";
+            // About two pixels a bar in the image.
+            ean.BarWidth = 0.55f;
+            AnswerFileDialog(png);
+            Menu("SaveAs");
+
+            ZXing.BarcodeReader reader = new ZXing.BarcodeReader();
+            reader.Options.TryHarder = true;
+            using (Bitmap bitmap = new Bitmap(png))
+                Assert.Equal("4006381333931", reader.Decode(bitmap)?.Text);
+        }
+
+        /// <summary>Types a value into a row of the Properties window ("Location.X" for a row under another) and presses Enter there.</summary>
+        private static void Edit(string row, string text)
+        {
+            PropertyGrid grid = All(Application.OpenForms.OfType<PropertyForm>().Single()).OfType<PropertyGrid>().Single();
+            GridItem item = grid.SelectedGridItem;
+            while (item.Parent != null)
+                item = item.Parent;
+            string[] names = row.Split('.');
+            item = item.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).First(i => i.Label == names[0]);
+            if (names.Length > 1)
+                item = item.GridItems.Cast<GridItem>().First(i => i.Label == names[1]);
+            grid.SelectedGridItem = item;
+            TextBox box = All(grid).OfType<TextBox>().First(b => b.Visible);
+            box.Text = text;
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { Keys.Enter });
+        }
+
+        [Fact]
+        public void ThePropertiesWindowMovesSizesAndTurnsARectangle()
+        {
+            ActiveElement rectangle = Place("Rectangle", new Point(100, 80));
+            Edit("Location.X", "30");
+            Edit("Location.Y", "20");
+            Assert.Equal(30, rectangle.Location.X, 3);
+            Assert.Equal(20, rectangle.Location.Y, 3);
+
+            Edit("Size.Width", "25");
+            Edit("Size.Height", "10");
+            Edit("Angle", "90");
+            Assert.Equal(25, rectangle.Size.Width, 3);
+            Assert.Equal(10, rectangle.Size.Height, 3);
+            Assert.Equal(90, rectangle.Angle, 3);
+        }
     }
 }

@@ -67,6 +67,14 @@ namespace Fennerel
 			return libgdiplus ? ToPage(graphics, graphics.MeasureString(text, font, PointF.Empty, format)) : graphics.MeasureString(text, font, origin, format);
 		}
 
+		/// <summary> A pen as wide as the given page units: libgdiplus takes a pen's width as pixels
+		/// whatever the PageUnit (the world transform still scales it), so a 0.38 mm bar would be
+		/// drawn one pixel wide; there the width is turned into pixels.</summary>
+		public static Pen Pen(Graphics graphics, Brush brush, float width)
+		{
+			return new Pen(brush, libgdiplus ? width * PixelsPerUnitX(graphics) : width);
+		}
+
 		private static SizeF ToPage(Graphics graphics, SizeF size)
 		{
 			return new SizeF(size.Width / PixelsPerUnitX(graphics), size.Height / PixelsPerUnitY(graphics));

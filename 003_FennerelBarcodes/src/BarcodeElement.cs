@@ -1162,7 +1162,7 @@ namespace Fennerel.Barcodes
 										{
 												graphics.FillRectangle(this.Background, new RectangleF(0, 0, this.Width, this.Height));
 												int i = 0;
-												Pen p = new Pen(this.Foreground, this.BarWidth * 0.5f);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, this.BarWidth * 0.5f);
 												p.Alignment = PenAlignment.Right;
 												while (i * 0.25f * this.BarWidth <= this.Width)
 												{
@@ -1217,7 +1217,7 @@ namespace Fennerel.Barcodes
 												float penWidth = 4.8f;
 												int i = 0;
 												graphics.FillRectangle(this.Background, new RectangleF(0, 0, this.Width, this.Height));
-												Pen p = new Pen(this.Foreground, this.BarWidth);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, this.BarWidth);
 												p.Alignment = PenAlignment.Right;
 												while (i < this.Encoding.Length)
 												{
@@ -1234,7 +1234,7 @@ namespace Fennerel.Barcodes
 														}
 														i = i + 1;
 												}
-												p = new Pen(this.Foreground, penWidth);
+												p = GraphicsText.Pen(graphics, this.Foreground, penWidth);
 												p.Alignment = PenAlignment.Inset;
 												if (this.DrawCodeFlag)
 												{
@@ -1252,7 +1252,7 @@ namespace Fennerel.Barcodes
 										{
 												int i = 0;
 												graphics.FillRectangle(this.Background, new RectangleF(0, 0, this.Width, this.Height));
-												Pen p = new Pen(this.Foreground, this.BarWidth);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, this.BarWidth);
 												p.Alignment = PenAlignment.Right;
 												for (i = 0; i < this.Encoding.Length; i++)
 												{

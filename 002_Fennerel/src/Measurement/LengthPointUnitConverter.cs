@@ -67,7 +67,9 @@ namespace Fennerel.Measurement
 
         public override bool GetCreateInstanceSupported(ITypeDescriptorContext context)
         {
-            return true;
+            // Mono's PropertyGrid keeps the X and Y rows of a value rebuilt here read-only, as the
+            // value itself takes no text; there the grid sets the changed value back instead.
+            return System.Type.GetType("Mono.Runtime") == null;
         }
 
         public override object CreateInstance(ITypeDescriptorContext context, System.Collections.IDictionary propertyValues)
