@@ -257,28 +257,34 @@ namespace Fennerel.Tests
             Assert.Equal(new object[] { "apple", "pear", "plum" }, drawn);
         }
 
-        /// <summary>A printer whose pages are kept as bitmaps: Mono's preview controller, not telling that it previews.</summary>
-        private class BitmapPrinter : PreviewPrintController
-        {
-            public override bool IsPreview { get { return false; } }
-        }
-
         [Fact]
         public void APrintedPageOfABoundEan13HasItsBars()
         {
-            LinkGoods("590123412345", "590123412346");
+            string ps = Path.Combine(folder, "page.ps"), png = Path.Combine(folder, "page.png");
+            LinkGoods("590123412345");
             Drag("EAN13", new Point(100, 80));
             BindSelectedTo("Name");
-            BitmapPrinter printer = new BitmapPrinter();
             Answer(f => f.Text == "Print", f =>
             {
-                ((PrintDialog)f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Document.PrintController = printer;
+                // Mono prints a PostScript file through CUPS; printed to a file, it is kept.
+                All(f).OfType<CheckBox>().First(c => c.Text.Replace("&", "") == "Print to file").Checked = true;
                 Press(f, "OK");
+                AnswerFileDialog(ps);
             });
             Menu("Print");
+            // Ghostscript, which the CUPS PDF printer prints with, renders the page.
+            System.Diagnostics.Process.Start("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=png16m -r200 -sOutputFile=" + png + " " + ps).WaitForExit();
 
-            Bitmap page = (Bitmap)printer.GetPreviewPageInfo()[0].Image;
-            Assert.Contains(Enumerable.Range(0, page.Width * 300), i => page.GetPixel(i % page.Width, i / page.Width).GetBrightness() < 0.2f);
+            ZXing.BarcodeReader reader = new ZXing.BarcodeReader();
+            reader.Options.TryHarder = true;
+            using (Bitmap page = new Bitmap(png))
+            {
+                ZXing.Result read = reader.Decode(page);
+                Assert.Equal("5901234123457", read?.Text);
+                // The first digit, left of the bars, and the "Unregistered" mark, red over them.
+                Assert.Contains(Enumerable.Range(0, page.Width * 350), i => i % page.Width < read.ResultPoints[0].X - 5 && page.GetPixel(i % page.Width, i / page.Width).GetBrightness() < 0.2f);
+                Assert.Contains(Enumerable.Range(0, page.Width * 350), i => page.GetPixel(i % page.Width, i / page.Width).R > 200 && page.GetPixel(i % page.Width, i / page.Width).G < 80);
+            }
         }
 
         [Fact]

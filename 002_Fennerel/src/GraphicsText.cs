@@ -1,5 +1,7 @@
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 
 namespace Fennerel
 {
@@ -11,10 +13,17 @@ namespace Fennerel
 	/// whatever the PageUnit, while it applies the world transform. There the world is moved to
 	/// the position and sizes are turned between page units and pixels; on .NET Graphics is
 	/// called as it is.
+	/// On a page Mono prints (CUPS), a PostScript surface of libgdiplus, those pixels are points,
+	/// not the printer's dots that DpiX counts, and a font comes out 96/72 of its size as on a
+	/// 96 dpi screen: there the text is drawn as on such a screen, scaled by 72/96, and not
+	/// clipped to its layout rectangle, which libgdiplus would take in page units.
 	/// </summary>
 	public static class GraphicsText
 	{
 		private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
+
+		/// <summary> Mono's printer pages, keyed by the handle of their graphics.</summary>
+		private static readonly FieldInfo printerPages = libgdiplus ? typeof(Graphics).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix").GetField("doc_info", BindingFlags.Static | BindingFlags.NonPublic) : null;
 
 		public static void DrawString(Graphics graphics, string s, Font font, Brush brush, RectangleF layoutRectangle, StringFormat format)
 		{
@@ -25,6 +34,12 @@ namespace Fennerel
 			}
 			GraphicsState state = graphics.Save();
 			graphics.TranslateTransform(layoutRectangle.X, layoutRectangle.Y);
+			graphics.ScaleTransform(PrinterScale(graphics), PrinterScale(graphics));
+			if (OnPrinterPage(graphics))
+			{
+				format = new StringFormat(format);
+				format.FormatFlags |= StringFormatFlags.NoClip;
+			}
 			graphics.DrawString(s, font, brush, new RectangleF(0, 0, layoutRectangle.Width * PixelsPerUnitX(graphics), layoutRectangle.Height * PixelsPerUnitY(graphics)), format);
 			graphics.Restore(state);
 		}
@@ -43,6 +58,7 @@ namespace Fennerel
 			}
 			GraphicsState state = graphics.Save();
 			graphics.TranslateTransform(x, y);
+			graphics.ScaleTransform(PrinterScale(graphics), PrinterScale(graphics));
 			graphics.DrawString(s, font, brush, 0, 0, format);
 			graphics.Restore(state);
 		}
@@ -72,7 +88,7 @@ namespace Fennerel
 		/// drawn one pixel wide; there the width is turned into pixels.</summary>
 		public static Pen Pen(Graphics graphics, Brush brush, float width)
 		{
-			return new Pen(brush, libgdiplus ? width * PixelsPerUnitX(graphics) : width);
+			return new Pen(brush, libgdiplus ? width * PixelsPerUnitX(graphics) * PrinterScale(graphics) : width);
 		}
 
 		private static SizeF ToPage(Graphics graphics, SizeF size)
@@ -82,12 +98,23 @@ namespace Fennerel
 
 		private static float PixelsPerUnitX(Graphics graphics)
 		{
-			return PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale;
+			return PageToPixel(graphics.PageUnit, graphics.DpiX) * graphics.PageScale * (OnPrinterPage(graphics) ? 96f / graphics.DpiX : 1f);
 		}
 
 		private static float PixelsPerUnitY(Graphics graphics)
 		{
-			return PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale;
+			return PageToPixel(graphics.PageUnit, graphics.DpiY) * graphics.PageScale * (OnPrinterPage(graphics) ? 96f / graphics.DpiY : 1f);
+		}
+
+		private static bool OnPrinterPage(Graphics graphics)
+		{
+			return ((Hashtable)printerPages.GetValue(null)).ContainsKey(typeof(Graphics).GetField("nativeObject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graphics));
+		}
+
+		/// <summary> The points a pixel of a 96 dpi screen takes on a printer page, else 1.</summary>
+		private static float PrinterScale(Graphics graphics)
+		{
+			return OnPrinterPage(graphics) ? 72f / 96f : 1f;
 		}
 
 		/// <summary> The device pixels in one page unit at the given resolution (Display counts as

@@ -617,7 +617,7 @@ namespace Fennerel.Barcodes
 												// encoding index and i × 0.25 × bar width equals
 												// index × bar width.
 												int i = 0;
-												Pen p = new Pen(this.Foreground, currentBarWidth * 0.5f);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, currentBarWidth * 0.5f);
 												p.Alignment = PenAlignment.Right;
 												// Each bar is drawn with a pen half a module wide,
 												// leaving a gap of the same width between bars.
@@ -676,7 +676,7 @@ namespace Fennerel.Barcodes
 												float penWidth = 4.8f * graphics.DpiX / 25.4f;
 												int i = 0;
 												graphics.FillRectangle(this.Background, new Rectangle(0, 0, currentWidth, currentHeight));
-												Pen p = new Pen(this.Foreground, currentBarWidth);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, currentBarWidth);
 												p.Alignment = PenAlignment.Right;
 												while (i < this.Encoding.Length)
 												{
@@ -695,7 +695,7 @@ namespace Fennerel.Barcodes
 														}
 														i = i + 1;
 												}
-												p = new Pen(this.Foreground, penWidth);
+												p = GraphicsText.Pen(graphics, this.Foreground, penWidth);
 												// Inset alignment keeps the thick bearer frame
 												// inside the rectangle, so it is not clipped at the
 												// image edge.
@@ -714,7 +714,7 @@ namespace Fennerel.Barcodes
 										{
 												int i = 0;
 												graphics.FillRectangle(this.Background, new Rectangle(0, 0, currentWidth, currentHeight));
-												Pen p = new Pen(this.Foreground, currentBarWidth);
+												Pen p = GraphicsText.Pen(graphics, this.Foreground, currentBarWidth);
 												// Right alignment puts each stroke to one side of
 												// its x coordinate, so a module fills its own cell
 												// instead of straddling the boundary.
@@ -739,7 +739,7 @@ namespace Fennerel.Barcodes
 								StringFormat f = new StringFormat();
 								f.Alignment = StringAlignment.Center;
 								f.LineAlignment = StringAlignment.Center;
-								graphics.DrawString(Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new Rectangle(0, 0, currentWidth, currentHeight), f);
+								GraphicsText.DrawString(graphics, Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new Rectangle(0, 0, currentWidth, currentHeight), f);
 						}
 				}
 
@@ -758,148 +758,148 @@ namespace Fennerel.Barcodes
 										// The first digit goes at the midpoint of the left quiet
 										// zone, outside the bars.
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
 										// Clears the area under the data bars only. Offsets are in
 										// modules, and digits sit every 7 modules.
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 3 * tempBarWidth, tempHeight - tempFontHeight, 42 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
 										// The last digit goes at the midpoint of the right quiet
 										// zone.
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode[7].ToString(), this.Font, this.FontBrush, new Point((int)(tempWidth - 0.5f * tempRightBlank), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[7].ToString(), this.Font, this.FontBrush, new Point((int)(tempWidth - 0.5f * tempRightBlank), tempHeight - tempFontHeight), format);
 										break;
 								case BarcodeType.UPCA:
 										graphics.FillRectangle(this.Background, new Rectangle(0, (int)(tempHeight - tempFontHeight * 0.5f), tempWidth, (int)(tempFontHeight * 0.5f)));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
 										// UPC-A leaves the first data digit's bars unfilled, so
 										// the digit band starts 10 modules in.
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 10 * tempBarWidth, tempHeight - tempFontHeight, 35 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
 										// The second half starts after the 5-module centre guard,
 										// at module 49.
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 49 * tempBarWidth, tempHeight - tempFontHeight, 35 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode[11].ToString(), this.Font, this.FontBrush, new Point((int)(tempWidth - 0.5f * tempRightBlank), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[11].ToString(), this.Font, this.FontBrush, new Point((int)(tempWidth - 0.5f * tempRightBlank), tempHeight - tempFontHeight), format);
 										break;
 								case BarcodeType.EAN13:
 								case BarcodeType.JAN13:
 										graphics.FillRectangle(this.Background, new Rectangle(0, (int)(tempHeight - tempFontHeight * 0.5f), tempWidth, (int)(tempFontHeight * 0.5f)));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 3 * tempBarWidth, tempHeight - tempFontHeight, 42 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 49 * tempBarWidth, tempHeight - tempFontHeight, 42 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 13)
-												graphics.DrawString(this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 88 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 88 * tempBarWidth), tempHeight - tempFontHeight), format);
 										break;
 								case BarcodeType.EAN8:
 										graphics.FillRectangle(this.Background, new Rectangle(0, (int)(tempHeight - tempFontHeight * 0.5f), tempWidth, (int)(tempFontHeight * 0.5f)));
 										format.Alignment = StringAlignment.Center;
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 3 * tempBarWidth, tempHeight - tempFontHeight, 28 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode.Substring(0, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(0, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 35 * tempBarWidth, tempHeight - tempFontHeight, 28 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 39 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 39 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 46 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 46 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
 										break;
 								case BarcodeType.Bookland:
 								case BarcodeType.ISBN:
 										graphics.FillRectangle(this.Background, new Rectangle(0, (int)(tempHeight - tempFontHeight * 0.5f), tempWidth, (int)(tempFontHeight * 0.5f)));
 										format.Alignment = StringAlignment.Center;
 										if (this.RawCode.Length >= 1)
-												graphics.DrawString(this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode[0].ToString(), this.Font, this.FontBrush, new Point((int)(tempLeftBlank * 0.5f), tempHeight - tempFontHeight), format);
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 3 * tempBarWidth, tempHeight - tempFontHeight, 42 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 2)
-												graphics.DrawString(this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(1, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 7 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 3)
-												graphics.DrawString(this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(2, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 14 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 4)
-												graphics.DrawString(this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(3, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 21 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 5)
-												graphics.DrawString(this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(4, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 28 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 6)
-												graphics.DrawString(this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(5, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 35 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 7)
-												graphics.DrawString(this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(6, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 42 * tempBarWidth), tempHeight - tempFontHeight), format);
 										graphics.FillRectangle(this.Background, new Rectangle(tempLeftBlank + 49 * tempBarWidth, tempHeight - tempFontHeight, 42 * tempBarWidth, tempFontHeight));
 										if (this.RawCode.Length >= 8)
-												graphics.DrawString(this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(7, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 53 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 9)
-												graphics.DrawString(this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(8, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 60 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 10)
-												graphics.DrawString(this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(9, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 67 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 11)
-												graphics.DrawString(this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(10, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 74 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 12)
-												graphics.DrawString(this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(11, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 81 * tempBarWidth), tempHeight - tempFontHeight), format);
 										if (this.RawCode.Length >= 13)
-												graphics.DrawString(this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 88 * tempBarWidth), tempHeight - tempFontHeight), format);
+												GraphicsText.DrawString(graphics, this.RawCode.Substring(12, 1), this.Font, this.FontBrush, new Point((int)(tempLeftBlank + 88 * tempBarWidth), tempHeight - tempFontHeight), format);
 
 										// Reads RawCode from index 3 onward and needs at least 12
 										// characters. Shorter codes get no title line.
@@ -1061,11 +1061,11 @@ namespace Fennerel.Barcodes
 								// width as a digit.
 								if (code.Substring(i, 1) == " ")
 								{
-										width[i] = graphics.MeasureString("8", this.Font, new Point(positionX, positionY), format).Width + tempWordSpacing;
+										width[i] = GraphicsText.MeasureString(graphics, "8", this.Font, new Point(positionX, positionY), format).Width + tempWordSpacing;
 								}
 								else
 								{
-										width[i] = graphics.MeasureString(code.Substring(i, 1), this.Font, new Point(positionX, positionY), format).Width + tempWordSpacing;
+										width[i] = GraphicsText.MeasureString(graphics, code.Substring(i, 1), this.Font, new Point(positionX, positionY), format).Width + tempWordSpacing;
 								}
 								// Pixel positions are truncated for each character, so the
 								// measured total can be a few pixels short of the float sum.
@@ -1095,7 +1095,7 @@ namespace Fennerel.Barcodes
 						graphics.FillRectangle(this.Background, new Rectangle(0, positionY, tempWidth, tempFontHeight));
 						for (int i = 0; i < code.Length; i++)
 						{
-								graphics.DrawString(code.Substring(i, 1), this.Font, this.FontBrush, startPosition, positionY, format);
+								GraphicsText.DrawString(graphics, code.Substring(i, 1), this.Font, this.FontBrush, startPosition, positionY, format);
 								startPosition = (int)(startPosition + width[i]);
 						}
 				}

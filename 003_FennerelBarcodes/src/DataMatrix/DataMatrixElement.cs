@@ -215,7 +215,7 @@ namespace Fennerel.Barcodes.DataMatrix
 				StringFormat sf = new StringFormat();
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
-				graphics.DrawString(Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new Rectangle(0, 0, height, width), sf);
+				GraphicsText.DrawString(graphics, Resources.Barcode_Unregistered, new Font(Resources.Barcode_Font, 12), Brushes.Red, new Rectangle(0, 0, height, width), sf);
 			}
 
 		}
