@@ -23,7 +23,10 @@ namespace Fennerel
 		private static readonly bool libgdiplus = System.Type.GetType("Mono.Runtime") != null;
 
 		/// <summary> Mono's printer pages, keyed by the handle of their graphics.</summary>
-		private static readonly FieldInfo printerPages = libgdiplus ? typeof(Graphics).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix").GetField("doc_info", BindingFlags.Static | BindingFlags.NonPublic) : null;
+		private static readonly FieldInfo printerPages = libgdiplus ? typeof(Graphics).Assembly.GetType("System.Drawing.Printing.PrintingServicesUnix")?.GetField("doc_info", BindingFlags.Static | BindingFlags.NonPublic) : null;
+
+		/// <summary> The handle of a Graphics, the key of those pages.</summary>
+		private static readonly FieldInfo graphicsHandle = typeof(Graphics).GetField("nativeObject", BindingFlags.Instance | BindingFlags.NonPublic);
 
 		public static void DrawString(Graphics graphics, string s, Font font, Brush brush, RectangleF layoutRectangle, StringFormat format)
 		{
@@ -108,7 +111,7 @@ namespace Fennerel
 
 		private static bool OnPrinterPage(Graphics graphics)
 		{
-			return ((Hashtable)printerPages.GetValue(null)).ContainsKey(typeof(Graphics).GetField("nativeObject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graphics));
+			return printerPages != null && ((Hashtable)printerPages.GetValue(null)).ContainsKey(graphicsHandle.GetValue(graphics));
 		}
 
 		/// <summary> The points a pixel of a 96 dpi screen takes on a printer page, else 1.</summary>
