@@ -35,6 +35,15 @@ namespace Fennerel.Tests
             return label.Elements[label.Elements.Count - 1];
         }
 
+        /// <summary>A document that keeps the sheet's undo history, as the label view's does.</summary>
+        private static SingleDataLayerDocument Recording(LabelWorkLayer label)
+        {
+            SingleDataLayerDocument doc = new SingleDataLayerDocument();
+            doc.DataLayer = label.DataLayer;
+            doc.RecordChanged = true;
+            return doc;
+        }
+
         [Fact]
         public void ToolboxDropAddsTheWorkLayerAndItsDataLayer()
         {
@@ -54,9 +63,7 @@ namespace Fennerel.Tests
         public void LeftAlignmentLinesUpTheSelectionAndUndoPutsItBack()
         {
             LabelWorkLayer label = new LabelWorkLayer();
-            SingleDataLayerDocument doc = new SingleDataLayerDocument();
-            doc.DataLayer = label.DataLayer;
-            doc.RecordChanged = true;
+            SingleDataLayerDocument doc = Recording(label);
             ActiveElement first = Drop(label, "Text", 10, 5);
             ActiveElement second = Drop(label, "Text", 30, 20);
             double secondX = second.Location.X;
@@ -130,9 +137,7 @@ namespace Fennerel.Tests
         public void CutWithNothingSelectedLeavesUndoWorking()
         {
             LabelWorkLayer label = new LabelWorkLayer();
-            SingleDataLayerDocument doc = new SingleDataLayerDocument();
-            doc.DataLayer = label.DataLayer;
-            doc.RecordChanged = true;
+            SingleDataLayerDocument doc = Recording(label);
 
             label.SendCommand(new OperateInfo("Cut"));
             Drop(label, "Text", 10, 5);
