@@ -134,6 +134,25 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void LayerCommandsOneAfterAnotherKeepTheElementSelectedAndMoveItEachTime()
+        {
+            LabelWorkLayer label = new LabelWorkLayer();
+            Drop(label, "Ellipse", 10, 10);
+            Drop(label, "Text", 15, 15);
+            ActiveElement rectangle = Drop(label, "Rectangle", 5, 5);
+
+            label.SendCommand(new OperateInfo("SetNextLayer"));
+            Assert.Same(rectangle, label.Elements[1]);
+            label.SendCommand(new OperateInfo("SetBottomLayer"));
+            Assert.Same(rectangle, label.Elements[0]);
+            label.SendCommand(new OperateInfo("SetLastLayer"));
+            Assert.Same(rectangle, label.Elements[1]);
+            label.SendCommand(new OperateInfo("SetTopLayer"));
+            Assert.Same(rectangle, label.Elements[2]);
+            Assert.Same(rectangle, label.SelectedElement);
+        }
+
+        [Fact]
         public void CutWithNothingSelectedLeavesUndoWorking()
         {
             LabelWorkLayer label = new LabelWorkLayer();

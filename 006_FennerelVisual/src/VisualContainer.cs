@@ -2101,7 +2101,7 @@ namespace Fennerel.Visual
 				e.Object.IsFocal = false;
 			}
 
-			if (e.Object.IsSelected == true)
+			if (e.Object.IsFocal == true)
 			{
 				e.Object.IsSelected = false;
 			}

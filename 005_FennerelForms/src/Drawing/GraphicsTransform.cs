@@ -119,7 +119,7 @@ namespace Fennerel.Forms.Drawing
             GraphicsState state = graphics.Save();
             graphics.ResetTransform();
             graphics.PageScale = 1;
-            graphics.PageUnit = GraphicsUnit.Pixel;
+            SetPageUnit(graphics, GraphicsUnit.Pixel);
             return state;
         }
         #endregion
