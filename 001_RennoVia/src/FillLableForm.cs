@@ -184,13 +184,18 @@ namespace RennoVia
             this.toolStrip1.Focus();
         }
         /// <summary>
-        /// Closing only hides the form, so the instance, its range and its subscribers survive for
+        /// Closing by the user only hides the form, so the instance, its range and its subscribers survive for
         /// the next Show.
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {   
-            this.Visible = false;
-            e.Cancel = true;
+            FormClosingEventArgs fe = e as FormClosingEventArgs;
+            if (fe == null || fe.CloseReason == CloseReason.UserClosing)
+            {
+                this.Visible = false;
+                e.Cancel = true;
+            }
+            base.OnClosing(e);
            
         }
 
