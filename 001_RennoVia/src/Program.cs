@@ -25,10 +25,11 @@ namespace RennoVia
 
 		private static void Application_Idle(object sender, EventArgs e)
 		{
+			IdleTaskMethod tasks = IdleTasks;
 			try
 			{
 				// Several tasks can be combined with += and all run on the next idle pass.
-				if (IdleTasks != null) IdleTasks();
+				if (tasks != null) tasks();
 			}
 			catch (Exception ex)
 			{
@@ -36,9 +37,9 @@ namespace RennoVia
 			}
 			finally
 			{
-				// Clearing in finally makes every queued task run at most once, even when it
-				// throws; a task must re-queue itself to run again.
-				IdleTasks = null;
+				// Removing the tasks that ran, in finally, makes every queued task run at most once,
+				// even when it throws; a task must re-queue itself to run again.
+				IdleTasks -= tasks;
 			}
 		}
 
