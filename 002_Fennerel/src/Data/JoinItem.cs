@@ -144,13 +144,12 @@ namespace Fennerel.Data {
             // XOR is order-free, so a join and its reverse hash alike, as Equals requires. Nulls
             // are skipped and count as zero.
             int hash = 0;
-            // Equals ignores case but these hashes do not, so "A.x=B.y" and "a.x=b.y" are equal
-            // yet may hash differently; a case-insensitive hash would be needed to keep them
-            // together in hashed collections.
-            if (LeftName != null) hash = LeftName.GetHashCode();
-            if (LeftItemName != null) hash = hash ^ LeftItemName.GetHashCode();
-            if (RightName != null) hash = hash ^ RightName.GetHashCode();
-            if (RightItemName != null) hash = hash ^ RightItemName.GetHashCode();
+            // Like Equals, these hashes ignore case, so "A.x=B.y" and "a.x=b.y" hash alike
+            // and stay together in hashed collections.
+            if (LeftName != null) hash = StringComparer.CurrentCultureIgnoreCase.GetHashCode(LeftName);
+            if (LeftItemName != null) hash = hash ^ StringComparer.CurrentCultureIgnoreCase.GetHashCode(LeftItemName);
+            if (RightName != null) hash = hash ^ StringComparer.CurrentCultureIgnoreCase.GetHashCode(RightName);
+            if (RightItemName != null) hash = hash ^ StringComparer.CurrentCultureIgnoreCase.GetHashCode(RightItemName);
             return hash;
         }
     }
