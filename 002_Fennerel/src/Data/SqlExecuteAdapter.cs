@@ -182,7 +182,7 @@ namespace Fennerel.Data
             {
                 command.CommandText = "select 1 from syscolumns where id=object_id('" + safeTable + "') and name='" + safeColumn + "'";
             }
-            if (object.Equals(command.ExecuteScalar(), 1L))
+            if (Convert.ToInt64(command.ExecuteScalar() ?? 0L) == 1L)
             {
                 return true;
             }
@@ -645,7 +645,7 @@ namespace Fennerel.Data
             string fields = "";
             foreach (DataSourceScheme item in info)
             {
-                if (!fields.Contains(item.Name) && item != null && item.Visible)
+                if (!("," + fields + ",").Contains("," + GetStandardSqlName(item.Name) + ",") && item != null && item.Visible)
                 {
                     if (!string.IsNullOrEmpty(fields))
                     {
@@ -943,7 +943,7 @@ namespace Fennerel.Data
                 if (cis != null && !cis.ManualGenerationSQL)
                 {
                     PropertyInfo pi = item.GetType().GetProperty(cis.Name);
-                    if (pi != null && !(pi.GetValue(item, null) is System.Collections.IList) && !into.ToString().Contains("[" + cis.Name + "], "))
+                    if (pi != null && !(pi.GetValue(item, null) is System.Collections.IList) && !into.ToString().Contains("[" + cis.Name + "]"))
                     {
                         GenerateUpdateChildSQL(cis.TableName, cis.Name, pi.GetValue(item, null));
                     }
@@ -961,7 +961,7 @@ namespace Fennerel.Data
             {
                 if (cis != null && !cis.ManualGenerationSQL)
                 {
-                    if (row.Table.Columns.Contains(GetStandardSqlAlias(cis.Key)) && !into.ToString().Contains("[" + GetStandardSqlAlias(cis.Key) + "], "))
+                    if (row.Table.Columns.Contains(GetStandardSqlAlias(cis.Key)) && !into.ToString().Contains("[" + GetStandardSqlAlias(cis.Key) + "]"))
                     {
                         GenerateUpdateChildSQL(cis.TableName, cis.Name, row[GetStandardSqlAlias(cis.Key)]);
                     }
@@ -979,7 +979,7 @@ namespace Fennerel.Data
             {
                 if (cis != null && cis.Visible && !cis.ManualGenerationSQL)
                 {
-                    if (row.DataView.Table.Columns.Contains(GetStandardSqlAlias(cis.Key)) && !into.ToString().Contains("[" + cis.DisplayName + "], "))
+                    if (row.DataView.Table.Columns.Contains(GetStandardSqlAlias(cis.Key)) && !into.ToString().Contains("[" + cis.DisplayName + "]"))
                     {
                         GenerateUpdateChildSQL(cis.TableName, cis.DisplayName, row[GetStandardSqlAlias(cis.Key)]);
                     }
@@ -1143,7 +1143,7 @@ namespace Fennerel.Data
             else if (select.Length > 0)
             {
                 Command.CommandText = select.ToString();
-                if (object.Equals(Command.ExecuteScalar(), 1L))
+                if (Convert.ToInt64(Command.ExecuteScalar() ?? 0L) == 1L)
                 {
                     Command.CommandText = update.ToString();
                 }
@@ -1328,7 +1328,7 @@ namespace Fennerel.Data
                 }
             }
             Command.CommandText = select.ToString();
-            if (object.Equals(Command.ExecuteScalar(), 1L))
+            if (Convert.ToInt64(Command.ExecuteScalar() ?? 0L) == 1L)
             {
                 Command.CommandText = update.ToString();
             }
