@@ -310,7 +310,7 @@ namespace Fennerel.Math
                                 last.Append(ChildDomainAnalysis(text, ref index, page, totalpage));
                                 if (index >= text.Length)
                                 {
-                                    state = DomainCheckState.End;
+                                    state = DomainCheckState.Error;
                                 }
                             }
                             else if (text[index] == '@')
@@ -322,7 +322,7 @@ namespace Fennerel.Math
                                 last.Append(ChildDataSourceAnalysis(text, ref index));
                                 if (index >= text.Length)
                                 {
-                                    state = DomainCheckState.End;
+                                    state = DomainCheckState.Error;
                                 }
                             }
                             else
