@@ -330,7 +330,7 @@ namespace Fennerel.Math
             q = -q;
             s[0] = p;
             s[1] = q;
-            return p;
+            return q;
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace Fennerel.Math
             int i;
             double xi, s;
             double[] y1 = new double[] { 0.2635599, 1.4134029, 3.596426, 7.0858099, 12.6408 };
-            double[] y2 = new double[] { 0.6790941054, 1.638487956, 2.769426772, 4.355944, 7.10489623 };
+            double[] y2 = new double[] { 0.6790941054, 1.638487956, 2.769426772, 4.315944, 7.10489623 };
 
             s = 0.0;
             // This is a fixed five-point rule with exactly five calls to Func and no error
