@@ -80,9 +80,13 @@ namespace Fennerel.Math
 
         public void Add(MultiAry ary)
         {
-            for (int i = 0; i <= Values.Count - 1 || i <= ary.Values.Count - 1; i++)
+            while (Values.Count < ary.Values.Count)
             {
-                Values[i] += ary.Values[i];
+                Values.Insert(0, 0);
+            }
+            for (int i = 1; i <= ary.Values.Count; i++)
+            {
+                Values[Values.Count - i] += ary.Values[ary.Values.Count - i];
             }
             if (!IsCalibrated)
             {
@@ -98,7 +102,7 @@ namespace Fennerel.Math
         {
             if (Values.Count <= 0)
             {
-                return;
+                Values.Add(0);
             }
             Values[Values.Count - 1] += value;
             if (!IsCalibrated)
@@ -109,9 +113,13 @@ namespace Fennerel.Math
 
         public void Subtract(MultiAry ary)
         {
-            for (int i = 0; i <= Values.Count - 1 || i <= ary.Values.Count - 1; i++)
+            while (Values.Count < ary.Values.Count)
             {
-                Values[i] -= ary.Values[i];
+                Values.Insert(0, 0);
+            }
+            for (int i = 1; i <= ary.Values.Count; i++)
+            {
+                Values[Values.Count - i] -= ary.Values[ary.Values.Count - i];
             }
             if (!IsCalibrated)
             {
@@ -140,7 +148,7 @@ namespace Fennerel.Math
             long quotient = 0;
             foreach (long num in Values)
             {
-                int number = (int)num;
+                long number = num;
                 quotient *= Ary;
                 quotient += number;
             }
@@ -156,7 +164,7 @@ namespace Fennerel.Math
         {
             if (Values.Count <= 0)
             {
-                return;
+                Values.Add(0);
             }
             Values[Values.Count - 1] -= value;
             if (!IsCalibrated)
@@ -175,7 +183,7 @@ namespace Fennerel.Math
             long quotient = 0;
             foreach (long num in Values)
             {
-                int number = (int)num;
+                long number = num;
                 quotient *= Ary;
                 quotient += number;
             }
@@ -207,7 +215,7 @@ namespace Fennerel.Math
                 }
                 foreach (long num in Values)
                 {
-                    int number = (int)num;
+                    long number = num;
                     if (System.Math.Abs(number) >= Ary)
                     {
                         return false;
