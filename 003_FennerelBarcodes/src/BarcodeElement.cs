@@ -521,9 +521,9 @@ namespace Fennerel.Barcodes
 				{
 						FileInfo fi = new FileInfo(file);
 
-						// The bitmap's pixel size is Width and Height truncated to integers, not
-						// converted from millimetres by DPI.
-						Image i = new Bitmap((int)this.Width, (int)this.Height);
+						// The bitmap's pixel size is the barcode's size converted from millimetres
+						// at the bitmap's resolution, as the pixel-aligned drawing computes it.
+						Image i = this.CreatePixelBitmap();
 						using (Graphics g = System.Drawing.Graphics.FromImage(i))
 						{
 								// Renders once into the bitmap. The metafile branches draw again
@@ -584,13 +584,26 @@ namespace Fennerel.Barcodes
 				public Image GenerateImage()
 				{
 						// The caller owns the returned bitmap. Its size follows the same
-						// truncation as SaveAs.
-						Image i = new Bitmap((int)this.Width, (int)this.Height);
+						// conversion as SaveAs.
+						Image i = this.CreatePixelBitmap();
 						using (Graphics g = System.Drawing.Graphics.FromImage(i))
 						{
 								this.Display(g, true);
 						}
 						return i;
+				}
+
+				private Bitmap CreatePixelBitmap()
+				{
+						using (Bitmap probe = new Bitmap(1, 1))
+						{
+								float dpiX = probe.HorizontalResolution;
+								float dpiY = probe.VerticalResolution;
+								int barWidth = System.Math.Max((int)(this.BarWidth * dpiX / 25.4 + 0.5), 1);
+								int width = barWidth * this.Encoding.Length + (int)(this.LeftBlank * dpiX / 25.4 + 0.5) + (int)(this.RightBlank * dpiX / 25.4 + 0.5);
+								int height = (int)(this.Height * dpiY / 25.4 + 0.5);
+								return new Bitmap(System.Math.Max(width, 1), System.Math.Max(height, 1));
+						}
 				}
 
 				[Obfuscation(Exclude = true)]
@@ -987,7 +1000,7 @@ namespace Fennerel.Barcodes
 														}
 
 														result = result + "-" + code.Substring(count, 3) + "-" +
-																code.Substring(count + 3, 4) + "-" + code.Substring(count + 7, 1);
+																code.Substring(count + 3, 6 - count) + "-" + code.Substring(9, 1);
 												}
 												else
 												{
@@ -1497,7 +1510,7 @@ namespace Fennerel.Barcodes
 														}
 
 														result = result + "-" + code.Substring(count, 3) + "-" +
-																code.Substring(count + 3, 4) + "-" + code.Substring(count + 7, 1);
+																code.Substring(count + 3, 6 - count) + "-" + code.Substring(9, 1);
 												}
 												else
 												{
