@@ -35,12 +35,12 @@ namespace Fennerel.Barcodes
 			if (new EAN13().CheckRawCode(old, out @new))
 			{
 				string	type = "UNKNOWN";
-				// After the EAN13 check passes, 9 or 10 digits get the 978 book prefix, so 9
-				// digits become 12 and 10 become 13.
+				// After the EAN13 check passes, 9 or 10 digits keep their first nine, which get
+				// the 978 book prefix, so both become 12.
 				if (@new.Length == 10 ||
 					@new.Length == 9)
 				{
-					@new = "978" + @new;
+					@new = "978" + @new.Substring(0, 9);
 					type = "ISBN";
 				}
 				else
