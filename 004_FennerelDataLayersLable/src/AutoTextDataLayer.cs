@@ -64,13 +64,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo/redo callback for SQLCode. A non-string argument, including null, returns null and
-        /// changes nothing, so the field cannot be cleared to null by undo. An equal string still
-        /// returns the current value but raises no event.
+        /// Undo/redo callback for SQLCode. A null argument is accepted, so undo can clear the field
+        /// to null; any other non-string argument returns null and changes nothing. An equal string
+        /// still returns the current value but raises no event.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 // The previous value is kept before any change so it can be handed back as the
                 // value for the next undo or redo step.
@@ -534,12 +534,12 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo/redo callback for Font. A null argument fails the type test and returns null, so
-        /// undo cannot restore a null font.
+        /// Undo/redo callback for Font. A null argument is accepted, so undo can restore a null
+        /// font.
         /// </summary>
         private object set_Font(object value)
         {
-            if (value is Font)
+            if (value == null || value is Font)
             {
                 Font sR = this._Font;
                 if (this._Font != (Font)value)
