@@ -400,14 +400,14 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Unlike the other replay methods, this returns the old text only when it actually
-        /// changed. A null argument, or text equal to the current value, leaves the field untouched
-        /// and returns null.
+        /// changed. A null argument clears the text; a non-string argument, or text equal to the
+        /// current value, leaves the field untouched and returns null.
         /// </summary>
         private object set_Text(object o)
         {
             string s = o as string;
 
-            if (s != null && _Text != s)
+            if ((o == null || s != null) && _Text != s)
             {
                 string back = this._Text;
 
