@@ -49,13 +49,13 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Undo/redo callback. It accepts only a string, so a null argument falls to "return null"
-		/// and the field is left alone. When the value is equal it still returns the current value,
+		/// Undo/redo callback. It accepts a string or null, so undo can restore an unset value.
+		/// When the value is equal it still returns the current value,
 		/// without raising a notice.
 		/// </summary>
 		object set_SQLCode(object o)
 		{
-			if (o is System.String)
+			if (o == null || o is System.String)
 			{
 				string ret = _SQLCode;
 				if (_SQLCode != (string)o)
@@ -577,13 +577,13 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// A null or non-string argument is ignored, so this callback can never set Text back to
-		/// null. An equal value also returns null.
+		/// A non-string argument is ignored, while null sets Text back to null. An equal value
+		/// also returns null.
 		/// </summary>
 		object set_Text(object o)
 		{
 			string t = o as string;
-			if (t != null && _Text != t)
+			if ((o == null || t != null) && _Text != t)
 			{
 				string ret = _Text;
 				PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Text", _Text, t);
