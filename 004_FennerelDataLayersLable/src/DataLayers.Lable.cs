@@ -593,14 +593,14 @@ namespace Fennerel.DataLayers.Lable
 		} // End Sub
 
 		/// <summary>
-		/// Unlike the public setter, this callback ignores null. It also returns null when the
+		/// Like the public setter, this callback accepts null. It also returns null when the
 		/// incoming text equals the current text, so the old value is returned only when a swap
 		/// happened.
 		/// </summary>
 		private object set_Text(object o)
 		{
 			string s = o as string;
-			if (s != null  &&  _Text != s)
+			if (_Text != s)
 			{
 				string temp = _Text;
 				PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Text",  _Text, s);
