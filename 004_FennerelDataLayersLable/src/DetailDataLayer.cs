@@ -690,12 +690,12 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Undo callback for MainDataSource. A null argument fails the "is string" test, so it is
-		/// ignored and the method returns null.
+		/// Undo callback for MainDataSource. A null argument is applied like a string. Any other
+		/// non-string argument is ignored and the method returns null.
 		/// </summary>
 		private object set_MainDataSource(object value)
 		{
-			if (value is string)
+			if (value == null || value is string)
 			{
 				string oldValue = _MainDataSource;
 				if (_MainDataSource != (string)value)
