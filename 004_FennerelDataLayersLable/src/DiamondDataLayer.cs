@@ -266,12 +266,13 @@ namespace Fennerel.DataLayers.Lable
 
 		/// <summary>
 		/// Unlike most callbacks here, this one returns the old text only when the text actually
-		/// changed. A null argument or an equal string gives null and leaves the text untouched.
+		/// changed. An equal string gives null and leaves the text untouched; a null argument
+		/// clears the text.
 		/// </summary>
 		private object set_Text(object o)
 		{
 			string text=o as string;
-			if(text!=null)
+			if(o==null || text!=null)
 			{
 				if(this._Text != text)
 				{
