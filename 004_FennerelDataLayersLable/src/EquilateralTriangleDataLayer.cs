@@ -293,7 +293,7 @@ namespace Fennerel.DataLayers.Lable {
 			}
 		}
 		private object set_Font(object value) {
-			if (value is Font) {
+			if (value == null || value is Font) {
 				Font old = _Font;
 				if (_Font != (Font)value) {
 					PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Font", _Font, value);
@@ -387,14 +387,14 @@ namespace Fennerel.DataLayers.Lable {
 		}
 
 		/// <summary>
-		/// Unlike most other callbacks, a null or non-string argument is ignored and returns null.
+		/// Unlike most other callbacks, a non-string argument is ignored and returns null.
 		/// An unchanged value also returns null rather than the current text.
 		/// </summary>
 		private object set_Text(object o) {
 			string s = o as string;
-			// A null value cannot be restored through undo here, even though the public setter
+			// A null value can be restored through undo here, since the public setter
 			// accepts null.
-			if (s != null && _Text != s) {
+			if ((o == null || s != null) && _Text != s) {
 				string old = _Text;
 				PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Text", _Text, s);
 				_Text = s;
