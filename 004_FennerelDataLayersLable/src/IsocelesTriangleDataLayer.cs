@@ -438,7 +438,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的文本字体.</returns>
 		private object set_Font( object value )
 		{
-			if( value is Font )
+			if( value == null || value is Font )
 			{
 				Font oldValue = _Font;
 				if( _Font != (Font)value )
@@ -568,7 +568,7 @@ namespace Fennerel.DataLayers.Lable
 		private object set_Text( object o )
 		{
 			string value = o as string;
-			if( value != null && _Text != value )
+			if( ( o == null || value != null ) && _Text != value )
 			{
 				string oldValue = _Text;
 				PropertyReplaceEventArgs replace = new PropertyReplaceEventArgs( "Text" , _Text , value );
