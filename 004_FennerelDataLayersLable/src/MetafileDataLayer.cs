@@ -70,9 +70,9 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_SQLCode(object o)
         {
-            // Anything that is not a string, including null, is ignored and yields null, so an
-            // undo entry can never restore a null SQLCode.
-            if (o is string)
+            // Anything that is neither a string nor null is ignored and yields null, so an
+            // undo entry can restore a null SQLCode.
+            if (o == null || o is string)
             {
                 string old = _SQLCode;
 
@@ -694,10 +694,10 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_Text(object o)
         {
-            // Only a non-null string is applied. Null, or a string equal to the current text,
-            // yields null instead of an old value.
+            // Only a string or null is applied. Any other value, or a text equal to the current
+            // text, yields null instead of an old value.
             var setValue = o as string;
-            if (setValue != null)
+            if (setValue != null || o == null)
             {
                 if (this._Text != setValue)
                 {
@@ -1067,9 +1067,9 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_DataFormat(object o)
         {
-            // Null fails the is check, so undo/redo cannot set DataFormat back to null even though
+            // Null is accepted as well, so undo/redo can set DataFormat back to null, just as
             // the public setter accepts null.
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = _DataFormat;
 
@@ -1116,7 +1116,7 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_DataSourceType(object o)
         {
-            // Same rule as DataFormat: only a non-null string is applied.
+            // Only a non-null string is applied.
             if (o is string)
             {
                 string old = _DataSourceType;
