@@ -465,12 +465,12 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for Font. A null argument fails the type test and returns null, so
-        /// undo cannot bring the font back to null.
+        /// Undo or redo entry for Font. A null argument is accepted, so undo can bring the font
+        /// back to null; any other non-Font argument returns null.
         /// </summary>
         object set_Font(object value)
         {
-            if (value is Font)
+            if (value == null || value is Font)
             {
                 Font bValue = this._Font;
                 if (this._Font != (Font)value)
@@ -546,13 +546,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for Text. A null argument, or one equal to the current text, returns
-        /// null and changes nothing.
+        /// Undo or redo entry for Text. A null argument clears the text. A non-string argument, or
+        /// one equal to the current text, returns null and changes nothing.
         /// </summary>
         object set_Text(object o)
         {
             string str = o as String;
-            if (str != null)
+            if (str != null || o == null)
             {
                 if (this._Text != str)
                 {
