@@ -51,12 +51,13 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// Undo and redo callback. It changes the field and raises the change, but records no new
         /// undo unit, so replaying a step does not add to the history. It returns the value it
-        /// replaced. A non-string argument, including null, changes nothing and returns null.
+        /// replaced. A null argument restores null; any other non-string argument changes nothing
+        /// and returns null.
         /// </summary>
         private object set_SQLCode(object o)
         {
             string case_value = o as string;
-            if (case_value != null)
+            if (o == null || case_value != null)
             {
                 string ret_value = _SQLCode;
                 // Setting the same text again still returns the current value, so the caller gets
@@ -399,12 +400,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Callback for Font. A null argument fails the type test, so undo cannot set the font back
-        /// to null through this path.
+        /// Callback for Font. A null argument sets the font back to null; any other non-Font
+        /// argument changes nothing.
         /// </summary>
         private object set_Font(object value)
         {
-            if (value is Font)
+            if (value == null || value is Font)
             {
                 Font _f = _Font;
                 if (_Font != (Font)value)
@@ -522,14 +523,14 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Unlike most callbacks here, this returns null both for a non-string argument and when
+        /// Unlike most callbacks here, this returns null both for a non-null, non-string argument and when
         /// the text is already equal. It returns the previous text only when it actually changed
         /// something.
         /// </summary>
         private object set_Text(object o)
         {
             string str = o as string;
-            if (str != null && _Text != str)
+            if ((o == null || str != null) && _Text != str)
             {
                 string _v = _Text;
                 PropertyReplaceEventArgs arg = new PropertyReplaceEventArgs("Text", _Text, str);
