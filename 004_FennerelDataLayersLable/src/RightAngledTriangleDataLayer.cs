@@ -495,12 +495,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for Font. A null argument fails the type test and returns null, so
-        /// undo cannot restore a null font through this path.
+        /// Undo/redo callback for Font. A null argument is applied, so undo can restore a null
+        /// font through this path. Any other non-Font type returns null.
         /// </summary>
         private object set_Font(object value)
         {
-            if (value is Font)
+            if (value == null || value is Font)
             {
                 Font getValue = this._Font;
                 Font font = (Font)value;
@@ -635,8 +635,8 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for Text. A null or non-string argument changes nothing and returns
-        /// null. Unlike most callbacks here, an equal string also returns null rather than the
+        /// Undo/redo callback for Text. A non-string argument changes nothing and returns null,
+        /// while null is applied. Unlike most callbacks here, an equal string also returns null rather than the
         /// current text.
         /// </summary>
         object set_Text(object o)
@@ -644,9 +644,8 @@ namespace Fennerel.DataLayers.Lable
 
             string value = o as string;
 
-            // Both conditions must hold. Restoring a null text through this callback is never
-            // applied.
-            if (value != null && this._Text != value)
+            // Both conditions must hold. A null argument restores a null text.
+            if ((o == null || value != null) && this._Text != value)
             {
                 //记录原来的文本
                 string getValue = this._Text;
