@@ -659,14 +659,14 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Unlike most callbacks here, this one returns null both when the argument is not a
-        /// non-null string and when it equals the current text. A return value is produced only
+        /// Unlike most callbacks here, this one returns null both when the argument is neither a
+        /// string nor null and when it equals the current text. A return value is produced only
         /// when the text actually changes.
         /// </summary>
         private object set_Text(object o)
         {
             string s = o as string;
-            if (s != null)
+            if (s != null || o == null)
                 if (_Text != s)
                 {
                     string r = _Text;
