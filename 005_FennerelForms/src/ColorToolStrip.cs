@@ -121,6 +121,7 @@ namespace Fennerel.Forms
             ColorToolStripButton btn = e.ClickedItem as ColorToolStripButton;
             if (btn != null && !btn.Checked)
                 btn.Checked = true;
+            base.OnItemClicked(e);
         }
         /// <summary>
         /// Detaching stops a removed swatch from changing the selection on this strip.
@@ -130,6 +131,7 @@ namespace Fennerel.Forms
             ColorToolStripButton btn = e.Item as ColorToolStripButton;
             if (btn != null)
                 btn.CheckedChanged -= new EventHandler(ColorButton_CheckedChanged);
+            base.OnItemRemoved(e);
         }
     }
 }
