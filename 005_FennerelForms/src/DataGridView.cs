@@ -87,6 +87,7 @@ namespace Fennerel.Forms
 						if (object.Equals(e.Value, lise.DisplayName))
 						{
 							e.Value = lise.MemberValue;
+							e.ParsingApplied = true;
 						}
 					}
 				}
