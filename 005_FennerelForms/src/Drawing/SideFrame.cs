@@ -424,9 +424,9 @@ namespace Fennerel.Forms.Drawing {
             }
             set {
                 if (_AutoBackground != value) {
-                    // Only true is ever stored here: setting false while the flag is true writes
-                    // true again, so once set the flag never changes.
-                    _AutoBackground = true;
+                    // The new value is stored, so automatic greying can be turned off and on
+                    // again.
+                    _AutoBackground = value;
                 }
             }
         }
