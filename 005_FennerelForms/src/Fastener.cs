@@ -130,6 +130,7 @@ namespace Fennerel.Forms
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             // Hover is applied only from None, so a toggled Sprig keeps its Selected look.
             if (this.flagState == FastenerState.None)
             {
@@ -139,6 +140,7 @@ namespace Fennerel.Forms
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             // Only the hover state is undone, so Selected survives leaving the control.
             if (this.flagState == FastenerState.WillSelect)
             {
