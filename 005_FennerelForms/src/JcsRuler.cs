@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
@@ -311,6 +312,10 @@ namespace Fennerel.Forms
         }
         private void DrawRulerAtLayoutLeft(Graphics g)
         {
+            // Control width expressed in the current page unit.
+            PointF[] edge = { new PointF(this.Width, 0) };
+            Fennerel.Forms.Drawing.GraphicsTransform.TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.Device, edge);
+            float width = edge[0].X;
             int i = 0;
             while (i < RulerLength)
             {
@@ -333,7 +338,7 @@ namespace Fennerel.Forms
                     }
                     // When docked left, ticks grow inward from the right edge and labels sit to
                     // their left, centred on the tick.
-                    g.DrawLine(p, this.Width - len * this.Stroke, i + this._MoveValue, this.Width, i + this._MoveValue);
+                    g.DrawLine(p, width - len * this.Stroke, i + this._MoveValue, width, i + this._MoveValue);
                 }
 
 
@@ -346,7 +351,7 @@ namespace Fennerel.Forms
 
                         using (SolidBrush b = new SolidBrush(_NumberColor))
                         {
-                            g.DrawString(str, this.Font, b, this.Width - len * this.Stroke - size.Width, i + this._MoveValue - size.Height / 2, format);
+                            g.DrawString(str, this.Font, b, width - len * this.Stroke - size.Width, i + this._MoveValue - size.Height / 2, format);
                         }
                     }
                 }
