@@ -289,8 +289,8 @@ namespace Fennerel.Forms
         private void DrawHorizontal(PaintEventArgs e, float y0, float y1, float y2, float y3)
         {
             float g_zeroline = this.ZeroDial;
-            float rangeStart = (g_zeroline + this.ValidDialRang.Start) * this.ScalingFactor;
-            float rangeLength = (this.ValidDialRang.End - this.ValidDialRang.Start) * this.ScalingFactor;
+            float rangeStart = (g_zeroline + this.ValidDialRang.Start * this.UnitDialWidth) * this.ScalingFactor;
+            float rangeLength = (this.ValidDialRang.End - this.ValidDialRang.Start) * (this.UnitDialWidth * this.ScalingFactor);
             float bandHeight = (float)(((float)this.height - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f);//黑色区域的高度
             e.Graphics.FillRectangle(new SolidBrush(this.ForeColor), rangeStart, y3, rangeLength, bandHeight);
             // Forward pass from the zero line to the right margin, one major step per iteration.
@@ -400,7 +400,7 @@ namespace Fennerel.Forms
         private void DrawVertical(PaintEventArgs e, float x0, float x1, float x2, float x3)
         {
             float g_zeroline = this.ZeroDial;
-            float rangeStart = (g_zeroline + this.ValidDialRang.Start) * (this.UnitDialWidth * this.ScalingFactor);
+            float rangeStart = (g_zeroline + this.ValidDialRang.Start * this.UnitDialWidth) * this.ScalingFactor;
             float bandWidth = (float)(((float)this.width - this.BlankMargins.Top - BlankMargins.Bottom) * 0.5f); //黑色区域的长度
             float rangeLength = (this.ValidDialRang.End - this.ValidDialRang.Start) * (this.UnitDialWidth * this.ScalingFactor); //黑色区域的高度
             e.Graphics.FillRectangle(new SolidBrush(this.ForeColor), x3, rangeStart, bandWidth, rangeLength);
