@@ -109,7 +109,7 @@ namespace Fennerel.Visual
                         else result = false;
                         break;
                     case DataCompareSign.OpenBetween:
-                        if (doc.CompareTo(this.Parameter1) < 0) result = true;
+                        if (doc.CompareTo(this.Parameter1) < 0 && doc.CompareTo(this.Parameter2) > 0) result = true;
                         else result = false;
                         break;
                     case DataCompareSign.NoBiggerThan:
