@@ -185,10 +185,11 @@ namespace Fennerel.Visual.Elements
                         // After new rules are applied, the current base string must still fit
                         // them. If it does not, the exception is thrown after the rule string has
                         // already been stored and the change event has fired.
-                        if (this.RuleCollection.Count >= 1 && this.PauseCheckBaseString == false)
+                        if (this.RuleCollection.Count >= 1)
                         {
-                            // null is passed, so this check does not rebuild the stored segments.
-                            if (CheckBaseString(this.BaseString, null, this.RuleCollection, out error_message) == false)
+                            // The stored segments are rebuilt for the new rules. While the check is
+                            // paused, a mismatch does not throw.
+                            if (CheckBaseString(this.BaseString, this.BaseStringCollection, this.RuleCollection, out error_message) == false && this.PauseCheckBaseString == false)
                             {
                                 throw new Exception(error_message);
                             }
@@ -1146,9 +1147,7 @@ namespace Fennerel.Visual.Elements
                 switch (state)
                 {
                     case NumberChildState.Start:
-                        // This overwrites the type that the caller set, so LowerCase, UpperCase
-                        // and RomeString rules parsed here are all stored as AlphabetString.
-                        rule.Type = RuleType.AlphabetString;
+                        // The type that the caller set is kept.
                         index++;
                         if (index <= str_rule.Length - 1)
                         {
