@@ -120,7 +120,7 @@ namespace Fennerel.Visual.Elements
 
                         // The 2x2 box around addingPoint keeps the rubber-band point inside the
                         // redraw area while the user is still placing vertices.
-                        return RectangleF.Union(base.Region, RectangleF.Union(gp.GetBounds(), new RectangleF(addingPoint, new SizeF(2, 2))));
+                        return IsCreating ? RectangleF.Union(base.Region, RectangleF.Union(gp.GetBounds(), new RectangleF(addingPoint, new SizeF(2, 2)))) : RectangleF.Union(base.Region, gp.GetBounds());
                     }
                     else
                     {
@@ -134,7 +134,7 @@ namespace Fennerel.Visual.Elements
                         gp.AddCurve(pfs);
                         gp.FillMode = this.FillMode;
 
-                        return RectangleF.Union(base.Region, RectangleF.Union(gp.GetBounds(), new RectangleF(addingPoint, new SizeF(2, 2))));
+                        return IsCreating ? RectangleF.Union(base.Region, RectangleF.Union(gp.GetBounds(), new RectangleF(addingPoint, new SizeF(2, 2)))) : RectangleF.Union(base.Region, gp.GetBounds());
                     }
                 }
                 if (IsCreating)
@@ -318,7 +318,7 @@ namespace Fennerel.Visual.Elements
         public override bool Contain(PointF point)
         {
             Fennerel.VectorGraphics.Curve _curveGraph = this.Graph as Fennerel.VectorGraphics.Curve;
-            if (_curveGraph != null)
+            if (_curveGraph != null && _curveGraph.VertexDots != null && _curveGraph.VertexDots.Count >= 2)
             {
                 if (_curveGraph.IsClosed)
                 {
