@@ -143,7 +143,16 @@ namespace Fennerel.Visual.Elements
         /// </summary>
         private void AdjectImageSize()
         {
-            var i = GetVirtualImage();
+            Image i;
+            try
+            {
+                i = GetVirtualImage();
+            }
+            catch (System.IO.IOException)
+            {
+                // The load error is shown as text by NormalDisplay, so there is nothing to fit.
+                return;
+            }
             var g = this.Graph as Fennerel.VectorGraphics.Rectangle;
             if (_ProportionalZoom && g != null && i != null)
             {
