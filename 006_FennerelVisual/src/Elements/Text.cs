@@ -253,8 +253,8 @@ namespace Fennerel.Visual.Elements
                     // fit test matches the wrapping used for drawing.
                     SizeF size = GraphicsTransform.MeasureString(ds.Graphics, text, drawFont, (int)drawRect.Width, strFmt);
                     // The font size drops by 0.1 per pass until the text height fits. A new Font
-                    // is made on every pass. Nothing in the loop checks for a lower size limit.
-                    while (size.Height > drawRect.Height)
+                    // is made on every pass. The loop stops before the size would reach zero.
+                    while (size.Height > drawRect.Height && drawFont.Size > 0.1f)
                     {
                         //只能缩小0.1$point;
                         drawFont = new Font(drawFont.FontFamily, drawFont.Size - 0.1f, drawFont.Style, drawFont.Unit, drawFont.GdiCharSet, drawFont.GdiVerticalFont);
