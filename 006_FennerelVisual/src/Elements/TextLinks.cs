@@ -1196,8 +1196,9 @@ namespace Fennerel.Visual.Elements
 
             if (e.Object != null)
             {
-                // Unlike Cells_InsertedChild, this does not subscribe FillDataValidChanged, so
-                // cells added this way do not update the element's FillDataValid.
+                // Like Cells_InsertedChild, this subscribes FillDataValidChanged, so cells added
+                // this way also update the element's FillDataValid.
+                e.Object.FillDataValidChanged += new EventHandler(Object_FillDataValidChanged);
                 e.Object.IsSelectedChanged += new EventHandler(Cell_SelectedChanged);
                 e.Object.VisualUpdate += new EventHandler(Cell_Changed);
                 e.Object.TargetDataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(Object_DataSourceChanged);
@@ -1464,9 +1465,8 @@ namespace Fennerel.Visual.Elements
             if (index <= Cells.Count - 1)
             {
                 RectangleF cellRect = CalculateCellRectangle(index);
-                // This overload checks the element's FillDataValid, while the point overload
-                // checks the cell's own flag.
-                if (FillDataValid)
+                // This overload checks the cell's own flag, as the point overload does.
+                if (this[index].FillDataValid)
                 {
                     result = ShowInputBox(dg, this[index].DataValue.ToString(), this[index].Font, this[index].Format.Horizontal, cellRect);
                 }
