@@ -12,6 +12,7 @@ namespace Fennerel.Visual
     /// <summary>
     /// 为视觉对象提供基元功能。
     /// </summary>
+    [Serializable]
     public abstract class VisualBase : ICloneable
     {
         #region 事件
