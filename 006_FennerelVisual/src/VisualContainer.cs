@@ -2152,6 +2152,7 @@ namespace Fennerel.Visual
 			{
 				dc.SelectedElementsChanged -= new EventHandler(this.container_SelectedElementsChanged);
 				dc.AddedElement -= new EventHandler<AddObjectEventArgs<ActiveElement>>(this.container_AddedElement);
+				dc.InsertedElement -= new EventHandler<InsertObjectEventArgs<ActiveElement>>(this.container_InsertedElement);
 				dc.RemovedElement -= new EventHandler<AddObjectEventArgs<ActiveElement>>(this.container_RemovedElement);
 				dc.ElementChanged -= new EventHandler<RegionRefreshEventArgs>(this.container_ElementChanged);
 
@@ -2348,6 +2349,7 @@ namespace Fennerel.Visual
 		/// <summary>
 		/// 事件定义。
 		/// </summary>
+		[field: NonSerialized]
 		public event EventHandler BackgroundImageChanged;
 		#endregion
 
@@ -2562,6 +2564,7 @@ namespace Fennerel.Visual
 		/// <summary>
 		/// 用于布局元件的矩形改变事件
 		/// </summary>
+		[field: NonSerialized]
 		public event EventHandler AlignmentRectangleChanged;
 		#endregion
 
