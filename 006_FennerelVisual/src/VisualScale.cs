@@ -343,7 +343,7 @@ namespace Fennerel.Visual
                 // multiple of OneDial within float tolerance. All other ticks are short minor
                 // marks. _Dial adds up MinDial step by step, so this test depends on MinDial
                 // dividing OneDial evenly.
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), DL, VT, DL, VH);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DL, DLDT, FmtString);
@@ -361,7 +361,7 @@ namespace Fennerel.Visual
             _Dial = -MinDial;
             while (DL >= Location.X)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), DL, VT, DL, VH);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DL, DLDT, FmtString);
@@ -398,7 +398,7 @@ namespace Fennerel.Visual
             float _Dial = 0;
             while (DL <= Location.Y + Size.Height)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), VT, DL, VH, DL);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DLDT, DL, FmtString);
@@ -414,7 +414,7 @@ namespace Fennerel.Visual
             _Dial = -MinDial;
             while (DL >= Location.Y)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), VT, DL, VH, DL);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DLDT, DL, FmtString);
@@ -451,7 +451,7 @@ namespace Fennerel.Visual
             float _Dial = 0;
             while (DL <= Location.X + Size.Width)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), DL, VT, DL, VH);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DL, DLDT, FmtString);
@@ -467,7 +467,7 @@ namespace Fennerel.Visual
             _Dial = -MinDial;
             while (DL >= Location.X)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), DL, VT, DL, VH);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DL, DLDT, FmtString);
@@ -502,7 +502,7 @@ namespace Fennerel.Visual
             float _Dial = 0;
             while (DL <= Location.Y + Size.Height)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), VT, DL, VH, DL);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DLDT, DL, FmtString);
@@ -518,7 +518,7 @@ namespace Fennerel.Visual
             _Dial = -MinDial;
             while (DL >= Location.Y)
             {
-                if (System.Math.Abs(_Dial % OneDial) <= double.Epsilon)
+                if (System.Math.Abs(System.Math.IEEERemainder(_Dial, OneDial)) < MinDial / 2)
                 {
                     ds.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Color.Black, VisualBase.PelsWidth), VT, DL, VH, DL);
                     ds.Graphics.DrawString(_Dial.ToString(), Font, System.Drawing.Brushes.Black, DLDT, DL, FmtString);
@@ -568,6 +568,8 @@ namespace Fennerel.Visual
         /// </summary>
         private void Container_SizeChanged(object sender, EventArgs e)
         {
+            if (Container == null)
+                return;
             switch (Locality)
             {
                 case Forms.Drawing.LocalityStyles.AboveTop:
@@ -611,6 +613,8 @@ namespace Fennerel.Visual
                 if (_Height == value)
                     return;
                 _Height = value;
+                CalculateSize();
+                Adject(CoveredType.No, CoveredType.No, default(System.Drawing.PointF));
                 OnVisualUpdate(
                     new Forms.Drawing.RegionRefreshEventArgs(this, GetVisualUpdateRegion()
                         , true, true, false));
@@ -735,7 +739,7 @@ namespace Fennerel.Visual
                 // Bottom and right rulers ignore the covered state and always follow the
                 // container's edge.
                 case Forms.Drawing.LocalityStyles.RightRight:
-                    Location = new Measurement.LengthPoint(Container.Location.X,
+                    Location = new Measurement.LengthPoint(Container.Location.X + Container.Size.Width,
                         Container.Location.Y - BlankSpace);
                     break;
                 default:
@@ -751,6 +755,8 @@ namespace Fennerel.Visual
         /// </summary>
         protected override void OnLocalityChanged(EventArgs e)
         {
+            CalculateSize();
+            Container_SizeChanged(this, e);
             Adject(CoveredType.No, CoveredType.No, default(System.Drawing.PointF));
             base.OnLocalityChanged(e);
         }
