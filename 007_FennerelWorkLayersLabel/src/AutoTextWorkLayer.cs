@@ -1196,8 +1196,9 @@ namespace Fennerel.WorkLayers.Label
                     side.LineType = (LineType)this.DataLayer.SideFrames[2].Type;
                     this.SideFrame.LeftSide = side;
 
-                    // The right side is written through the same SideLine object that was assigned
-                    // to the left side just above.
+                    // The right side is written through its own SideLine object, separate from the
+                    // one assigned to the left side just above.
+                    side = new SideLine();
                     side.Color = System.Drawing.Color.FromArgb(this.DataLayer.SideFrames[3].Color.A,
                         this.DataLayer.SideFrames[3].Color.R,
                         this.DataLayer.SideFrames[3].Color.G,
