@@ -94,7 +94,7 @@ namespace Fennerel.WorkLayers.Label
                 {
                     DataLayer.Points[i] = new Fennerel.DataLayers.Point(graph.VertexDots[i].X, graph.VertexDots[i].Y);
                 }
-                DataLayer.Angle = graph.Direction.Angle;
+                DataLayer.Angle = graph.Direction.Angle / System.Math.PI * 180;
                 DataLayer.HandUndoEnd(new OperateInfo(Resources.CurveDataLayer_SetAngle, Undo.UndoMode.DataUpdate));
                 
             }
