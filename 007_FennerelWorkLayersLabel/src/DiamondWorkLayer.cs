@@ -622,6 +622,9 @@ namespace Fennerel.WorkLayers.Label
                 case "FillColor":
                     this.FillColor = System.Drawing.Color.FromArgb(this.DataLayer.FillColor.A, this.DataLayer.FillColor.R, this.DataLayer.FillColor.G, this.DataLayer.FillColor.B);
                     break;
+                case "StrokeColor":
+                    this.StrokeColor = System.Drawing.Color.FromArgb(this.DataLayer.StrokeColor.A, this.DataLayer.StrokeColor.R, this.DataLayer.StrokeColor.G, this.DataLayer.StrokeColor.B);
+                    break;
                 case "FontColor":
                     this.FontColor = System.Drawing.Color.FromArgb(this.DataLayer.FontColor.A, this.DataLayer.FontColor.R, this.DataLayer.FontColor.G, this.DataLayer.FontColor.B);
                     break;
