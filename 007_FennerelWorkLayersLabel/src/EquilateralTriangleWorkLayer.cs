@@ -731,7 +731,7 @@ namespace Fennerel.WorkLayers.Label
             base.NotifyOperateOver(e);
 
             EquilateralTriangle ed = (this.Graph as EquilateralTriangle);
-            if (ed != null)
+            if (this.DataLayer != null && ed != null)
             {
                 this.DataLayer.DotTwo = new Point(ed.DotTwo.X, ed.DotTwo.Y);
                 this.DataLayer.DotOne = new Point(ed.DotOne.X, ed.DotOne.Y);
