@@ -107,7 +107,7 @@ namespace Fennerel.WorkLayers.Label
                         try
                         {
                             s.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule(
-                                "Users",
+                                System.Security.Principal.WindowsIdentity.GetCurrent().Name,
                                 System.Security.AccessControl.FileSystemRights.FullControl,
                                 System.Security.AccessControl.InheritanceFlags.ContainerInherit | System.Security.AccessControl.InheritanceFlags.ObjectInherit,
                                 System.Security.AccessControl.PropagationFlags.None,
