@@ -531,7 +531,8 @@ namespace Fennerel.WorkLayers.Label
                             case ".wmf":
                                 // The metafile takes its reference device context from the
                                 // bitmap's Graphics through GetHdc.
-                                using (Graphics tempG = Graphics.FromImage(new Metafile(file_name, g.GetHdc())))
+                                using (Metafile metafile = new Metafile(file_name, g.GetHdc()))
+                                using (Graphics tempG = Graphics.FromImage(metafile))
                                 {
                                     tempG.PageUnit = this.GraphicsUnit;
                                     DrawGraphics tempDG = new DrawGraphics(tempG, rect);
@@ -542,7 +543,8 @@ namespace Fennerel.WorkLayers.Label
                                 break;
                             case ".emf":
                                 // The EMF frame is the same rect, read in millimetres.
-                                using (Graphics tempG = Graphics.FromImage(new Metafile(file_name, g.GetHdc(), rect, MetafileFrameUnit.Millimeter)))
+                                using (Metafile metafile = new Metafile(file_name, g.GetHdc(), rect, MetafileFrameUnit.Millimeter))
+                                using (Graphics tempG = Graphics.FromImage(metafile))
                                 {
                                     tempG.PageUnit = this.GraphicsUnit;
                                     DrawGraphics tempDG = new DrawGraphics(tempG, rect);
