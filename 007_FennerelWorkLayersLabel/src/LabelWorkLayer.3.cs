@@ -688,7 +688,7 @@ namespace Fennerel.WorkLayers.Label
                                 }
                                 e0.TargetDataSource.Name = dataSourses[0];
                             }
-                            if (dataSourses.Length >= 2 && !String.IsNullOrEmpty(dataSourses[1]))
+                            if (dataSourses.Length >= 2 && !String.IsNullOrEmpty(dataSourses[1]) && e0.TargetDataSource != null)
                             {
                                 e0.TargetDataSource.BindingName = dataSourses[1];
                             }
@@ -732,7 +732,7 @@ namespace Fennerel.WorkLayers.Label
                                 }
                                 e0.TargetDataSource.Name = dataSourses[0];
                             }
-                            if (dataSourses.Length >= 2 && !String.IsNullOrEmpty(dataSourses[1]))
+                            if (dataSourses.Length >= 2 && !String.IsNullOrEmpty(dataSourses[1]) && e0.TargetDataSource != null)
                             {
                                 e0.TargetDataSource.BindingName = dataSourses[1];
                             }
