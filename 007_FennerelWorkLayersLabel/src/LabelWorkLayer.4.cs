@@ -693,10 +693,16 @@ namespace Fennerel.WorkLayers.Label
 			DataLayer.Resolution = Resolution;
 
 			// JoinItems // 
+			// Joins removed from JoinItems since the last call leave the data layer; the others
+			// stay, so an unchanged list records nothing. Contains keeps exact repeats out.
+			for (int i = DataLayer.JoinItems.Count - 1; i >= 0; i--)
+			{
+				DataLayers.JoinItem stored = DataLayer.JoinItems[i];
+				if (!JoinItems.Contains(new Fennerel.Data.JoinItem(stored.LeftName, stored.LeftItemName, stored.RightName, stored.RightItemName)))
+					DataLayer.JoinItems.RemoveAt(i);
+			}
 			foreach (Fennerel.Data.JoinItem item in JoinItems)
 			{
-				// Join items are only added, never removed, so repeated calls keep entries removed
-				// from JoinItems since; Contains keeps exact repeats out.
 				DataLayers.JoinItem dataItem = new DataLayers.JoinItem(item.LeftName,
 							  item.LeftItemName, item.RightName, item.RightItemName);
 				if (!DataLayer.JoinItems.Contains(dataItem))
