@@ -25,9 +25,8 @@ namespace Fennerel.WorkLayers.Label
             // 如果实例是图片工作层则转换到string类型
             if (context.Instance is PictureWorkLayer)
             {
-                // Returns true for any destination type, not only string, once the edited object
-                // is a PictureWorkLayer.
-                return true;
+                // Returns true only for string once the edited object is a PictureWorkLayer.
+                return destinationType == typeof(string);
             }
             else
             {
