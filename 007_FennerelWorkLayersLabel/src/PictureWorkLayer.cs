@@ -741,11 +741,10 @@ namespace Fennerel.WorkLayers.Label
                         OriginSize = new Fennerel.Measurement.LengthSize(_DataLayer.OriginSize.Width, _DataLayer.OriginSize.Height);
                         break;
                     }
-                // The same "as Bitmap" cast applies here; an Image of another type clears the
-                // picture.
+                // Any Image type is accepted here, not only a Bitmap.
                 case "Image":
                     {
-                        Image = _DataLayer.Image as Bitmap;
+                        Image = _DataLayer.Image as System.Drawing.Image;
                         break;
                     }
                 case "ProportionalZoom":
@@ -880,9 +879,8 @@ namespace Fennerel.WorkLayers.Label
                     this.Text = DataLayer.Text;
                     this.FontColor = System.Drawing.Color.FromArgb(DataLayer.FontColor.A, DataLayer.FontColor.R, DataLayer.FontColor.G, DataLayer.FontColor.B);
                     this.Font = new System.Drawing.Font(DataLayer.Font.FamilyName, (float)DataLayer.Font.Size, (System.Drawing.FontStyle)DataLayer.Font.Style);
-                    // A saved image that is not a Bitmap turns into null here because of the "as"
-                    // cast.
-                    this.Image = DataLayer.Image as Bitmap;
+                    // The saved image is restored as any Image type, not only a Bitmap.
+                    this.Image = DataLayer.Image as System.Drawing.Image;
                     // The rectangle fields are written directly, which raises no location or size
                     // events. Because of that, nothing is recorded for undo and nothing is written
                     // back to the data layer.
