@@ -1055,7 +1055,7 @@ namespace Fennerel.WorkLayers.Label
                 {
                     DataLayer.Points[i] = new Fennerel.DataLayers.Point(polyline.VertexDots[i].X, polyline.VertexDots[i].Y);
                 }
-                DataLayer.Angle = polyline.Direction.Angle;
+                DataLayer.Angle = polyline.Direction.Angle / System.Math.PI * 180;
                 DataLayer.HandUndoEnd(new OperateInfo(Properties.Resources.PolylineDataLayer_SetAngle, UndoMode.Undoable));
             }
         }
