@@ -665,6 +665,11 @@ namespace Fennerel.WorkLayers.Label
                             this.TargetDataSource = _TargetDataSource;
                         }
                     }
+                    else if (string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                    {
+                        this.TargetDataSource = null;
+                        this.OnVisualUpdate(new Forms.Drawing.RegionRefreshEventArgs(this, this.GetVisualUpdateRegion(), true, true, true));
+                    }
                     else
                     {
                         this.TargetDataSource.Name = this.DataLayer.DataSourceName;
