@@ -15,8 +15,8 @@ namespace Fennerel.WorkLayers.Label
         public TextLinksWorkLayer(System.Drawing.PointF location, bool b_create)
             : base(location, b_create)
         {
-            // The data layer is created before the default cells exist, so at first its cell and
-            // line lists are not filled from these defaults. BuildDataLayer runs again on
+            // The data layer is created before the default cells exist. BuildDataLayer runs again
+            // once the defaults are set, so its cell and line lists match them, and again on
             // DataSerializing, and that run copies the current cells and lines in.
             BuildDataLayer();
 
@@ -39,11 +39,13 @@ namespace Fennerel.WorkLayers.Label
             VerticalLines[0] = null;
             VerticalLines[1] = null;
             VerticalLines[2] = null;
+            BuildDataLayer();
 
             // Handlers are attached only after the defaults are set, so building the default shape
-            // opens no undo steps and copies nothing to the data layer.
+            // opens no undo steps; the call above copies the defaults to the data layer.
             IsSelectedChanged += new EventHandler(TextLinksWorkLayer_IsSelectedChanged);
             Cells.Added += new EventHandler<AddObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Added);
+            Cells.Inserted += new EventHandler<InsertObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Inserted);
             Cells.Removed += new EventHandler<InsertObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Removed);
             Cells.Adding += new EventHandler<AddObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Adding);
             Cells.Inserting += new EventHandler<InsertObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Inserting);
@@ -352,9 +354,10 @@ namespace Fennerel.WorkLayers.Label
             VerticalLines[0] = null;
             VerticalLines[1] = null;
             VerticalLines[2] = null;
+            BuildDataLayer();
 
             // As in the other constructor, the handlers are attached after the defaults so that
-            // the setup is not copied to the data layer or recorded.
+            // the setup is not recorded; the call above copies it to the data layer.
             IsSelectedChanged += new EventHandler(TextLinksWorkLayer_IsSelectedChanged);
             Cells.Added += new EventHandler<AddObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Added);
             Cells.Inserted += new EventHandler<InsertObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell>>(Cells_Inserted);
