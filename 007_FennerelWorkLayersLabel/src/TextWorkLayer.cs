@@ -448,6 +448,7 @@ namespace Fennerel.WorkLayers.Label
                     line.Type = (int) base.SideFrame.TopSide.LineType;
                 }
                 this.DataLayer.SideFrames[0] = line;
+                line = new Fennerel.DataLayers.Line();
                 if (base.SideFrame.BottomSide != null)
                 {
                     line.Color = new Fennerel.DataLayers.Color(base.SideFrame.BottomSide.Color.A, base.SideFrame.BottomSide.Color.R, base.SideFrame.BottomSide.Color.G, base.SideFrame.BottomSide.Color.B);
@@ -455,6 +456,7 @@ namespace Fennerel.WorkLayers.Label
                     line.Type = (int) base.SideFrame.BottomSide.LineType;
                 }
                 this.DataLayer.SideFrames[1] = line;
+                line = new Fennerel.DataLayers.Line();
                 if (base.SideFrame.LeftSide != null)
                 {
                     line.Color = new Fennerel.DataLayers.Color(base.SideFrame.LeftSide.Color.A, base.SideFrame.LeftSide.Color.R, base.SideFrame.LeftSide.Color.G, base.SideFrame.LeftSide.Color.B);
@@ -462,6 +464,7 @@ namespace Fennerel.WorkLayers.Label
                     line.Type = (int) base.SideFrame.LeftSide.LineType;
                 }
                 this.DataLayer.SideFrames[2] = line;
+                line = new Fennerel.DataLayers.Line();
                 if (base.SideFrame.RightSide != null)
                 {
                     line.Color = new Fennerel.DataLayers.Color(base.SideFrame.RightSide.Color.A, base.SideFrame.RightSide.Color.R, base.SideFrame.RightSide.Color.G, base.SideFrame.RightSide.Color.B);
