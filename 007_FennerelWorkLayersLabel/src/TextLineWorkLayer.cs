@@ -540,9 +540,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 			if (this.DataLayer != null)
 			{
                 this.DataLayer.HandUndoBegin(new OperateInfo(Resources.TextWorkLayer_SetSideFrame));
-				// When a side is null, the previous side's values are written to its index instead
-				// of a blank line, because the same Line is carried forward. For example, with
-				// only TopSide set, all four indexes receive the top line.
+				// Each side starts from a new Line, so a null side writes a blank line to its index.
 				Line line = new Line();
 				if (this.SideFrame.TopSide != null)
 				{
@@ -554,7 +552,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 				// Each SideFrames write raises IndexedReplaced, which rebuilds the matching
 				// SideFrame side from the stored value.
 				this.DataLayer.SideFrames[0] = line;
-
+				line = new Line();
 				if (this.SideFrame.BottomSide != null)
 				{
 					line.Color = new Fennerel.DataLayers.Color(this.SideFrame.BottomSide.Color.A, this.SideFrame.BottomSide.Color.R, this.SideFrame.BottomSide.Color.G, this.SideFrame.BottomSide.Color.B);
@@ -563,7 +561,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 				}
 
 				this.DataLayer.SideFrames[1] = line;
-
+				line = new Line();
 				if (this.SideFrame.LeftSide != null)
 				{
 					line.Color = new Fennerel.DataLayers.Color(this.SideFrame.LeftSide.Color.A, this.SideFrame.LeftSide.Color.R, this.SideFrame.LeftSide.Color.G, this.SideFrame.LeftSide.Color.B);
@@ -572,7 +570,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 				}
 
 				this.DataLayer.SideFrames[2] = line;
-
+				line = new Line();
 				if (this.SideFrame.RightSide != null)
 				{
 					line.Color = new Fennerel.DataLayers.Color(this.SideFrame.RightSide.Color.A, this.SideFrame.RightSide.Color.R, this.SideFrame.RightSide.Color.G, this.SideFrame.RightSide.Color.B);
