@@ -835,6 +835,8 @@ namespace Fennerel.WorkLayers.Label
                         }
                         break;
                     case "DataSourceName":
+                        if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                            this.TargetDataSource = null;
                         // If the data layer gets a data source name while the element is unbound,
                         // a new binding is built from all six stored fields. Assigning it raises
                         // DataSourceChanged, which writes the values back into the data layer. An

@@ -686,6 +686,8 @@ namespace Fennerel.WorkLayers.Label
                     // source and a non-empty name, a new TargetDataSource is built from all six
                     // record fields. With an empty name and no source, nothing happens.
                     case "DataSourceName":
+                        if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                            this.TargetDataSource = null;
                         if(this.TargetDataSource!=null)
                         {
                             this.TargetDataSource.Name=this.DataLayer.DataSourceName;

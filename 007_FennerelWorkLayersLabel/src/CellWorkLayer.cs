@@ -310,6 +310,8 @@ namespace Fennerel.WorkLayers.Label
                     this.DataFormat = _DataLayer.DataFormat;
                     break;
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(_DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = _DataLayer.DataSourceName;

@@ -231,6 +231,8 @@ namespace Fennerel.WorkLayers.Label
                     }
                     break;
                 case "DataSourceName":
+                    if (TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(TargetDataSource.Name))
+                        TargetDataSource = null;
                     if (TargetDataSource != null)
                     {
                         TargetDataSource.Name = DataLayer.DataSourceName;

@@ -660,6 +660,8 @@ namespace Fennerel.WorkLayers.Label
                     break;
                 case "DataSourceName":
                     {
+                        if (this.TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                            this.TargetDataSource = null;
                         // When there is no binding yet, one is created from every stored field at
                         // once, but only if the name is non-empty. When a binding exists, only the
                         // name changes and the area is repainted.

@@ -582,6 +582,8 @@ namespace Fennerel.WorkLayers.Label
                 // their values when the name is set last, as BuildDataLayer and ConstructWorkLayer
                 // arrange for their own paths.
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = this.DataLayer.DataSourceName;

@@ -152,6 +152,8 @@ namespace Fennerel.WorkLayers.Label
                     }
                 case "DataSourceName":
                     {
+                        if (this.TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                            this.TargetDataSource = null;
                         if (this.TargetDataSource != null)
                         {
                             this.TargetDataSource.Name = DataLayer.DataSourceName;

@@ -175,6 +175,8 @@ namespace Fennerel.WorkLayers.Label
                 // source is built from all the stored fields, but only when the name is not empty,
                 // because an empty name means the shape is unbound.
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(_DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = _DataLayer.DataSourceName;

@@ -531,6 +531,8 @@ namespace Fennerel.WorkLayers.Label
                 // refresh. Without a binding, a null or empty name is ignored. Otherwise a new
                 // binding is built from all of the record's data source fields.
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = this.DataLayer.DataSourceName; 

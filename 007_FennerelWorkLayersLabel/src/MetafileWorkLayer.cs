@@ -532,6 +532,8 @@ namespace Fennerel.WorkLayers.Label
                 // record's fields, with Name set last; an empty name with no binding leaves the
                 // layer unbound.
                 case "DataSourceName":
+                    if (TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(TargetDataSource.Name))
+                        TargetDataSource = null;
                     if (TargetDataSource == null && !string.IsNullOrEmpty(DataLayer.DataSourceName))
                     {
                         // The local variable shadows the property, so the assignment below has to

@@ -677,6 +677,8 @@ namespace Fennerel.WorkLayers.Label
                     break;
 
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = this.DataLayer.DataSourceName;

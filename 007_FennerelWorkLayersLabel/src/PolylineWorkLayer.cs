@@ -234,6 +234,8 @@ namespace Fennerel.WorkLayers.Label
                 // binding fields. An empty name leaves the shape unbound. When a source already
                 // exists, only its name changes and the region is redrawn.
                 case "DataSourceName":
+                    if (TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(TargetDataSource.Name))
+                        TargetDataSource = null;
                     if (TargetDataSource == null)
                     {
                         if (string.IsNullOrEmpty(DataLayer.DataSourceName))

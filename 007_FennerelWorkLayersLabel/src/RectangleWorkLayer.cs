@@ -544,8 +544,10 @@ namespace Fennerel.WorkLayers.Label
 					break;
 				// When the shape has no data source and the record names one, a new source is
 				// built from all six record fields. When the name is empty, no source is created.
-				// When a source already exists, only its name is updated, even to an empty string.
+				// When a source already exists, only its name is updated; a name emptied under it unbinds.
 				case "DataSourceName":
+					if (this.TargetDataSource != null && string.IsNullOrEmpty(DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+						this.TargetDataSource = null;
 					if (this.TargetDataSource == null)
 					{
 						if (!string.IsNullOrEmpty(DataLayer.DataSourceName))

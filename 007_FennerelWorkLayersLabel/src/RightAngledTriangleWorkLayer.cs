@@ -674,6 +674,8 @@ namespace Fennerel.WorkLayers.Label
                 // A name set while no source is attached builds a new source from all the binding
                 // fields in the record. An empty or null name does nothing.
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource == null)
                     {
                         if (string.IsNullOrEmpty(this.DataLayer.DataSourceName))

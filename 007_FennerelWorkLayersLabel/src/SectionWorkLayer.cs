@@ -136,6 +136,8 @@ namespace Fennerel.WorkLayers.Label
                     }
                     break;
                 case "DataSourceName":
+                    if (this.TargetDataSource != null && string.IsNullOrEmpty(this._DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+                        this.TargetDataSource = null;
                     if (this.TargetDataSource != null)
                     {
                         this.TargetDataSource.Name = this._DataLayer.DataSourceName;

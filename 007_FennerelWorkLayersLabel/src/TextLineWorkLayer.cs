@@ -796,6 +796,8 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 				// A new binding is built only from a non-empty name, and it picks up the other
 				// binding fields as they stand on DataLayer at that moment.
 				case ("DataSourceName"):
+					if (this.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(this.TargetDataSource.Name))
+						this.TargetDataSource = null;
 					if (this.TargetDataSource == null)
 					{
 						if (!string.IsNullOrEmpty(this.DataLayer.DataSourceName))

@@ -642,6 +642,8 @@ namespace Fennerel.WorkLayers.Label
                         // With no target yet, a non-empty name creates one from all the record's
                         // binding fields. An empty or null name changes nothing.
                         case "DataSourceName":
+                            if (base.TargetDataSource != null && string.IsNullOrEmpty(this.DataLayer.DataSourceName) && !string.IsNullOrEmpty(base.TargetDataSource.Name))
+                                base.TargetDataSource = null;
                             if (base.TargetDataSource == null)
                             {
                                 if (!string.IsNullOrEmpty(this.DataLayer.DataSourceName))
