@@ -26,6 +26,20 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void AShorterNumberIsAddedAndSubtractedAtTheUnitsDigit()
+        {
+            MultiAry ary = Decimal("95");
+            ary.Add(Decimal("7"));
+            Assert.Equal("102", ary.Value);
+            ary.Subtract(Decimal("2"));
+            Assert.Equal("100", ary.Value);
+            // Zero held as no digits, as Calibrate leaves it, still takes an addition.
+            MultiAry zero = Decimal("");
+            zero.Add(5);
+            Assert.Equal("5", zero.Value);
+        }
+
+        [Fact]
         public void SymbolWithoutRuleIsRefused()
         {
             Assert.Throws<KeyNotFoundException>(() => Decimal("12A"));

@@ -153,6 +153,52 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void ABindingNameWithoutASourceLeavesAnUnboundElementUnbound()
+        {
+            LabelWorkLayer label = new LabelWorkLayer();
+            Fennerel.Visual.Elements.DataElement text = (Fennerel.Visual.Elements.DataElement)Drop(label, "Text", 10, 5);
+            text.IsSelected = true;
+
+            // What the main window sends when the binding form closes with OK and no source.
+            foreach (string option in new[] { "BindDataSourceBySelected", "BindDataSourceAll" })
+            {
+                OperateInfo bind = new OperateInfo(option);
+                bind.Code = "\nName";
+                label.SendCommand(bind);
+            }
+
+            Assert.Null(text.TargetDataSource);
+        }
+
+        [Fact]
+        public void ABorderLineOfANewTableReachesItsRecord()
+        {
+            TextLinksWorkLayer table = new TextLinksWorkLayer(new PointF(10, 10), true);
+
+            // What the frame's border buttons hand a table with no cell selected.
+            table.SideFrame = new SideFrame { TopSide = new SideLine { Width = 0.5f }, TopSideValid = true };
+
+            Assert.Equal(0.5, table.DataLayer.TopLines[1].Width, 3);
+        }
+
+        [Fact]
+        public void UndoOfABindingUnbindsTheElement()
+        {
+            LabelWorkLayer label = new LabelWorkLayer();
+            SingleDataLayerDocument doc = Recording(label);
+            Fennerel.Visual.Elements.DataElement text = (Fennerel.Visual.Elements.DataElement)Drop(label, "Text", 10, 5);
+            Fennerel.Visual.Elements.DataElement code = (Fennerel.Visual.Elements.DataElement)Drop(label, "QRCode", 30, 5);
+
+            OperateInfo all = new OperateInfo("BindDataSourceAll");
+            all.Code = "Goods\nName";
+            label.SendCommand(all);
+            doc.Undo();
+
+            Assert.Null(code.TargetDataSource);
+            Assert.Null(text.TargetDataSource);
+        }
+
+        [Fact]
         public void CutWithNothingSelectedLeavesUndoWorking()
         {
             LabelWorkLayer label = new LabelWorkLayer();
