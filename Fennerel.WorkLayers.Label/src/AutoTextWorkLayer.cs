@@ -65,10 +65,10 @@ namespace Fennerel.WorkLayers.Label
             this.DataSourceChanged +=new System.EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(AutoTextWorkLayer_DataSourceChanged);
             this.FillDataValidChanged +=new EventHandler(AutoTextWorkLayer_FillDataValidChanged);
             this.DataFormatChanged +=new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.ScalingFactorChanged += TextLineWorkLayer_ScalingFactorChanged;
+            this.ScalingFactorChanged += AutoTextWorkLayer_ScalingFactorChanged;
             this.PresentationChanged += new EventHandler(AutoTextWorkLayer_PresentationChanged);
             this.WordSpacingChanged += new EventHandler(AutoTextWorkLayer_WordSpacingChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(this.AutoTextWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Fennerel.WorkLayers.Label
         /// </summary>
         /// <param name="sender">事件源。 </param>
         /// <param name="e">一个 System.EventArgs 包含事件数据的对象。 </param>
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void AutoTextWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -127,7 +127,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void TextLineWorkLayer_ScalingFactorChanged(object sender, EventArgs e)
+        void AutoTextWorkLayer_ScalingFactorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -409,10 +409,10 @@ namespace Fennerel.WorkLayers.Label
             this.DataSourceChanged += new System.EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(AutoTextWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(AutoTextWorkLayer_FillDataValidChanged);
             this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.ScalingFactorChanged += TextLineWorkLayer_ScalingFactorChanged;
+            this.ScalingFactorChanged += AutoTextWorkLayer_ScalingFactorChanged;
             this.PresentationChanged += new EventHandler(AutoTextWorkLayer_PresentationChanged);
             this.WordSpacingChanged += new EventHandler(AutoTextWorkLayer_WordSpacingChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(this.AutoTextWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         void AutoTextWorkLayer_FillDataValidChanged(object sender, EventArgs e)

@@ -49,10 +49,10 @@ namespace Fennerel.WorkLayers.Label
             this.IsLockedChanged += new EventHandler(BarcodeWorkLayer_IsLockedChanged);
             this.OriginSizeChanged += new EventHandler(BarcodeWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(BarcodeWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoBarcodeWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(BarcodeWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(BarcodeWorkLayer_ForegroundColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoBarcodeWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoBarcodeWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(BarcodeWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(BarcodeWorkLayer_SizeChanged);
             this.FontChanged += new EventHandler(BarcodeWorkLayer_FontChanged);
             this.DrawCodeFlagChanged += new EventHandler(BarcodeWorkLayer_DrawCodeFlagChanged);
             this.TypeChanged += new EventHandler(BarcodeWorkLayer_TypeChanged);
@@ -72,8 +72,8 @@ namespace Fennerel.WorkLayers.Label
             this.BaseStringChanged += new EventHandler(BarcodeWorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(BarcodeWorkLayer_RuleStringChanged);
 
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged); 
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(BarcodeWorkLayer_PrecisionChanged); 
+            this.PrecisionOfAngleChanged += new EventHandler(BarcodeWorkLayer_PrecisionOfAngleChanged);
             this.CharacterTemplateChanged+=new EventHandler(BarcodeWorkLayer_CharacterTemplateChanged);
             this.BarWidthChanged+=new EventHandler(BarcodeWorkLayer_BarWidthChanged);
 
@@ -113,14 +113,14 @@ namespace Fennerel.WorkLayers.Label
             }
         }    
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void BarcodeWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if(this.DataLayer!=null)
             {
                 this.DataLayer.PrecisionOfAngle=this.PrecisionOfAngle;
             }
         }
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void BarcodeWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if(this.DataLayer!=null)
             {
@@ -247,7 +247,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }  
 
-        void AutoBarcodeWorkLayer_FillColorChanged(object sender, EventArgs e)
+        void BarcodeWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if(this.DataLayer!=null)
             {
@@ -392,10 +392,10 @@ namespace Fennerel.WorkLayers.Label
             this.IsLockedChanged += new EventHandler(BarcodeWorkLayer_IsLockedChanged);
             this.OriginSizeChanged += new EventHandler(BarcodeWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(BarcodeWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoBarcodeWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(BarcodeWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(BarcodeWorkLayer_ForegroundColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoBarcodeWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoBarcodeWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(BarcodeWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(BarcodeWorkLayer_SizeChanged);
             this.FontChanged += new EventHandler(BarcodeWorkLayer_FontChanged);
             this.DrawCodeFlagChanged += new EventHandler(BarcodeWorkLayer_DrawCodeFlagChanged);
             this.TypeChanged += new EventHandler(BarcodeWorkLayer_TypeChanged);
@@ -414,8 +414,8 @@ namespace Fennerel.WorkLayers.Label
             this.BaseStringChanged += new EventHandler(BarcodeWorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(BarcodeWorkLayer_RuleStringChanged);
 
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged); 
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(BarcodeWorkLayer_PrecisionChanged); 
+            this.PrecisionOfAngleChanged += new EventHandler(BarcodeWorkLayer_PrecisionOfAngleChanged);
 
             this.CharacterTemplateChanged+=new EventHandler(BarcodeWorkLayer_CharacterTemplateChanged);
             this.BarWidthChanged+=new EventHandler(BarcodeWorkLayer_BarWidthChanged);
@@ -520,7 +520,7 @@ namespace Fennerel.WorkLayers.Label
         /// Size, location and angle all store the same three geometry values, and each records its
         /// own undo step named after the edit.
         /// </summary>
-        void AutoBarcodeWorkLayer_SizeChanged(object sender, EventArgs e)
+        void BarcodeWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -532,7 +532,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoBarcodeWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void BarcodeWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
 
             

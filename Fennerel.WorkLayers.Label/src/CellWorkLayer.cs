@@ -36,7 +36,7 @@ namespace Fennerel.WorkLayers.Label
             this.IsBackgroundChanged += new EventHandler(CellWorkLayer_IsBackgroundChanged);
             this.TargetDataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(CellWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(CellWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
+            this.DataFormatChanged += new EventHandler(CellWorkLayer_DataFormatChanged);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Fennerel.WorkLayers.Label
             this.IsBackgroundChanged += new EventHandler(CellWorkLayer_IsBackgroundChanged);
             this.TargetDataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(CellWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(CellWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
+            this.DataFormatChanged += new EventHandler(CellWorkLayer_DataFormatChanged);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void CellWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {

@@ -39,17 +39,17 @@ namespace Fennerel.WorkLayers.Label
             this.FillColorChanged += new EventHandler(this.CircleWorkLayer_FillColorChanged);
             this.LineWidthChanged += new EventHandler(this.CircleWorkLayer_LineWidthChanged);
             this.LineTypeChanged += new EventHandler(this.CircleWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(this.AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(this.AutoTextWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(this.CircleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(this.CircleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(this.CircleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(this.CircleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(this.AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.DataFormatChanged += new EventHandler(this.CircleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(this.CircleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(this.CircleWorkLayer_PrecisionOfAngleChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(this.CircleWorkLayer_AutoAdjectFontSizeChanged);
         }
 
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void CircleWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -57,7 +57,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void CircleWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -65,7 +65,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void CircleWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -73,7 +73,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void CircleWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -325,14 +325,14 @@ namespace Fennerel.WorkLayers.Label
             this.FillColorChanged += new EventHandler(this.CircleWorkLayer_FillColorChanged);
             this.LineWidthChanged += new EventHandler(this.CircleWorkLayer_LineWidthChanged);
             this.LineTypeChanged += new EventHandler(this.CircleWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(this.AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(this.AutoTextWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(this.CircleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(this.CircleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(this.CircleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(this.CircleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(this.AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged); 
+            this.DataFormatChanged += new EventHandler(this.CircleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(this.CircleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(this.CircleWorkLayer_PrecisionOfAngleChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(this.CircleWorkLayer_AutoAdjectFontSizeChanged); 
         }
         /// <summary>
         /// The stored copy is refreshed from the shape just before it is serialized, so the saved
@@ -347,7 +347,7 @@ namespace Fennerel.WorkLayers.Label
         /// A size change can move the centre as well as the radius, so both are written inside one
         /// undo group labelled as a size change.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void CircleWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -361,7 +361,7 @@ namespace Fennerel.WorkLayers.Label
         /// Moving the shape is recorded like a resize: Origin and Radii are written together in one
         /// undo group labelled as a location change.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void CircleWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (this.DataLayer != null)
             {

@@ -22,7 +22,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void CurveWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             Fennerel.VectorGraphics.Curve graph = this.Graph as Fennerel.VectorGraphics.Curve;
             if (DataLayer != null && graph != null)
@@ -36,7 +36,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void CurveWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Fennerel.VectorGraphics.Curve graph = this.Graph as Fennerel.VectorGraphics.Curve;
             if (DataLayer != null && graph != null )

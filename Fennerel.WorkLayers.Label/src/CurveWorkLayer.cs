@@ -94,28 +94,28 @@ namespace Fennerel.WorkLayers.Label
             this.Points.Removed += Points_Removed;
             this.Points.Adding += Points_Adding;
             this.Points.IndexedReplaced += Points_IndexedReplaced;
-            this.StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            this.LineWidthChanged += DiamondWorkLayer_LineWidthChanged;
-            this.LineTypeChanged += DiamondWorkLayer_LineTypeChanged;
-            this.LocationChanged += AutoTextWorkLayer_LocationChanged;
-            this.SizeChanged += AutoTextWorkLayer_SizeChanged;
+            this.StrokeColorChanged += CurveWorkLayer_StrokeColorChanged;
+            this.LineWidthChanged += CurveWorkLayer_LineWidthChanged;
+            this.LineTypeChanged += CurveWorkLayer_LineTypeChanged;
+            this.LocationChanged += CurveWorkLayer_LocationChanged;
+            this.SizeChanged += CurveWorkLayer_SizeChanged;
             this.DataSourceChanged += CurveWorkLayer_DataSourceChanged;
             this.FillDataValidChanged += CurveWorkLayer_FillDataValidChanged;
-            this.DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
+            this.DataFormatChanged += CurveWorkLayer_DataFormatChanged;
             
 
-            this.PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
+            this.PrecisionChanged += CurveWorkLayer_PrecisionChanged;
 
-            this.PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
+            this.PrecisionOfAngleChanged += CurveWorkLayer_PrecisionOfAngleChanged;
 
             this.IsClosedChanged += CurveWorkLayer_IsClosedChanged;
 
             this.FillColorChanged += CurveWorkLayer_FillColorChanged;
             this.FillModeChanged += CurveWorkLayer_FillModeChanged;
 
-            this.AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            this.AutoAdjectFontSizeChanged += CurveWorkLayer_AutoAdjectFontSizeChanged;
 
-            this.AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            this.AutoAdjectFontSizeChanged += CurveWorkLayer_AutoAdjectFontSizeChanged;
         }
 
         /// <summary>
@@ -137,26 +137,26 @@ namespace Fennerel.WorkLayers.Label
             this.Points.Inserted += Points_Inserted;
             this.Points.Removed += Points_Removed;
             this.Points.Adding += Points_Adding;
-            this.StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            this.LineWidthChanged += DiamondWorkLayer_LineWidthChanged;
-            this.LineTypeChanged += DiamondWorkLayer_LineTypeChanged;
-            this.LocationChanged += AutoTextWorkLayer_LocationChanged;
-            this.SizeChanged += AutoTextWorkLayer_SizeChanged;
+            this.StrokeColorChanged += CurveWorkLayer_StrokeColorChanged;
+            this.LineWidthChanged += CurveWorkLayer_LineWidthChanged;
+            this.LineTypeChanged += CurveWorkLayer_LineTypeChanged;
+            this.LocationChanged += CurveWorkLayer_LocationChanged;
+            this.SizeChanged += CurveWorkLayer_SizeChanged;
             this.DataSourceChanged += CurveWorkLayer_DataSourceChanged;
             this.FillDataValidChanged += CurveWorkLayer_FillDataValidChanged;
-            this.DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
-            this.PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            this.PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
+            this.DataFormatChanged += CurveWorkLayer_DataFormatChanged;
+            this.PrecisionChanged += CurveWorkLayer_PrecisionChanged;
+            this.PrecisionOfAngleChanged += CurveWorkLayer_PrecisionOfAngleChanged;
             this.IsClosedChanged += CurveWorkLayer_IsClosedChanged;
             this.FillModeChanged += CurveWorkLayer_FillModeChanged;
-            this.AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            this.AutoAdjectFontSizeChanged += CurveWorkLayer_AutoAdjectFontSizeChanged;
         }
 
         /// <summary>
         /// Every element-to-record handler checks for null, because events can fire while no record
         /// is assigned.
         /// </summary>
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void CurveWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.AutoAdjectFontSize=this.AutoAdjectFontSize;
         }
@@ -183,17 +183,17 @@ namespace Fennerel.WorkLayers.Label
         {
             if (DataLayer != null) DataLayer.IsClosed = this.IsClosed;
         }
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void CurveWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.PrecisionOfAngle = this.PrecisionOfAngle;
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void CurveWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.Precision = this.Precision;
         }
 
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void CurveWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.DataFormat = this.DataFormat;
         }
@@ -273,19 +273,19 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        void CurveWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             // The line type is stored as its integer value, so the enum's numeric values must stay
             // stable.
             if (DataLayer != null) DataLayer.LineType = (int)this.LineType;
         }
 
-        void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        void CurveWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.LineWidth = this.LineWidth;
         }
 
-        void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        void CurveWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null) DataLayer.StrokeColor = new Fennerel.DataLayers.Color(this.StrokeColor.A, this.StrokeColor.R, this.StrokeColor.G, this.StrokeColor.B);
         }

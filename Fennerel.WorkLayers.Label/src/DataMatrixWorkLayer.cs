@@ -48,19 +48,19 @@ namespace Fennerel.WorkLayers.Label
             this.IsLockedChanged += new EventHandler(DataMatrixWorkLayer_IsLockedChanged);
             this.OriginSizeChanged += new EventHandler(DataMatrixWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(DataMatrixWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoDataMatrixWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(DataMatrixWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(DataMatrixWorkLayer_ForegroundColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoDataMatrixWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoDataMatrixWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(DataMatrixWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(DataMatrixWorkLayer_SizeChanged);
             this.TextChanged += new EventHandler(DataMatrixWorkLayer_RawCodeChanged);
             this.CharacterEncodingChanged += new EventHandler(DataMatrixWorkLayer_CharacterEncodingChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(DataMatrixWorkLayer_FixedSizeChanged);
             this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(DataMatrixWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(DataMatrixWorkLayer_FillDataValidChanged);
             this.BaseStringChanged += new EventHandler(DataMatrixWorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(DataMatrixWorkLayer_RuleStringChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(DataMatrixWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(DataMatrixWorkLayer_PrecisionOfAngleChanged);
             this.SymbolSizeChanged += new EventHandler(DataMatrixWorkLayer_SymbolSizeChanged);
             this.SymbolTypeChanged += new EventHandler(DataMatrixWorkLayer_SymbolTypeChanged);
         }
@@ -70,7 +70,7 @@ namespace Fennerel.WorkLayers.Label
         /// restores both. Nothing is recorded during ConstructWorkLayer, where the flag is being
         /// read back from the model.
         /// </summary>
-        private void BarcodeWorkLayer_FixedSizeChanged(object sender, EventArgs e)
+        private void DataMatrixWorkLayer_FixedSizeChanged(object sender, EventArgs e)
         {
             if (this.IsConstructing)
             {
@@ -95,14 +95,14 @@ namespace Fennerel.WorkLayers.Label
 
             }
         }
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void DataMatrixWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
                 this.DataLayer.PrecisionOfAngle = this.PrecisionOfAngle;
             }
         }
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void DataMatrixWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -213,7 +213,7 @@ namespace Fennerel.WorkLayers.Label
         /// Colours are copied channel by channel, including alpha, so a transparent background is
         /// kept in the model.
         /// </summary>
-        private void AutoDataMatrixWorkLayer_FillColorChanged(object sender, EventArgs e)
+        private void DataMatrixWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -342,19 +342,19 @@ namespace Fennerel.WorkLayers.Label
             this.IsLockedChanged += new EventHandler(DataMatrixWorkLayer_IsLockedChanged);
             this.OriginSizeChanged += new EventHandler(DataMatrixWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(DataMatrixWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoDataMatrixWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(DataMatrixWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(DataMatrixWorkLayer_ForegroundColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoDataMatrixWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoDataMatrixWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(DataMatrixWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(DataMatrixWorkLayer_SizeChanged);
             this.TextChanged += new EventHandler(DataMatrixWorkLayer_RawCodeChanged);
             this.CharacterEncodingChanged += new EventHandler(DataMatrixWorkLayer_CharacterEncodingChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(DataMatrixWorkLayer_FixedSizeChanged);
             this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(DataMatrixWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(DataMatrixWorkLayer_FillDataValidChanged);
             this.BaseStringChanged += new EventHandler(DataMatrixWorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(DataMatrixWorkLayer_RuleStringChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(DataMatrixWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(DataMatrixWorkLayer_PrecisionOfAngleChanged);
             this.SymbolSizeChanged += new EventHandler(DataMatrixWorkLayer_SymbolSizeChanged);
             this.SymbolTypeChanged += new EventHandler(DataMatrixWorkLayer_SymbolTypeChanged);
         }
@@ -421,7 +421,7 @@ namespace Fennerel.WorkLayers.Label
         /// A resize records the frame and the module size together as one undo step. Unlike a plain
         /// move or rotate, it can change the module size.
         /// </summary>
-        private void AutoDataMatrixWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void DataMatrixWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -438,7 +438,7 @@ namespace Fennerel.WorkLayers.Label
         /// <summary>
         /// Only the frame is recorded here. The module size is left unchanged by a move.
         /// </summary>
-        private void AutoDataMatrixWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void DataMatrixWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (this.DataLayer != null)
             {

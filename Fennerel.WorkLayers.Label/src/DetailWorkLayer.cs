@@ -64,23 +64,23 @@ namespace Fennerel.WorkLayers.Label
             this.IsGray = true;
             this.AddedElement += new EventHandler<AddObjectEventArgs<ActiveElement>>(Lable_AddedElement);
             this.RemovedElement += new EventHandler<AddObjectEventArgs<ActiveElement>>(Lable_RemovedElement);
-            this.InsertedElement += new EventHandler<InsertObjectEventArgs<ActiveElement>>(LabelWorkLayer_InsertedElement);
-            this.BackgroundNotPrintChanged += new EventHandler(LabelWorkLayer_BackgroundNotPrintChanged);
-            this.FillColorChanged += new EventHandler(LabelWorkLayer_BackgroundColorChanged);
-            this.StrokeColorChanged += new EventHandler(CanvasWorkLayer_StrokeColorChanged);
-            this.IsSelectedChanged += new EventHandler(RectangleWorkLayer_IsSelectedChanged);
-            this.IsBackgroundChanged += new EventHandler(RectangleWorkLayer_IsBackgroundChanged);
-            this.IsLockedChanged += new EventHandler(RectangleWorkLayer_IsLockedChanged);
-            this.OriginSizeChanged += new EventHandler(RectangleWorkLayer_OriginSizeChanged);
-            this.AngleChanged += new EventHandler(RectangleWorkLayer_AngleChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.InsertedElement += new EventHandler<InsertObjectEventArgs<ActiveElement>>(DetailWorkLayer_InsertedElement);
+            this.BackgroundNotPrintChanged += new EventHandler(DetailWorkLayer_BackgroundNotPrintChanged);
+            this.FillColorChanged += new EventHandler(DetailWorkLayer_BackgroundColorChanged);
+            this.StrokeColorChanged += new EventHandler(DetailWorkLayer_StrokeColorChanged);
+            this.IsSelectedChanged += new EventHandler(DetailWorkLayer_IsSelectedChanged);
+            this.IsBackgroundChanged += new EventHandler(DetailWorkLayer_IsBackgroundChanged);
+            this.IsLockedChanged += new EventHandler(DetailWorkLayer_IsLockedChanged);
+            this.OriginSizeChanged += new EventHandler(DetailWorkLayer_OriginSizeChanged);
+            this.AngleChanged += new EventHandler(DetailWorkLayer_AngleChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(DetailWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(DetailWorkLayer_SizeChanged);
             OriginLocation = CalculateOriginLocation();
             this.MainDataSourceChanged += new EventHandler<ObjectReplaceEventArgs<string>>(DetailDataLayer_MainDataSourceChanged);
 
-            this.LineHeightChanged += new EventHandler(CanvasWorkLayer_LineHeightChanged);
+            this.LineHeightChanged += new EventHandler(DetailWorkLayer_LineHeightChanged);
 
-            this.AutoPagingChanged += new EventHandler(CanvasWorkLayer_AutoPagingChanged);
+            this.AutoPagingChanged += new EventHandler(DetailWorkLayer_AutoPagingChanged);
 
             this.BuildDataLayer();
         }
@@ -90,7 +90,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        void CanvasWorkLayer_AutoPagingChanged(object sender, EventArgs e)
+        void DetailWorkLayer_AutoPagingChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -98,7 +98,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void CanvasWorkLayer_LineHeightChanged(object sender, EventArgs e)
+        void DetailWorkLayer_LineHeightChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -106,7 +106,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void RectangleWorkLayer_AngleChanged(object sender, EventArgs e)
+        void DetailWorkLayer_AngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -120,7 +120,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void RectangleWorkLayer_IsLockedChanged(object sender, EventArgs e)
+        void DetailWorkLayer_IsLockedChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -128,7 +128,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void RectangleWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
+        void DetailWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -136,7 +136,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void RectangleWorkLayer_IsSelectedChanged(object sender, EventArgs e)
+        void DetailWorkLayer_IsSelectedChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -144,7 +144,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void CanvasWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        void DetailWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -174,7 +174,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void LabelWorkLayer_BackgroundColorChanged(object sender, EventArgs e)
+        void DetailWorkLayer_BackgroundColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -182,12 +182,12 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void LabelWorkLayer_BackgroundNotPrintChanged(object sender, EventArgs e)
+        void DetailWorkLayer_BackgroundNotPrintChanged(object sender, EventArgs e)
         {
             this.OnOperateStateChanged(new OperateEventArgs(new OperateInfo("BackgroundNotPrint", this.BackgroundNotPrint, OperateType.Property)));
         }
 
-        void LabelWorkLayer_InsertedElement(object sender, InsertObjectEventArgs<ActiveElement> e)
+        void DetailWorkLayer_InsertedElement(object sender, InsertObjectEventArgs<ActiveElement> e)
         {
             IWorkLayer layer = e.Object as IWorkLayer;
             if (this.DataLayer != null && layer != null)
@@ -442,7 +442,7 @@ namespace Fennerel.WorkLayers.Label
             base.OnOperateStart(e);
         }
 
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void DetailWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -454,7 +454,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void DetailWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -466,7 +466,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void RectangleWorkLayer_OriginSizeChanged(object sender, EventArgs e)
+        void DetailWorkLayer_OriginSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {

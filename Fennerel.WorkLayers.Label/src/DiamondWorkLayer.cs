@@ -46,20 +46,20 @@ namespace Fennerel.WorkLayers.Label
             this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
             this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
             this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(DiamondWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(DiamondWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(DiamondWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(DiamondWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.DataFormatChanged += new EventHandler(DiamondWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(DiamondWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(DiamondWorkLayer_PrecisionOfAngleChanged);
             this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(DiamondWorkLayer_AutoAdjectFontSizeChanged);
         }
 
 
 
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void DiamondWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -75,7 +75,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void DiamondWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -83,7 +83,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void DiamondWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -91,7 +91,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void DiamondWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -378,15 +378,15 @@ namespace Fennerel.WorkLayers.Label
             this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
             this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
             this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new System.EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.LocationChanged += new System.EventHandler<LocationEventArgs>(DiamondWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(DiamondWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(DiamondWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(DiamondWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.DataFormatChanged += new EventHandler(DiamondWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(DiamondWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(DiamondWorkLayer_PrecisionOfAngleChanged);
             this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(DiamondWorkLayer_AutoAdjectFontSizeChanged);
         }
         #endregion
 
@@ -404,7 +404,7 @@ namespace Fennerel.WorkLayers.Label
         /// one OneTime undo step. This is because any of them can move every vertex. Only a
         /// VectorGraphics.Diamond graph is copied.
         /// </summary>
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void DiamondWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             Fennerel.VectorGraphics.Diamond obj = this.Graph as Fennerel.VectorGraphics.Diamond;
             if (this.DataLayer != null && obj != null)
@@ -417,7 +417,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void DiamondWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Fennerel.VectorGraphics.Diamond obj = this.Graph as Fennerel.VectorGraphics.Diamond;
             if (this.DataLayer != null && obj != null)

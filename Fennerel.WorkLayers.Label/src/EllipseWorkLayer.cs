@@ -65,14 +65,14 @@ namespace Fennerel.WorkLayers.Label
             FillColorChanged += new EventHandler(EllipseWorkLayer_FillColorChanged);
             LineWidthChanged += new EventHandler(EllipseWorkLayer_LineWidthChanged);
             LineTypeChanged += new EventHandler(EllipseWorkLayer_LineTypeChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(EllipseWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(EllipseWorkLayer_SizeChanged);
             DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(EllipseWorkLayer_DataSourceChanged);
             FillDataValidChanged += new EventHandler(EllipseWorkLayer_FillDataValidChanged);
-            DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            DataFormatChanged += new EventHandler(EllipseWorkLayer_DataFormatChanged);
+            PrecisionChanged += new EventHandler(EllipseWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(EllipseWorkLayer_PrecisionOfAngleChanged);
+            AutoAdjectFontSizeChanged += new EventHandler(EllipseWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -101,17 +101,17 @@ namespace Fennerel.WorkLayers.Label
             FillColorChanged += new EventHandler(EllipseWorkLayer_FillColorChanged);
             LineWidthChanged += new EventHandler(EllipseWorkLayer_LineWidthChanged);
             LineTypeChanged += new EventHandler(EllipseWorkLayer_LineTypeChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(EllipseWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(EllipseWorkLayer_SizeChanged);
             DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(EllipseWorkLayer_DataSourceChanged);
             FillDataValidChanged += new EventHandler(EllipseWorkLayer_FillDataValidChanged);
-            DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            DataFormatChanged += new EventHandler(EllipseWorkLayer_DataFormatChanged);
+            PrecisionChanged += new EventHandler(EllipseWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(EllipseWorkLayer_PrecisionOfAngleChanged);
+            AutoAdjectFontSizeChanged += new EventHandler(EllipseWorkLayer_AutoAdjectFontSizeChanged);
         }
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void EllipseWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -119,7 +119,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void EllipseWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -127,7 +127,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void EllipseWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -135,7 +135,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void EllipseWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -443,7 +443,7 @@ namespace Fennerel.WorkLayers.Label
         /// A size change can move the origin as well as the radii, so all three are written as one
         /// undo step.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void EllipseWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -459,7 +459,7 @@ namespace Fennerel.WorkLayers.Label
         /// Location is stored as origin and radii, not as the event argument's location, and the
         /// change is grouped like a resize.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void EllipseWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (DataLayer != null)
             {

@@ -491,22 +491,22 @@ namespace Fennerel.WorkLayers.Label
             this.TextFormatChanged += new EventHandler(EquilateralTriangleWorkLayer_TextFormatChanged);
             this.OriginSizeChanged += new EventHandler(EquilateralTriangleWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(EquilateralTriangleWorkLayer_AngleChanged);
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.StrokeColorChanged += new EventHandler(EquilateralTriangleWorkLayer_StrokeColorChanged);
+            this.FillColorChanged += new EventHandler(EquilateralTriangleWorkLayer_FillColorChanged);
+            this.LineWidthChanged += new EventHandler(EquilateralTriangleWorkLayer_LineWidthChanged);
+            this.LineTypeChanged += new EventHandler(EquilateralTriangleWorkLayer_LineTypeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(EquilateralTriangleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(EquilateralTriangleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(EquilateralTriangleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(EquilateralTriangleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.DataFormatChanged += new EventHandler(EquilateralTriangleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(EquilateralTriangleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(EquilateralTriangleWorkLayer_PrecisionOfAngleChanged);
+            this.FilletRadiusChanged += new EventHandler(EquilateralTriangleWorkLayer_FilletRadiusChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(EquilateralTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -514,7 +514,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -522,7 +522,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -530,7 +530,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -538,7 +538,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -637,28 +637,28 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
                 DataLayer.LineType = (int)LineType;
             }
         }
-        private void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
                 DataLayer.LineWidth = LineWidth;
             }
         }
-        private void DiamondWorkLayer_FillColorChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
                 DataLayer.FillColor = new Color(FillColor.A, FillColor.R, FillColor.G, FillColor.B);
             }
         }
-        private void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -798,19 +798,19 @@ namespace Fennerel.WorkLayers.Label
             this.TextFormatChanged += new EventHandler(EquilateralTriangleWorkLayer_TextFormatChanged);
             this.OriginSizeChanged += new EventHandler(EquilateralTriangleWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(EquilateralTriangleWorkLayer_AngleChanged);
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.StrokeColorChanged += new EventHandler(EquilateralTriangleWorkLayer_StrokeColorChanged);
+            this.FillColorChanged += new EventHandler(EquilateralTriangleWorkLayer_FillColorChanged);
+            this.LineWidthChanged += new EventHandler(EquilateralTriangleWorkLayer_LineWidthChanged);
+            this.LineTypeChanged += new EventHandler(EquilateralTriangleWorkLayer_LineTypeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(EquilateralTriangleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(EquilateralTriangleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(EquilateralTriangleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(EquilateralTriangleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.DataFormatChanged += new EventHandler(EquilateralTriangleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(EquilateralTriangleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(EquilateralTriangleWorkLayer_PrecisionOfAngleChanged);
+            this.FilletRadiusChanged += new EventHandler(EquilateralTriangleWorkLayer_FilletRadiusChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(EquilateralTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -825,7 +825,7 @@ namespace Fennerel.WorkLayers.Label
         /// Size, location and angle changes each write all three points as one undo step that does
         /// not keep pace with the drawing operations.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void EquilateralTriangleWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             // Triangle is the base graph type here, so this handler also works for any triangle
             // graph, not only the equilateral one.
@@ -839,7 +839,7 @@ namespace Fennerel.WorkLayers.Label
                 DataLayer.HandUndoEnd(new OperateInfo(Fennerel.WorkLayers.Label.Properties.Resources.WorkLayer_SetSize, UndoMode.NotKeepPace));
             }
         }
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void EquilateralTriangleWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Triangle triangle = (this.Graph as Triangle);
             if (DataLayer != null && triangle != null)

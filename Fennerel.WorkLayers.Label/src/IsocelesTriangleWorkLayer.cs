@@ -41,63 +41,63 @@ namespace Fennerel.WorkLayers.Label
             this.TextFormatChanged += new EventHandler(IsocelesTriangleWorkLayer_TextFormatChanged);
             this.OriginSizeChanged += new EventHandler(IsocelesTriangleWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(IsocelesTriangleWorkLayer_AngleChanged);
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.StrokeColorChanged += new EventHandler(IsocelesTriangleWorkLayer_StrokeColorChanged);
+            this.FillColorChanged += new EventHandler(IsocelesTriangleWorkLayer_FillColorChanged);
+            this.LineWidthChanged += new EventHandler(IsocelesTriangleWorkLayer_LineWidthChanged);
+            this.LineTypeChanged += new EventHandler(IsocelesTriangleWorkLayer_LineTypeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(IsocelesTriangleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(IsocelesTriangleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(IsocelesTriangleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(IsocelesTriangleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.DataFormatChanged += new EventHandler(IsocelesTriangleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(IsocelesTriangleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(IsocelesTriangleWorkLayer_PrecisionOfAngleChanged);
+            this.FilletRadiusChanged += new EventHandler(IsocelesTriangleWorkLayer_FilletRadiusChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(IsocelesTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.AutoAdjectFontSize = this.AutoAdjectFontSize;
         }
-        void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.FilletRadius = this.FilletRadius;
         }
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.PrecisionOfAngle = this.PrecisionOfAngle;
         }
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.Precision = this.Precision;
         }
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.DataFormat = this.DataFormat;
         }
-        void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.LineType = (int)this.LineType;
         }
-        void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.LineWidth = this.LineWidth;
         }
-        void DiamondWorkLayer_FillColorChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             // Colours are stored channel by channel in A, R, G, B order. For example, an opaque
             // green becomes (255, 0, 128, 0) and is read back the same way through Color.FromArgb.
             if (this.DataLayer != null)
                 this.DataLayer.FillColor = new Fennerel.DataLayers.Color(this.FillColor.A, this.FillColor.R, this.FillColor.G, this.FillColor.B);
         }
-        void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
                 this.DataLayer.StrokeColor = new Fennerel.DataLayers.Color(this.StrokeColor.A, this.StrokeColor.R, this.StrokeColor.G, this.StrokeColor.B);
@@ -250,19 +250,19 @@ namespace Fennerel.WorkLayers.Label
             this.TextFormatChanged += new EventHandler(IsocelesTriangleWorkLayer_TextFormatChanged);
             this.OriginSizeChanged += new EventHandler(IsocelesTriangleWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(IsocelesTriangleWorkLayer_AngleChanged);
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.StrokeColorChanged += new EventHandler(IsocelesTriangleWorkLayer_StrokeColorChanged);
+            this.FillColorChanged += new EventHandler(IsocelesTriangleWorkLayer_FillColorChanged);
+            this.LineWidthChanged += new EventHandler(IsocelesTriangleWorkLayer_LineWidthChanged);
+            this.LineTypeChanged += new EventHandler(IsocelesTriangleWorkLayer_LineTypeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(IsocelesTriangleWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(IsocelesTriangleWorkLayer_SizeChanged);
             this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(IsocelesTriangleWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(IsocelesTriangleWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.DataFormatChanged += new EventHandler(IsocelesTriangleWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(IsocelesTriangleWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(IsocelesTriangleWorkLayer_PrecisionOfAngleChanged);
+            this.FilletRadiusChanged += new EventHandler(IsocelesTriangleWorkLayer_FilletRadiusChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(IsocelesTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
         /// <summary>
         /// Just before the record is serialized, it is rebuilt from the shape's current state. This
@@ -355,7 +355,7 @@ namespace Fennerel.WorkLayers.Label
                 this.DataLayer.HandUndoEnd(new OperateInfo(Fennerel.WorkLayers.Label.Properties.Resources.DataElement_SetDataSource, Undo.UndoMode.Covered));
             }
         }
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void IsocelesTriangleWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             // The graph is cast to the general Triangle type, so this handler also works for
             // triangle graphs that are not isosceles.
@@ -372,7 +372,7 @@ namespace Fennerel.WorkLayers.Label
                 this.DataLayer.HandUndoEnd(new OperateInfo(Fennerel.WorkLayers.Label.Properties.Resources.WorkLayer_SetSize, Undo.UndoMode.Covered));
             }
         }
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void IsocelesTriangleWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Fennerel.VectorGraphics.Triangle Triangle = this.Graph as Fennerel.VectorGraphics.Triangle;
             if (this.DataLayer != null && Triangle != null)

@@ -44,21 +44,21 @@ namespace Fennerel.WorkLayers.Label
             TextChanged += WordPicture_TextChanged;
             FontChanged += WorkPicture_FontChanged;
             FontColorChanged += WorkPicture_FontColorChanged;
-            IsSelectedChanged += PictureWorkLayer_IsSelectedChanged;
-            IsBackgroundChanged += PictureWorkLayer_IsBackgroundChanged;
-            IsLockedChanged += PictureWorkLayer_IsLockedChanged;
-            TextFormatChanged += PictureWorkLayer_TextFormatChanged;
-            OriginSizeChanged += PictureWorkLayer_OriginSizeChanged;
-            AngleChanged += PictureWorkLayer_AngleChanged;
-            LocationChanged += AutoTextWorkLayer_LocationChanged;
-            SizeChanged += AutoTextWorkLayer_SizeChanged;
-            DataSourceChanged += PictureWorkLayer_DataSourceChanged;
-            FillDataValidChanged += PictureWorkLayer_FillDataValidChanged;
-            ProportionalZoomChanged += PictureWorkLayer_ProportionalZoomChanged;
-            PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
-            DataSourceTypeChanged += PictureWorkLayer_DataSourceTypeChanged;
-            AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            IsSelectedChanged += MetafileWorkLayer_IsSelectedChanged;
+            IsBackgroundChanged += MetafileWorkLayer_IsBackgroundChanged;
+            IsLockedChanged += MetafileWorkLayer_IsLockedChanged;
+            TextFormatChanged += MetafileWorkLayer_TextFormatChanged;
+            OriginSizeChanged += MetafileWorkLayer_OriginSizeChanged;
+            AngleChanged += MetafileWorkLayer_AngleChanged;
+            LocationChanged += MetafileWorkLayer_LocationChanged;
+            SizeChanged += MetafileWorkLayer_SizeChanged;
+            DataSourceChanged += MetafileWorkLayer_DataSourceChanged;
+            FillDataValidChanged += MetafileWorkLayer_FillDataValidChanged;
+            ProportionalZoomChanged += MetafileWorkLayer_ProportionalZoomChanged;
+            PrecisionChanged += MetafileWorkLayer_PrecisionChanged;
+            PrecisionOfAngleChanged += MetafileWorkLayer_PrecisionOfAngleChanged;
+            DataSourceTypeChanged += MetafileWorkLayer_DataSourceTypeChanged;
+            AutoAdjectFontSizeChanged += MetafileWorkLayer_AutoAdjectFontSizeChanged;
         }
 
         public MetafileWorkLayer()
@@ -67,24 +67,24 @@ namespace Fennerel.WorkLayers.Label
             TextChanged += WordPicture_TextChanged;
             FontChanged += WorkPicture_FontChanged;
             FontColorChanged += WorkPicture_FontColorChanged;
-            IsSelectedChanged += PictureWorkLayer_IsSelectedChanged;
-            IsBackgroundChanged += PictureWorkLayer_IsBackgroundChanged;
-            IsLockedChanged += PictureWorkLayer_IsLockedChanged;
-            TextFormatChanged += PictureWorkLayer_TextFormatChanged;
-            OriginSizeChanged += PictureWorkLayer_OriginSizeChanged;
-            AngleChanged += PictureWorkLayer_AngleChanged;
-            LocationChanged += AutoTextWorkLayer_LocationChanged;
-            SizeChanged += AutoTextWorkLayer_SizeChanged;
-            DataSourceChanged += PictureWorkLayer_DataSourceChanged;
-            FillDataValidChanged += PictureWorkLayer_FillDataValidChanged;
-            ProportionalZoomChanged += PictureWorkLayer_ProportionalZoomChanged;
-            PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
-            DataSourceTypeChanged += PictureWorkLayer_DataSourceTypeChanged;
-            AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            IsSelectedChanged += MetafileWorkLayer_IsSelectedChanged;
+            IsBackgroundChanged += MetafileWorkLayer_IsBackgroundChanged;
+            IsLockedChanged += MetafileWorkLayer_IsLockedChanged;
+            TextFormatChanged += MetafileWorkLayer_TextFormatChanged;
+            OriginSizeChanged += MetafileWorkLayer_OriginSizeChanged;
+            AngleChanged += MetafileWorkLayer_AngleChanged;
+            LocationChanged += MetafileWorkLayer_LocationChanged;
+            SizeChanged += MetafileWorkLayer_SizeChanged;
+            DataSourceChanged += MetafileWorkLayer_DataSourceChanged;
+            FillDataValidChanged += MetafileWorkLayer_FillDataValidChanged;
+            ProportionalZoomChanged += MetafileWorkLayer_ProportionalZoomChanged;
+            PrecisionChanged += MetafileWorkLayer_PrecisionChanged;
+            PrecisionOfAngleChanged += MetafileWorkLayer_PrecisionOfAngleChanged;
+            DataSourceTypeChanged += MetafileWorkLayer_DataSourceTypeChanged;
+            AutoAdjectFontSizeChanged += MetafileWorkLayer_AutoAdjectFontSizeChanged;
         }
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -92,7 +92,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_DataSourceTypeChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_DataSourceTypeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -100,7 +100,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -108,7 +108,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -121,7 +121,7 @@ namespace Fennerel.WorkLayers.Label
         /// before the rest of the geometry has been read; afterwards the sides are stored because a
         /// proportional zoom change can reshape the rectangle.
         /// </summary>
-        private void PictureWorkLayer_ProportionalZoomChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_ProportionalZoomChanged(object sender, EventArgs e)
         {
             if (DataLayer != null && !IsConstructing)
             {
@@ -131,7 +131,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_FillDataValidChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_FillDataValidChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -161,7 +161,7 @@ namespace Fennerel.WorkLayers.Label
             UpdateDataLayerDataSource();
         }
 
-        private void PictureWorkLayer_DataSourceChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_DataSourceChanged(object sender, EventArgs e)
         {
             UpdateDataLayerDataSource();
         }
@@ -219,7 +219,7 @@ namespace Fennerel.WorkLayers.Label
         /// Rotation changes the origin and both sides, so all three are stored inside one
         /// Merge-mode undo step.
         /// </summary>
-        private void PictureWorkLayer_AngleChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_AngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -235,7 +235,7 @@ namespace Fennerel.WorkLayers.Label
         /// Horizontal and vertical alignment are stored as integer values of the enums and
         /// converted back with casts when the record changes.
         /// </summary>
-        private void PictureWorkLayer_TextFormatChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_TextFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -244,7 +244,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_IsLockedChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_IsLockedChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -376,7 +376,7 @@ namespace Fennerel.WorkLayers.Label
         /// Stores origin and both sides together under one Merge-mode undo step, since resizing can
         /// move the origin as well as the sides.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -391,7 +391,7 @@ namespace Fennerel.WorkLayers.Label
         /// <summary>
         /// A location change is stored as origin and both sides under one Merge-mode undo step.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void MetafileWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (DataLayer != null)
             {
@@ -403,7 +403,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_OriginSizeChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_OriginSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -411,7 +411,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -419,7 +419,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void PictureWorkLayer_IsSelectedChanged(object sender, EventArgs e)
+        private void MetafileWorkLayer_IsSelectedChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -802,7 +802,7 @@ namespace Fennerel.WorkLayers.Label
                     DataSourceType = this.DataLayer.PictureDataSourceType;
                     AutoAdjectFontSize = this.DataLayer.AutoAdjectFontSize;
                     // Sets the inner value rather than ProportionalZoom, so
-                    // PictureWorkLayer_ProportionalZoomChanged does not rewrite the record's sides
+                    // MetafileWorkLayer_ProportionalZoomChanged does not rewrite the record's sides
                     // during loading.
                     InnerProportionalZoom = this.DataLayer.ProportionalZoom;
                 }

@@ -53,7 +53,7 @@ namespace Fennerel.WorkLayers.Label
             this.ModuleWidthChanged += new EventHandler(Pdf417WorkLayer_ModuleWidthChanged);
             this.ColumnsChanged += new EventHandler(Pdf417WorkLayer_ColumnsChanged);
             this.RowsChanged += new EventHandler(Pdf417WorkLayer_RowsChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(Pdf417WorkLayer_FixedSizeChanged);
 
 
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(Pdf417WorkLayer_DataSourceChanged);
@@ -62,11 +62,11 @@ namespace Fennerel.WorkLayers.Label
             this.BaseStringChanged += new EventHandler(Pdf417WorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(Pdf417WorkLayer_RuleStringChanged);
 
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(Pdf417WorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(Pdf417WorkLayer_PrecisionOfAngleChanged);
         }
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void Pdf417WorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -74,7 +74,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void Pdf417WorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -323,7 +323,7 @@ namespace Fennerel.WorkLayers.Label
             this.ModuleWidthChanged += new EventHandler(Pdf417WorkLayer_ModuleWidthChanged);
             this.ColumnsChanged += new EventHandler(Pdf417WorkLayer_ColumnsChanged);
             this.RowsChanged += new EventHandler(Pdf417WorkLayer_RowsChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(Pdf417WorkLayer_FixedSizeChanged);
 
 
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(Pdf417WorkLayer_DataSourceChanged);
@@ -332,15 +332,15 @@ namespace Fennerel.WorkLayers.Label
             this.BaseStringChanged += new EventHandler(Pdf417WorkLayer_BaseStringChanged);
             this.RuleStringChanged += new EventHandler(Pdf417WorkLayer_RuleStringChanged);
 
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionChanged += new EventHandler(Pdf417WorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(Pdf417WorkLayer_PrecisionOfAngleChanged);
         }
 
         /// <summary>
         /// Skipped while loading, so loading a file adds no undo entry. IsFixedSize and FixedSize
         /// are recorded together as one undo step.
         /// </summary>
-        void BarcodeWorkLayer_FixedSizeChanged(object sender, EventArgs e)
+        void Pdf417WorkLayer_FixedSizeChanged(object sender, EventArgs e)
         {
             if (IsConstructing)
             {

@@ -116,7 +116,7 @@ namespace Fennerel.WorkLayers.Label
 
         #region "事件处理方法"
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void PictureWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -132,7 +132,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void PictureWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -140,7 +140,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void PictureWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -148,7 +148,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void PictureWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -435,19 +435,19 @@ namespace Fennerel.WorkLayers.Label
 			base.BitmapChanged += new EventHandler(PictureWorkLayer_BitmapChanged);
 			// Location and size subscribe through "this" because those events belong to this type
 			// rather than the base.
-			this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+			this.LocationChanged += new EventHandler<LocationEventArgs>(PictureWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(PictureWorkLayer_SizeChanged);
 
             base.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(PictureWorkLayer_DataSourceChanged);
             base.FillDataValidChanged += new EventHandler(PictureWorkLayer_FillDataValidChanged);
 
             base.ProportionalZoomChanged += new EventHandler(PictureWorkLayer_ProportionalZoomChanged);
 
-            base.DataFormatChanged+=new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            base.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            base.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            base.DataFormatChanged+=new EventHandler(PictureWorkLayer_DataFormatChanged);
+            base.PrecisionChanged += new EventHandler(PictureWorkLayer_PrecisionChanged);
+            base.PrecisionOfAngleChanged += new EventHandler(PictureWorkLayer_PrecisionOfAngleChanged);
             base.DataSourceTypeChanged += new EventHandler(PictureWorkLayer_DataSourceTypeChanged);
-            base.AutoAdjectFontSizeChanged+=new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            base.AutoAdjectFontSizeChanged+=new EventHandler(PictureWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -471,19 +471,19 @@ namespace Fennerel.WorkLayers.Label
             base.OriginSizeChanged += new EventHandler(PictureWorkLayer_OriginSizeChanged);
             base.AngleChanged += new EventHandler(PictureWorkLayer_AngleChanged);
             base.BitmapChanged += new EventHandler(PictureWorkLayer_BitmapChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(PictureWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(PictureWorkLayer_SizeChanged);
 
             base.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(PictureWorkLayer_DataSourceChanged);
             base.FillDataValidChanged += new EventHandler(PictureWorkLayer_FillDataValidChanged);
 
             base.ProportionalZoomChanged += new EventHandler(PictureWorkLayer_ProportionalZoomChanged);
 
-            base.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            base.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            base.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            base.DataFormatChanged += new EventHandler(PictureWorkLayer_DataFormatChanged);
+            base.PrecisionChanged += new EventHandler(PictureWorkLayer_PrecisionChanged);
+            base.PrecisionOfAngleChanged += new EventHandler(PictureWorkLayer_PrecisionOfAngleChanged);
             base.DataSourceTypeChanged += new EventHandler(PictureWorkLayer_DataSourceTypeChanged);
-            base.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            base.AutoAdjectFontSizeChanged += new EventHandler(PictureWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -495,7 +495,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void PictureWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -508,7 +508,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void PictureWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (DataLayer != null)
             {

@@ -52,27 +52,27 @@ namespace Fennerel.WorkLayers.Label
             TextFormatChanged += PolygonWorkLayer_TextFormatChanged;
             OriginSizeChanged += PolygonWorkLayer_OriginSizeChanged;
             AngleChanged += PolygonWorkLayer_AngleChanged;
-            StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            FillColorChanged += DiamondWorkLayer_FillColorChanged;
-            LineWidthChanged += DiamondWorkLayer_LineWidthChanged;
-            LineTypeChanged += DiamondWorkLayer_LineTypeChanged;
+            StrokeColorChanged += PolygonWorkLayer_StrokeColorChanged;
+            FillColorChanged += PolygonWorkLayer_FillColorChanged;
+            LineWidthChanged += PolygonWorkLayer_LineWidthChanged;
+            LineTypeChanged += PolygonWorkLayer_LineTypeChanged;
             IsRegularPolygonChanged += PolygonWorkLayer_IsRegularPolygonChanged;
-            LocationChanged += AutoTextWorkLayer_LocationChanged;
-            SizeChanged += AutoTextWorkLayer_SizeChanged;
+            LocationChanged += PolygonWorkLayer_LocationChanged;
+            SizeChanged += PolygonWorkLayer_SizeChanged;
             DataSourceChanged += PolygonWorkLayer_DataSourceChanged;
             FillDataValidChanged += PolygonWorkLayer_FillDataValidChanged;
-            DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
-            PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
-            FilletRadiusChanged += DiamondWorkLayer_FilletRadiusChanged;
-            AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            DataFormatChanged += PolygonWorkLayer_DataFormatChanged;
+            PrecisionChanged += PolygonWorkLayer_PrecisionChanged;
+            PrecisionOfAngleChanged += PolygonWorkLayer_PrecisionOfAngleChanged;
+            FilletRadiusChanged += PolygonWorkLayer_FilletRadiusChanged;
+            AutoAdjectFontSizeChanged += PolygonWorkLayer_AutoAdjectFontSizeChanged;
         }
 
         /// <summary>
         /// Each "...Changed" handler below copies one shape property into the record. The null
         /// check covers events raised while no record is attached.
         /// </summary>
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void PolygonWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -80,7 +80,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+        void PolygonWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -88,7 +88,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void PolygonWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -96,7 +96,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void PolygonWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -104,7 +104,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void PolygonWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -215,7 +215,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        private void PolygonWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -226,7 +226,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        private void PolygonWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -234,7 +234,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_FillColorChanged(object sender, EventArgs e)
+        private void PolygonWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -245,7 +245,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        private void PolygonWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -443,20 +443,20 @@ namespace Fennerel.WorkLayers.Label
             TextFormatChanged += PolygonWorkLayer_TextFormatChanged;
             OriginSizeChanged += PolygonWorkLayer_OriginSizeChanged;
             AngleChanged += PolygonWorkLayer_AngleChanged;
-            StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            FillColorChanged += DiamondWorkLayer_FillColorChanged;
-            LineWidthChanged += DiamondWorkLayer_LineWidthChanged;
-            LineTypeChanged += DiamondWorkLayer_LineTypeChanged;
+            StrokeColorChanged += PolygonWorkLayer_StrokeColorChanged;
+            FillColorChanged += PolygonWorkLayer_FillColorChanged;
+            LineWidthChanged += PolygonWorkLayer_LineWidthChanged;
+            LineTypeChanged += PolygonWorkLayer_LineTypeChanged;
             IsRegularPolygonChanged += PolygonWorkLayer_IsRegularPolygonChanged;
-            LocationChanged += AutoTextWorkLayer_LocationChanged;
-            SizeChanged += AutoTextWorkLayer_SizeChanged;
+            LocationChanged += PolygonWorkLayer_LocationChanged;
+            SizeChanged += PolygonWorkLayer_SizeChanged;
             DataSourceChanged += PolygonWorkLayer_DataSourceChanged;
             FillDataValidChanged += PolygonWorkLayer_FillDataValidChanged;
-            DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
-            PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
-            FilletRadiusChanged += DiamondWorkLayer_FilletRadiusChanged;
-            AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            DataFormatChanged += PolygonWorkLayer_DataFormatChanged;
+            PrecisionChanged += PolygonWorkLayer_PrecisionChanged;
+            PrecisionOfAngleChanged += PolygonWorkLayer_PrecisionOfAngleChanged;
+            FilletRadiusChanged += PolygonWorkLayer_FilletRadiusChanged;
+            AutoAdjectFontSizeChanged += PolygonWorkLayer_AutoAdjectFontSizeChanged;
         }
 
         /// <summary>
@@ -472,7 +472,7 @@ namespace Fennerel.WorkLayers.Label
         /// The size change is recorded as radii plus origin, because the record holds the geometry
         /// only in that form. A resize around a fixed corner also moves the origin.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void PolygonWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             Fennerel.VectorGraphics.InerraticPolygon polygon = Graph as Fennerel.VectorGraphics.InerraticPolygon;
 
@@ -491,7 +491,7 @@ namespace Fennerel.WorkLayers.Label
         /// The location is not stored on its own. A move is recorded as the polygon's origin and
         /// radii, inside one undo step.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void PolygonWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Fennerel.VectorGraphics.InerraticPolygon polygon = Graph as Fennerel.VectorGraphics.InerraticPolygon;
             

@@ -552,9 +552,9 @@ namespace Fennerel.WorkLayers.Label
             : base(location, true)
         {
             BuildDataLayer();
-            TextChanged += new EventHandler(WordPolyline_TextChanged);
-            FontChanged += new EventHandler(WorkPolyline_FontChanged);
-            FontColorChanged += new EventHandler(WorkPolyline_FontColorChanged);
+            TextChanged += new EventHandler(PolylineWorkLayer_TextChanged);
+            FontChanged += new EventHandler(PolylineWorkLayer_FontChanged);
+            FontColorChanged += new EventHandler(PolylineWorkLayer_FontColorChanged);
             IsSelectedChanged += new EventHandler(PolylineWorkLayer_IsSelectedChanged);
             IsBackgroundChanged += new EventHandler(PolylineWorkLayer_IsBackgroundChanged);
             IsLockedChanged += new EventHandler(PolylineWorkLayer_IsLockedChanged);
@@ -566,25 +566,25 @@ namespace Fennerel.WorkLayers.Label
             Points.Removed += new EventHandler<InsertObjectEventArgs<Dot2D>>(Points_Removed);
             Points.Adding += new EventHandler<AddObjectEventArgs<Dot2D>>(Points_Adding);
             Points.IndexedReplaced += new EventHandler<IndexeEventArgs<Dot2D>>(Points_IndexedReplaced);
-            StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            StrokeColorChanged += new EventHandler(PolylineWorkLayer_StrokeColorChanged);
+            LineWidthChanged += new EventHandler(PolylineWorkLayer_LineWidthChanged);
+            LineTypeChanged += new EventHandler(PolylineWorkLayer_LineTypeChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(PolylineWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(PolylineWorkLayer_SizeChanged);
             DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(PolylineWorkLayer_DataSourceChanged);
             FillDataValidChanged += new EventHandler(PolylineWorkLayer_FillDataValidChanged);
-            DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            DataFormatChanged += new EventHandler(PolylineWorkLayer_DataFormatChanged);
+            PrecisionChanged += new EventHandler(PolylineWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(PolylineWorkLayer_PrecisionOfAngleChanged);
             IsClosedChanged += new EventHandler(PolylineWorkLayer_IsClosedChanged);
             FillColorChanged += new EventHandler(PolylineWorkLayer_FillColorChanged);
             FillModeChanged += new EventHandler(PolylineWorkLayer_FillModeChanged);
-            FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            FilletRadiusChanged += new EventHandler(PolylineWorkLayer_FilletRadiusChanged);
+            AutoAdjectFontSizeChanged += new EventHandler(PolylineWorkLayer_AutoAdjectFontSizeChanged);
 
         }
 
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -621,7 +621,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -629,7 +629,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -637,7 +637,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -735,7 +735,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -743,7 +743,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -751,7 +751,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -780,7 +780,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void WorkPolyline_FontColorChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_FontColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -896,7 +896,7 @@ namespace Fennerel.WorkLayers.Label
             base.OnOperateStart(e);
         }
 
-        void WorkPolyline_FontChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_FontChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -911,9 +911,9 @@ namespace Fennerel.WorkLayers.Label
         public PolylineWorkLayer()
         {
             BuildDataLayer();
-            TextChanged += new EventHandler(WordPolyline_TextChanged);
-            FontChanged += new EventHandler(WorkPolyline_FontChanged);
-            FontColorChanged += new EventHandler(WorkPolyline_FontColorChanged);
+            TextChanged += new EventHandler(PolylineWorkLayer_TextChanged);
+            FontChanged += new EventHandler(PolylineWorkLayer_FontChanged);
+            FontColorChanged += new EventHandler(PolylineWorkLayer_FontColorChanged);
             IsSelectedChanged += new EventHandler(PolylineWorkLayer_IsSelectedChanged);
             IsBackgroundChanged += new EventHandler(PolylineWorkLayer_IsBackgroundChanged);
             IsLockedChanged += new EventHandler(PolylineWorkLayer_IsLockedChanged);
@@ -924,20 +924,20 @@ namespace Fennerel.WorkLayers.Label
             Points.Inserted += new EventHandler<InsertObjectEventArgs<Dot2D>>(Points_Inserted);
             Points.Removed += new EventHandler<InsertObjectEventArgs<Dot2D>>(Points_Removed);
             Points.Adding += new EventHandler<AddObjectEventArgs<Dot2D>>(Points_Adding);
-            StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-            LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-            LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            StrokeColorChanged += new EventHandler(PolylineWorkLayer_StrokeColorChanged);
+            LineWidthChanged += new EventHandler(PolylineWorkLayer_LineWidthChanged);
+            LineTypeChanged += new EventHandler(PolylineWorkLayer_LineTypeChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(PolylineWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(PolylineWorkLayer_SizeChanged);
             DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(PolylineWorkLayer_DataSourceChanged);
             FillDataValidChanged += new EventHandler(PolylineWorkLayer_FillDataValidChanged);
-            DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            DataFormatChanged += new EventHandler(PolylineWorkLayer_DataFormatChanged);
+            PrecisionChanged += new EventHandler(PolylineWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(PolylineWorkLayer_PrecisionOfAngleChanged);
             IsClosedChanged += new EventHandler(PolylineWorkLayer_IsClosedChanged);
             FillModeChanged += new EventHandler(PolylineWorkLayer_FillModeChanged);
-            FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-            AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            FilletRadiusChanged += new EventHandler(PolylineWorkLayer_FilletRadiusChanged);
+            AutoAdjectFontSizeChanged += new EventHandler(PolylineWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -948,7 +948,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -961,7 +961,7 @@ namespace Fennerel.WorkLayers.Label
         /// from the shape as one undoable step. The loop relies on both point lists being the same
         /// length.
         /// </summary>
-        void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             Polyline polyline = Graph as Polyline;
 
@@ -980,7 +980,7 @@ namespace Fennerel.WorkLayers.Label
         /// A move shifts every vertex, so the stored points are refreshed in the same way as for a
         /// resize, as one undoable step.
         /// </summary>
-        void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void PolylineWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Polyline polyline = Graph as Polyline;
 
@@ -1086,7 +1086,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void WordPolyline_TextChanged(object sender, EventArgs e)
+        void PolylineWorkLayer_TextChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {

@@ -45,16 +45,16 @@ namespace Fennerel.WorkLayers.Label
             this.IsLockedChanged += new EventHandler(QRCodeWorkLayer_IsLockedChanged);
             this.OriginSizeChanged += new EventHandler(QRCodeWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(QRCodeWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoQRCodeWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(QRCodeWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(QRCodeWorkLayer_ForegroundColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoQRCodeWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoQRCodeWorkLayer_SizeChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(QRCodeWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(QRCodeWorkLayer_SizeChanged);
             this.TextChanged += new EventHandler(QRCodeWorkLayer_RawCodeChanged);
             this.CharacterEncodingChanged += new EventHandler(QRCodeWorkLayer_CharacterEncodingChanged);
             this.CompressHanziChanged += new EventHandler(QRCodeWorkLayer_CompressHanziChanged);
             this.ErrorCorrectChanged += new EventHandler(QRCodeWorkLayer_ErrorCorrectChanged);
             this.VersionChanged += new EventHandler(QRCodeWorkLayer_VersionChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(QRCodeWorkLayer_FixedSizeChanged);
 
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(QRCodeWorkLayer_DataSourceChanged);
             FillDataValidChanged += new EventHandler(QRCodeWorkLayer_FillDataValidChanged);
@@ -62,8 +62,8 @@ namespace Fennerel.WorkLayers.Label
             BaseStringChanged += new EventHandler(QRCodeWorkLayer_BaseStringChanged);
             RuleStringChanged += new EventHandler(QRCodeWorkLayer_RuleStringChanged);
 
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            PrecisionChanged += new EventHandler(QRCodeWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(QRCodeWorkLayer_PrecisionOfAngleChanged);
 
         }
 
@@ -72,7 +72,7 @@ namespace Fennerel.WorkLayers.Label
         /// during construction, where ConstructWorkLayer sets FixedSize itself right after
         /// IsFixedSize.
         /// </summary>
-        void BarcodeWorkLayer_FixedSizeChanged(object sender, EventArgs e)
+        void QRCodeWorkLayer_FixedSizeChanged(object sender, EventArgs e)
         {
 
             if (IsConstructing)
@@ -107,7 +107,7 @@ namespace Fennerel.WorkLayers.Label
         /// <summary>
         /// Precision values are copied without an undo step, unlike position, size and angle.
         /// </summary>
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void QRCodeWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -115,7 +115,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void QRCodeWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -244,7 +244,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoQRCodeWorkLayer_FillColorChanged(object sender, EventArgs e)
+        void QRCodeWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
 
             if (this.DataLayer != null)
@@ -397,19 +397,19 @@ namespace Fennerel.WorkLayers.Label
             this.OriginSizeChanged += new EventHandler(QRCodeWorkLayer_OriginSizeChanged);
             this.AngleChanged += new EventHandler(QRCodeWorkLayer_AngleChanged);
 
-            this.BackgroundColorChanged += new EventHandler(AutoQRCodeWorkLayer_FillColorChanged);
+            this.BackgroundColorChanged += new EventHandler(QRCodeWorkLayer_FillColorChanged);
             this.ForegroundColorChanged += new EventHandler(QRCodeWorkLayer_ForegroundColorChanged);
 
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoQRCodeWorkLayer_LocationChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(QRCodeWorkLayer_LocationChanged);
 
-            this.SizeChanged += new EventHandler(AutoQRCodeWorkLayer_SizeChanged);
+            this.SizeChanged += new EventHandler(QRCodeWorkLayer_SizeChanged);
 
             this.TextChanged += new EventHandler(QRCodeWorkLayer_RawCodeChanged);
             this.CharacterEncodingChanged += new EventHandler(QRCodeWorkLayer_CharacterEncodingChanged);
             this.CompressHanziChanged += new EventHandler(QRCodeWorkLayer_CompressHanziChanged);
             this.ErrorCorrectChanged += new EventHandler(QRCodeWorkLayer_ErrorCorrectChanged);
             this.VersionChanged += new EventHandler(QRCodeWorkLayer_VersionChanged);
-            this.IsFixedSizeChanged += new EventHandler(BarcodeWorkLayer_FixedSizeChanged);
+            this.IsFixedSizeChanged += new EventHandler(QRCodeWorkLayer_FixedSizeChanged);
 
             this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(QRCodeWorkLayer_DataSourceChanged);
             this.FillDataValidChanged += new EventHandler(QRCodeWorkLayer_FillDataValidChanged);
@@ -417,8 +417,8 @@ namespace Fennerel.WorkLayers.Label
             BaseStringChanged += new EventHandler(QRCodeWorkLayer_BaseStringChanged);
             RuleStringChanged += new EventHandler(QRCodeWorkLayer_RuleStringChanged);
 
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            PrecisionChanged += new EventHandler(QRCodeWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(QRCodeWorkLayer_PrecisionOfAngleChanged);
 
         }
 
@@ -479,7 +479,7 @@ namespace Fennerel.WorkLayers.Label
         /// Size is the only one of the three geometry handlers that also stores ZoomFactor.
         /// Location and angle change only the rectangle.
         /// </summary>
-        void AutoQRCodeWorkLayer_SizeChanged(object sender, EventArgs e)
+        void QRCodeWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -492,7 +492,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoQRCodeWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        void QRCodeWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (DataLayer != null)
             {

@@ -41,49 +41,49 @@ namespace Fennerel.WorkLayers.Label
 			this.TextFormatChanged += new EventHandler(RectangleWorkLayer_TextFormatChanged);
 			this.OriginSizeChanged += new EventHandler(RectangleWorkLayer_OriginSizeChanged);
 			this.AngleChanged += new EventHandler(RectangleWorkLayer_AngleChanged);
-			this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-			this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-			this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-			this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-			this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-			this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+			this.StrokeColorChanged += new EventHandler(RectangleWorkLayer_StrokeColorChanged);
+			this.FillColorChanged += new EventHandler(RectangleWorkLayer_FillColorChanged);
+			this.LineWidthChanged += new EventHandler(RectangleWorkLayer_LineWidthChanged);
+			this.LineTypeChanged += new EventHandler(RectangleWorkLayer_LineTypeChanged);
+			this.LocationChanged += new EventHandler<LocationEventArgs>(RectangleWorkLayer_LocationChanged);
+			this.SizeChanged += new EventHandler(RectangleWorkLayer_SizeChanged);
 			this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(RectangleWorkLayer_DataSourceChanged);
 			this.FillDataValidChanged += new EventHandler(RectangleWorkLayer_FillDataValidChanged);
-			this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-			this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-			this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-			this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-			this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+			this.DataFormatChanged += new EventHandler(RectangleWorkLayer_DataFormatChanged);
+			this.PrecisionChanged += new EventHandler(RectangleWorkLayer_PrecisionChanged);
+			this.PrecisionOfAngleChanged += new EventHandler(RectangleWorkLayer_PrecisionOfAngleChanged);
+			this.FilletRadiusChanged += new EventHandler(RectangleWorkLayer_FilletRadiusChanged);
+			this.AutoAdjectFontSizeChanged += new EventHandler(RectangleWorkLayer_AutoAdjectFontSizeChanged);
 		}
-		void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
 				DataLayer.AutoAdjectFontSize = this.AutoAdjectFontSize;
 			}
 		}
-		void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
 				DataLayer.FilletRadius = this.FilletRadius;
 			}
 		}
-		void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
 				DataLayer.PrecisionOfAngle = this.PrecisionOfAngle;
 			}
 		}
-		void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_PrecisionChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
 				DataLayer.Precision = this.Precision;
 			}
 		}
-		void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_DataFormatChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
@@ -169,7 +169,7 @@ namespace Fennerel.WorkLayers.Label
 				DataLayer.HandUndoEnd(new OperateInfo(Properties.Resources.DataElement_SetDataSource, UndoMode.Merge));
 			}
 		}
-		void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_LineTypeChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
@@ -178,14 +178,14 @@ namespace Fennerel.WorkLayers.Label
 				DataLayer.LineType = (int)LineType;
 			}
 		}
-		void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_LineWidthChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
 				DataLayer.LineWidth = this.LineWidth;
 			}
 		}
-		void DiamondWorkLayer_FillColorChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_FillColorChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
@@ -194,7 +194,7 @@ namespace Fennerel.WorkLayers.Label
 				DataLayer.FillColor = new Fennerel.DataLayers.Color((int)FillColor.A, (int)FillColor.R, (int)FillColor.G, (int)FillColor.B);
 			}
 		}
-		void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_StrokeColorChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
@@ -365,19 +365,19 @@ namespace Fennerel.WorkLayers.Label
 			this.TextFormatChanged += new EventHandler(RectangleWorkLayer_TextFormatChanged);
 			this.OriginSizeChanged += new EventHandler(RectangleWorkLayer_OriginSizeChanged);
 			this.AngleChanged += new EventHandler(RectangleWorkLayer_AngleChanged);
-			this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
-			this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
-			this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
-			this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
-			this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-			this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+			this.StrokeColorChanged += new EventHandler(RectangleWorkLayer_StrokeColorChanged);
+			this.FillColorChanged += new EventHandler(RectangleWorkLayer_FillColorChanged);
+			this.LineWidthChanged += new EventHandler(RectangleWorkLayer_LineWidthChanged);
+			this.LineTypeChanged += new EventHandler(RectangleWorkLayer_LineTypeChanged);
+			this.LocationChanged += new EventHandler<LocationEventArgs>(RectangleWorkLayer_LocationChanged);
+			this.SizeChanged += new EventHandler(RectangleWorkLayer_SizeChanged);
 			this.DataSourceChanged += new EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(RectangleWorkLayer_DataSourceChanged);
 			this.FillDataValidChanged += new EventHandler(RectangleWorkLayer_FillDataValidChanged);
-			this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-			this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-			this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
-			this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
-			this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+			this.DataFormatChanged += new EventHandler(RectangleWorkLayer_DataFormatChanged);
+			this.PrecisionChanged += new EventHandler(RectangleWorkLayer_PrecisionChanged);
+			this.PrecisionOfAngleChanged += new EventHandler(RectangleWorkLayer_PrecisionOfAngleChanged);
+			this.FilletRadiusChanged += new EventHandler(RectangleWorkLayer_FilletRadiusChanged);
+			this.AutoAdjectFontSizeChanged += new EventHandler(RectangleWorkLayer_AutoAdjectFontSizeChanged);
 		}
 		/// <summary>
 		/// Raised by the record before it is serialized. Refreshing it from the shape first makes
@@ -392,7 +392,7 @@ namespace Fennerel.WorkLayers.Label
 		/// Size changes can move the origin as well as the sides, so the full geometry is written
 		/// again inside one merged step.
 		/// </summary>
-		void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+		void RectangleWorkLayer_SizeChanged(object sender, EventArgs e)
 		{
 			if (DataLayer != null)
 			{
@@ -407,7 +407,7 @@ namespace Fennerel.WorkLayers.Label
 		/// <summary>
 		/// Location changes are stored through the same three geometry fields as size and angle.
 		/// </summary>
-		void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+		void RectangleWorkLayer_LocationChanged(object sender, LocationEventArgs e)
 		{
 			if (DataLayer != null)
 			{

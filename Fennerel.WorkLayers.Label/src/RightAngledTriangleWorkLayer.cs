@@ -63,31 +63,31 @@ namespace Fennerel.WorkLayers.Label
             this.AngleChanged += new EventHandler(RightAngledTriangleWorkLayer_AngleChanged);
 
             //边线颜色变化引起的变动
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
+            this.StrokeColorChanged += new EventHandler(RightAngledTriangleWorkLayer_StrokeColorChanged);
             //填充颜色变化引起的变动
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
+            this.FillColorChanged += new EventHandler(RightAngledTriangleWorkLayer_FillColorChanged);
             //边线宽度变化引起的变动
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
+            this.LineWidthChanged += new EventHandler(RightAngledTriangleWorkLayer_LineWidthChanged);
             //边线样式变化引起的变动
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
+            this.LineTypeChanged += new EventHandler(RightAngledTriangleWorkLayer_LineTypeChanged);
             //位置改变
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(RightAngledTriangleWorkLayer_LocationChanged);
             //大小改变
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.SizeChanged += new EventHandler(RightAngledTriangleWorkLayer_SizeChanged);
             //数据源变化
             this.DataSourceChanged += new System.EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(this.RightAngledTriangleWorkLayer_DataSourceChanged);
             //填充数据有效变化
             this.FillDataValidChanged += new EventHandler(RightAngledTriangleWorkLayer_FillDataValidChanged);
             //数据格式变化
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
+            this.DataFormatChanged += new EventHandler(RightAngledTriangleWorkLayer_DataFormatChanged);
             //精度变化
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
+            this.PrecisionChanged += new EventHandler(RightAngledTriangleWorkLayer_PrecisionChanged);
             //角度精度变化
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(RightAngledTriangleWorkLayer_PrecisionOfAngleChanged);
             //圆角半径变化
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
+            this.FilletRadiusChanged += new EventHandler(RightAngledTriangleWorkLayer_FilletRadiusChanged);
             //自动缩放文字变化
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(RightAngledTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -118,31 +118,31 @@ namespace Fennerel.WorkLayers.Label
             this.AngleChanged += new EventHandler(RightAngledTriangleWorkLayer_AngleChanged);
 
             //边线颜色变化
-            this.StrokeColorChanged += new EventHandler(DiamondWorkLayer_StrokeColorChanged);
+            this.StrokeColorChanged += new EventHandler(RightAngledTriangleWorkLayer_StrokeColorChanged);
             //填充颜色变化
-            this.FillColorChanged += new EventHandler(DiamondWorkLayer_FillColorChanged);
+            this.FillColorChanged += new EventHandler(RightAngledTriangleWorkLayer_FillColorChanged);
             //边线宽度变化
-            this.LineWidthChanged += new EventHandler(DiamondWorkLayer_LineWidthChanged);
+            this.LineWidthChanged += new EventHandler(RightAngledTriangleWorkLayer_LineWidthChanged);
             //边线样式变化
-            this.LineTypeChanged += new EventHandler(DiamondWorkLayer_LineTypeChanged);
+            this.LineTypeChanged += new EventHandler(RightAngledTriangleWorkLayer_LineTypeChanged);
             //位置变化
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(RightAngledTriangleWorkLayer_LocationChanged);
             //大小变化
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
+            this.SizeChanged += new EventHandler(RightAngledTriangleWorkLayer_SizeChanged);
             //数据源变化
             this.DataSourceChanged += new System.EventHandler<Fennerel.ObjectReplaceEventArgs<Fennerel.Data.TargetDataSource>>(this.RightAngledTriangleWorkLayer_DataSourceChanged);
             //填充数据有效变化
             this.FillDataValidChanged += new EventHandler(RightAngledTriangleWorkLayer_FillDataValidChanged);
             //数据格式变化
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
+            this.DataFormatChanged += new EventHandler(RightAngledTriangleWorkLayer_DataFormatChanged);
             //精度变化
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
+            this.PrecisionChanged += new EventHandler(RightAngledTriangleWorkLayer_PrecisionChanged);
             //角度精度变化
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(RightAngledTriangleWorkLayer_PrecisionOfAngleChanged);
             //圆角半径变化
-            this.FilletRadiusChanged += new EventHandler(DiamondWorkLayer_FilletRadiusChanged);
+            this.FilletRadiusChanged += new EventHandler(RightAngledTriangleWorkLayer_FilletRadiusChanged);
             //自动缩放文字变化
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(RightAngledTriangleWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         #region 操作响应
@@ -152,7 +152,7 @@ namespace Fennerel.WorkLayers.Label
         /// Mirrors the element's auto-size text setting into the record. Each handler like this
         /// does nothing until a record exists.
         /// </summary>
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -161,7 +161,7 @@ namespace Fennerel.WorkLayers.Label
         }
 
  
-        private void DiamondWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_FilletRadiusChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             { 
@@ -169,7 +169,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -177,7 +177,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -185,7 +185,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             { 
@@ -477,7 +477,7 @@ namespace Fennerel.WorkLayers.Label
         /// <summary>
         /// A resize writes all three corners into the record as one undoable step.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             Triangle triangle = base.Graph as Triangle;
             // Nothing is recorded unless there is a record and the geometry is a Triangle.
@@ -495,7 +495,7 @@ namespace Fennerel.WorkLayers.Label
         /// A move writes all three corners into the record as one undoable step, since moving
         /// changes every corner.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void RightAngledTriangleWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             Triangle triangle = base.Graph as Triangle;
             if (this.DataLayer != null && triangle != null)
@@ -512,7 +512,7 @@ namespace Fennerel.WorkLayers.Label
         /// The line style is stored as its integer enum value, and the element casts it back when
         /// the record changes.
         /// </summary>
-        private void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -520,7 +520,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -528,7 +528,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_FillColorChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -536,7 +536,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        private void RightAngledTriangleWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {

@@ -437,23 +437,23 @@ namespace Fennerel.WorkLayers.Label
             this.IsBackgroundChanged += SectionWorkLayer_IsBackgroundChanged;
             this.IsLockedChanged += SectionWorkLayer_IsLockedChanged;
             this.TextFormatChanged += SectionWorkLayer_TextFormatChanged;
-            this.StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            this.LineWidthChanged   += DiamondWorkLayer_LineWidthChanged;
-            this.LineTypeChanged    += DiamondWorkLayer_LineTypeChanged;
+            this.StrokeColorChanged += SectionWorkLayer_StrokeColorChanged;
+            this.LineWidthChanged   += SectionWorkLayer_LineWidthChanged;
+            this.LineTypeChanged    += SectionWorkLayer_LineTypeChanged;
             this.StartPointChanged += SectionWorkLayer_StartPointChanged;
             this.EndPointChanged += SectionWorkLayer_EndPointChanged;
             this.IsCreatingChanged += SectionWorkLayer_IsCreatingChanged;
 
             this.DataSourceChanged += SectionWorkLayer_DataSourceChanged;
             this.FillDataValidChanged += SectionWorkLayer_FillDataValidChanged;
-            this.DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
-            this.PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            this.PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
+            this.DataFormatChanged += SectionWorkLayer_DataFormatChanged;
+            this.PrecisionChanged += SectionWorkLayer_PrecisionChanged;
+            this.PrecisionOfAngleChanged += SectionWorkLayer_PrecisionOfAngleChanged;
 
-            this.AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            this.AutoAdjectFontSizeChanged += SectionWorkLayer_AutoAdjectFontSizeChanged;
         }
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -461,7 +461,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -469,7 +469,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -477,7 +477,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -580,7 +580,7 @@ namespace Fennerel.WorkLayers.Label
             BuildDataLayer();
         }
 
-        private void DiamondWorkLayer_LineTypeChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_LineTypeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -588,7 +588,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_LineWidthChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_LineWidthChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -596,7 +596,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void DiamondWorkLayer_StrokeColorChanged(object sender, EventArgs e)
+        private void SectionWorkLayer_StrokeColorChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -738,20 +738,20 @@ namespace Fennerel.WorkLayers.Label
             this.IsBackgroundChanged += SectionWorkLayer_IsBackgroundChanged;
             this.IsLockedChanged += SectionWorkLayer_IsLockedChanged;
             this.TextFormatChanged += SectionWorkLayer_TextFormatChanged;
-            this.StrokeColorChanged += DiamondWorkLayer_StrokeColorChanged;
-            this.LineWidthChanged += DiamondWorkLayer_LineWidthChanged;
-            this.LineTypeChanged += DiamondWorkLayer_LineTypeChanged;
+            this.StrokeColorChanged += SectionWorkLayer_StrokeColorChanged;
+            this.LineWidthChanged += SectionWorkLayer_LineWidthChanged;
+            this.LineTypeChanged += SectionWorkLayer_LineTypeChanged;
             this.StartPointChanged += SectionWorkLayer_StartPointChanged;
             this.EndPointChanged += SectionWorkLayer_EndPointChanged;
             this.IsCreatingChanged += SectionWorkLayer_IsCreatingChanged;
 
             this.DataSourceChanged += SectionWorkLayer_DataSourceChanged;
             this.FillDataValidChanged += SectionWorkLayer_FillDataValidChanged;
-            this.DataFormatChanged += AutoTextWorkLayer_DataFormatChanged;
-            this.PrecisionChanged += AutoTextWorkLayer_PrecisionChanged;
-            this.PrecisionOfAngleChanged += AutoTextWorkLayer_PrecisionOfAngleChanged;
+            this.DataFormatChanged += SectionWorkLayer_DataFormatChanged;
+            this.PrecisionChanged += SectionWorkLayer_PrecisionChanged;
+            this.PrecisionOfAngleChanged += SectionWorkLayer_PrecisionOfAngleChanged;
 
-            this.AutoAdjectFontSizeChanged += BarcodeWorkLayer_AutoAdjectFontSizeChanged;
+            this.AutoAdjectFontSizeChanged += SectionWorkLayer_AutoAdjectFontSizeChanged;
 
         }
 

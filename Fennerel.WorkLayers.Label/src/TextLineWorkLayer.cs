@@ -41,31 +41,31 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             this.TextChanged += new EventHandler(WordText_TextChanged);
             this.FontChanged += new EventHandler(WorkText_FontChanged);
             this.FontColorChanged += new EventHandler(WorkText_FontColorChanged);
-            this.IsSelectedChanged += new EventHandler(TextWorkLayer_IsSelectedChanged);
-            this.IsBackgroundChanged += new EventHandler(TextWorkLayer_IsBackgroundChanged);
-            this.DirectionVerticalChanged += new EventHandler(TextWorkLayer_DirectionVerticalChanged);
-            this.FrameIsBackgroundChanged += new EventHandler(TextWorkLayer_FrameIsBackgroundChanged);
-            this.SideFrameChanged += new EventHandler(TextWorkLayer_SideFrameChanged);
-            this.IsLockedChanged += new EventHandler(TextWorkLayer_IsLockedChanged);
-            this.TextFormatChanged += new EventHandler(TextWorkLayer_TextFormatChanged);
-            this.OriginSizeChanged += new EventHandler(TextWorkLayer_OriginSizeChanged);
-            this.AngleChanged += new EventHandler(TextWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoTextWorkLayer_FillColorChanged);
-			this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-			this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
-            this.IsCreatingChanged += new EventHandler(TextWorkLayer_IsCreatingChanged);
-            this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(TextWorkLayer_DataSourceChanged);
-            this.FillDataValidChanged += new EventHandler(TextWorkLayer_FillDataValidChanged);
-            this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-            this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.IsSelectedChanged += new EventHandler(TextLineWorkLayer_IsSelectedChanged);
+            this.IsBackgroundChanged += new EventHandler(TextLineWorkLayer_IsBackgroundChanged);
+            this.DirectionVerticalChanged += new EventHandler(TextLineWorkLayer_DirectionVerticalChanged);
+            this.FrameIsBackgroundChanged += new EventHandler(TextLineWorkLayer_FrameIsBackgroundChanged);
+            this.SideFrameChanged += new EventHandler(TextLineWorkLayer_SideFrameChanged);
+            this.IsLockedChanged += new EventHandler(TextLineWorkLayer_IsLockedChanged);
+            this.TextFormatChanged += new EventHandler(TextLineWorkLayer_TextFormatChanged);
+            this.OriginSizeChanged += new EventHandler(TextLineWorkLayer_OriginSizeChanged);
+            this.AngleChanged += new EventHandler(TextLineWorkLayer_AngleChanged);
+            this.BackgroundColorChanged += new EventHandler(TextLineWorkLayer_FillColorChanged);
+			this.LocationChanged += new EventHandler<LocationEventArgs>(TextLineWorkLayer_LocationChanged);
+			this.SizeChanged += new EventHandler(TextLineWorkLayer_SizeChanged);
+            this.IsCreatingChanged += new EventHandler(TextLineWorkLayer_IsCreatingChanged);
+            this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(TextLineWorkLayer_DataSourceChanged);
+            this.FillDataValidChanged += new EventHandler(TextLineWorkLayer_FillDataValidChanged);
+            this.DataFormatChanged += new EventHandler(TextLineWorkLayer_DataFormatChanged);
+            this.PrecisionChanged += new EventHandler(TextLineWorkLayer_PrecisionChanged);
+            this.PrecisionOfAngleChanged += new EventHandler(TextLineWorkLayer_PrecisionOfAngleChanged);
             this.ScalingFactorChanged += new EventHandler(TextLineWorkLayer_ScalingFactorChanged);
-            this.PresentationChanged += new EventHandler(AutoTextWorkLayer_PresentationChanged);
+            this.PresentationChanged += new EventHandler(TextLineWorkLayer_PresentationChanged);
             this.WordSpacingChanged += new EventHandler(TextLineWorkLayer_WordSpacingChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(TextLineWorkLayer_AutoAdjectFontSizeChanged);
 		}
 
-        void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -90,7 +90,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -98,7 +98,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -106,7 +106,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null && this.DataLayer.DataFormat != this.DataFormat)
             {
@@ -121,7 +121,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void TextWorkLayer_FillDataValidChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_FillDataValidChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null && this.DataLayer.FillDataValid != this.FillDataValid)
             {
@@ -161,7 +161,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             this.UpdateDataLayerDataSource();
         }
 
-        void TextWorkLayer_DataSourceChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_DataSourceChanged(object sender, EventArgs e)
         {
             this.UpdateDataLayerDataSource();
         }
@@ -234,13 +234,13 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
         }
 
 
-        void TextWorkLayer_IsCreatingChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_IsCreatingChanged(object sender, EventArgs e)
         {
             this.BuildDataLayer();
         }
 
 
-		void AutoTextWorkLayer_FillColorChanged(object sender, EventArgs e)
+		void TextLineWorkLayer_FillColorChanged(object sender, EventArgs e)
 		{
 			if (this.DataLayer != null)
 			{
@@ -248,7 +248,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 			}
 		}
 
-        void TextWorkLayer_OriginSizeChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_OriginSizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -256,7 +256,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void TextWorkLayer_TextFormatChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_TextFormatChanged(object sender, EventArgs e)
         {
             // The Alignment built from TextFormat is compared with the stored one. Horizontal and
             // Vertical are stored as ints, and the view's enums are rebuilt from those ints on
@@ -274,7 +274,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void TextWorkLayer_IsLockedChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_IsLockedChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -282,7 +282,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void TextWorkLayer_FrameIsBackgroundChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_FrameIsBackgroundChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -290,7 +290,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             }
         }
 
-        void TextWorkLayer_DirectionVerticalChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_DirectionVerticalChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null && this.DataLayer.DirectionVertical != this.DirectionVertical)
             {
@@ -427,28 +427,28 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             this.TextChanged += new EventHandler(WordText_TextChanged);
             this.FontChanged += new EventHandler(WorkText_FontChanged);
             this.FontColorChanged += new EventHandler(WorkText_FontColorChanged);
-            this.IsSelectedChanged += new EventHandler(TextWorkLayer_IsSelectedChanged);
-            this.IsBackgroundChanged += new EventHandler(TextWorkLayer_IsBackgroundChanged);
-            this.DirectionVerticalChanged += new EventHandler(TextWorkLayer_DirectionVerticalChanged);
-            this.FrameIsBackgroundChanged += new EventHandler(TextWorkLayer_FrameIsBackgroundChanged);
-            this.SideFrameChanged += new EventHandler(TextWorkLayer_SideFrameChanged);
-            this.IsLockedChanged += new EventHandler(TextWorkLayer_IsLockedChanged);
-            this.TextFormatChanged += new EventHandler(TextWorkLayer_TextFormatChanged);
-            this.OriginSizeChanged += new EventHandler(TextWorkLayer_OriginSizeChanged);
-            this.AngleChanged += new EventHandler(TextWorkLayer_AngleChanged);
-            this.BackgroundColorChanged += new EventHandler(AutoTextWorkLayer_FillColorChanged);
-            this.LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            this.SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
-            this.IsCreatingChanged += new EventHandler(TextWorkLayer_IsCreatingChanged);
-            this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(TextWorkLayer_DataSourceChanged);
-            this.FillDataValidChanged += new EventHandler(TextWorkLayer_FillDataValidChanged);
-			this.DataFormatChanged += new EventHandler(AutoTextWorkLayer_DataFormatChanged);
-			this.PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-			this.PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            this.IsSelectedChanged += new EventHandler(TextLineWorkLayer_IsSelectedChanged);
+            this.IsBackgroundChanged += new EventHandler(TextLineWorkLayer_IsBackgroundChanged);
+            this.DirectionVerticalChanged += new EventHandler(TextLineWorkLayer_DirectionVerticalChanged);
+            this.FrameIsBackgroundChanged += new EventHandler(TextLineWorkLayer_FrameIsBackgroundChanged);
+            this.SideFrameChanged += new EventHandler(TextLineWorkLayer_SideFrameChanged);
+            this.IsLockedChanged += new EventHandler(TextLineWorkLayer_IsLockedChanged);
+            this.TextFormatChanged += new EventHandler(TextLineWorkLayer_TextFormatChanged);
+            this.OriginSizeChanged += new EventHandler(TextLineWorkLayer_OriginSizeChanged);
+            this.AngleChanged += new EventHandler(TextLineWorkLayer_AngleChanged);
+            this.BackgroundColorChanged += new EventHandler(TextLineWorkLayer_FillColorChanged);
+            this.LocationChanged += new EventHandler<LocationEventArgs>(TextLineWorkLayer_LocationChanged);
+            this.SizeChanged += new EventHandler(TextLineWorkLayer_SizeChanged);
+            this.IsCreatingChanged += new EventHandler(TextLineWorkLayer_IsCreatingChanged);
+            this.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(TextLineWorkLayer_DataSourceChanged);
+            this.FillDataValidChanged += new EventHandler(TextLineWorkLayer_FillDataValidChanged);
+			this.DataFormatChanged += new EventHandler(TextLineWorkLayer_DataFormatChanged);
+			this.PrecisionChanged += new EventHandler(TextLineWorkLayer_PrecisionChanged);
+			this.PrecisionOfAngleChanged += new EventHandler(TextLineWorkLayer_PrecisionOfAngleChanged);
             this.ScalingFactorChanged += new EventHandler(TextLineWorkLayer_ScalingFactorChanged);
-            this.PresentationChanged += new EventHandler(AutoTextWorkLayer_PresentationChanged);
+            this.PresentationChanged += new EventHandler(TextLineWorkLayer_PresentationChanged);
             this.WordSpacingChanged += new EventHandler(TextLineWorkLayer_WordSpacingChanged);
-            this.AutoAdjectFontSizeChanged += new EventHandler(BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            this.AutoAdjectFontSizeChanged += new EventHandler(TextLineWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         void DataLayer_DataSerializing(object sender, EventArgs e)
@@ -456,7 +456,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
             this.BuildDataLayer();
         }
 
-		void AutoTextWorkLayer_PresentationChanged(object sender, EventArgs e)
+		void TextLineWorkLayer_PresentationChanged(object sender, EventArgs e)
 		{
 			// Not written back while constructing, because the value came from DataLayer in the
 			// first place.
@@ -487,7 +487,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
         /// Size, location and angle changes each store anchor and both sides together, because any
         /// of them can move the origin as well as the extents.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void TextLineWorkLayer_SizeChanged(object sender, EventArgs e)
         {
 			if (this.DataLayer != null)
 			{
@@ -502,7 +502,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
         }
 
 
-		private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+		private void TextLineWorkLayer_LocationChanged(object sender, LocationEventArgs e)
 		{
 			if (this.DataLayer != null)
 			{
@@ -516,7 +516,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 			}
 		}
 
-        void TextWorkLayer_AngleChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_AngleChanged(object sender, EventArgs e)
         {
 			if (this.DataLayer != null)
 			{
@@ -535,7 +535,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
         /// Writes all four sides as one undo step. This step is opened without CancelPrivousGroup,
         /// unlike most other edits here.
         /// </summary>
-        void TextWorkLayer_SideFrameChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_SideFrameChanged(object sender, EventArgs e)
         {
 			if (this.DataLayer != null)
 			{
@@ -584,7 +584,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
 			}
         }
 
-        void TextWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_IsBackgroundChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -593,7 +593,7 @@ namespace Fennerel.WorkLayers.Label //Fennerel.WorkLayers.Label
         }
 
 
-        void TextWorkLayer_IsSelectedChanged(object sender, EventArgs e)
+        void TextLineWorkLayer_IsSelectedChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {

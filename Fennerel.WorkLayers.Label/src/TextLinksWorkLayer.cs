@@ -72,10 +72,10 @@ namespace Fennerel.WorkLayers.Label
             OriginSizeChanged += new EventHandler(TextLinksWorkLayer_OriginSizeChanged);
             AngleChanged += new EventHandler(TextLinksWorkLayer_AngleChanged);
             FrameIsBackgroundChanged += new EventHandler(TextLinksWorkLayer_FrameIsBackgroundChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(TextLinksWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(TextLinksWorkLayer_SizeChanged);
+            PrecisionChanged += new EventHandler(TextLinksWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(TextLinksWorkLayer_PrecisionOfAngleChanged);
         }
         /// <summary>
         /// The data layer is refilled from the element just before it is serialized, so stored data
@@ -89,7 +89,7 @@ namespace Fennerel.WorkLayers.Label
         /// <summary>
         /// Precision settings are copied straight into the model, without an undo step.
         /// </summary>
-        void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        void TextLinksWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -97,7 +97,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        void TextLinksWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -387,10 +387,10 @@ namespace Fennerel.WorkLayers.Label
             OriginSizeChanged += new EventHandler(TextLinksWorkLayer_OriginSizeChanged);
             AngleChanged += new EventHandler(TextLinksWorkLayer_AngleChanged);
             FrameIsBackgroundChanged += new EventHandler(TextLinksWorkLayer_FrameIsBackgroundChanged);
-            LocationChanged += new EventHandler<LocationEventArgs>(AutoTextWorkLayer_LocationChanged);
-            SizeChanged += new EventHandler(AutoTextWorkLayer_SizeChanged);
-            PrecisionChanged += new EventHandler(AutoTextWorkLayer_PrecisionChanged);
-            PrecisionOfAngleChanged += new EventHandler(AutoTextWorkLayer_PrecisionOfAngleChanged);
+            LocationChanged += new EventHandler<LocationEventArgs>(TextLinksWorkLayer_LocationChanged);
+            SizeChanged += new EventHandler(TextLinksWorkLayer_SizeChanged);
+            PrecisionChanged += new EventHandler(TextLinksWorkLayer_PrecisionChanged);
+            PrecisionOfAngleChanged += new EventHandler(TextLinksWorkLayer_PrecisionOfAngleChanged);
         }
 
         void Cells_Removing(object sender, InsertObjectEventArgs<Fennerel.Visual.Elements.TextLinksCell> e)
@@ -425,7 +425,7 @@ namespace Fennerel.WorkLayers.Label
         /// Size, like location and angle, is stored as anchor plus two side vectors, so all three
         /// are rewritten inside one undo group.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void TextLinksWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (DataLayer != null)
             {
@@ -441,7 +441,7 @@ namespace Fennerel.WorkLayers.Label
         /// Location changes are saved the same way as size changes, grouped under the location
         /// text.
         /// </summary>
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void TextLinksWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (DataLayer != null)
             {

@@ -38,19 +38,19 @@ namespace Fennerel.WorkLayers.Label
             base.TextFormatChanged += new EventHandler(this.TextWorkLayer_TextFormatChanged);
             base.OriginSizeChanged += new EventHandler(this.TextWorkLayer_OriginSizeChanged);
             base.AngleChanged += new EventHandler(this.TextWorkLayer_AngleChanged);
-            base.BackgroundColorChanged += new EventHandler(this.AutoTextWorkLayer_FillColorChanged);
-            base.LocationChanged += new EventHandler<LocationEventArgs>(this.AutoTextWorkLayer_LocationChanged);
-            base.SizeChanged += new EventHandler(this.AutoTextWorkLayer_SizeChanged);
+            base.BackgroundColorChanged += new EventHandler(this.TextWorkLayer_FillColorChanged);
+            base.LocationChanged += new EventHandler<LocationEventArgs>(this.TextWorkLayer_LocationChanged);
+            base.SizeChanged += new EventHandler(this.TextWorkLayer_SizeChanged);
             base.IsCreatingChanged += new EventHandler(this.TextWorkLayer_IsCreatingChanged);
             base.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(this.TextWorkLayer_DataSourceChanged);
             base.FillDataValidChanged += new EventHandler(this.TextWorkLayer_FillDataValidChanged);
-            base.DataFormatChanged += new EventHandler(this.AutoTextWorkLayer_DataFormatChanged);
-            base.PrecisionChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionChanged);
-            base.PrecisionOfAngleChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionOfAngleChanged);
-            base.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            base.DataFormatChanged += new EventHandler(this.TextWorkLayer_DataFormatChanged);
+            base.PrecisionChanged += new EventHandler(this.TextWorkLayer_PrecisionChanged);
+            base.PrecisionOfAngleChanged += new EventHandler(this.TextWorkLayer_PrecisionOfAngleChanged);
+            base.AutoAdjectFontSizeChanged += new EventHandler(this.TextWorkLayer_AutoAdjectFontSizeChanged);
         }
 
-        private void BarcodeWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
+        private void TextWorkLayer_AutoAdjectFontSizeChanged(object sender, EventArgs e)
         {
             // Every simple handler below copies one property into the record and does nothing
             // while there is no record.
@@ -60,7 +60,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
+        private void TextWorkLayer_PrecisionOfAngleChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -68,7 +68,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_PrecisionChanged(object sender, EventArgs e)
+        private void TextWorkLayer_PrecisionChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -76,7 +76,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_DataFormatChanged(object sender, EventArgs e)
+        private void TextWorkLayer_DataFormatChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -172,7 +172,7 @@ namespace Fennerel.WorkLayers.Label
             this.BuildDataLayer();
         }
 
-        private void AutoTextWorkLayer_FillColorChanged(object sender, EventArgs e)
+        private void TextWorkLayer_FillColorChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -369,16 +369,16 @@ namespace Fennerel.WorkLayers.Label
             base.TextFormatChanged += new EventHandler(this.TextWorkLayer_TextFormatChanged);
             base.OriginSizeChanged += new EventHandler(this.TextWorkLayer_OriginSizeChanged);
             base.AngleChanged += new EventHandler(this.TextWorkLayer_AngleChanged);
-            base.BackgroundColorChanged += new EventHandler(this.AutoTextWorkLayer_FillColorChanged);
-            base.LocationChanged += new EventHandler<LocationEventArgs>(this.AutoTextWorkLayer_LocationChanged);
-            base.SizeChanged += new EventHandler(this.AutoTextWorkLayer_SizeChanged);
+            base.BackgroundColorChanged += new EventHandler(this.TextWorkLayer_FillColorChanged);
+            base.LocationChanged += new EventHandler<LocationEventArgs>(this.TextWorkLayer_LocationChanged);
+            base.SizeChanged += new EventHandler(this.TextWorkLayer_SizeChanged);
             base.IsCreatingChanged += new EventHandler(this.TextWorkLayer_IsCreatingChanged);
             base.DataSourceChanged += new EventHandler<ObjectReplaceEventArgs<TargetDataSource>>(this.TextWorkLayer_DataSourceChanged);
             base.FillDataValidChanged += new EventHandler(this.TextWorkLayer_FillDataValidChanged);
-            base.DataFormatChanged += new EventHandler(this.AutoTextWorkLayer_DataFormatChanged);
-            base.PrecisionChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionChanged);
-            base.PrecisionOfAngleChanged += new EventHandler(this.AutoTextWorkLayer_PrecisionOfAngleChanged);
-            base.AutoAdjectFontSizeChanged += new EventHandler(this.BarcodeWorkLayer_AutoAdjectFontSizeChanged);
+            base.DataFormatChanged += new EventHandler(this.TextWorkLayer_DataFormatChanged);
+            base.PrecisionChanged += new EventHandler(this.TextWorkLayer_PrecisionChanged);
+            base.PrecisionOfAngleChanged += new EventHandler(this.TextWorkLayer_PrecisionOfAngleChanged);
+            base.AutoAdjectFontSizeChanged += new EventHandler(this.TextWorkLayer_AutoAdjectFontSizeChanged);
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace Fennerel.WorkLayers.Label
         /// vectors. Each write is grouped under its own UndoAndMerge step, so one resize is a
         /// single undo entry.
         /// </summary>
-        private void AutoTextWorkLayer_SizeChanged(object sender, EventArgs e)
+        private void TextWorkLayer_SizeChanged(object sender, EventArgs e)
         {
             if (this.DataLayer != null)
             {
@@ -407,7 +407,7 @@ namespace Fennerel.WorkLayers.Label
             }
         }
 
-        private void AutoTextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
+        private void TextWorkLayer_LocationChanged(object sender, LocationEventArgs e)
         {
             if (this.DataLayer != null)
             {
