@@ -31,6 +31,28 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void UndoOfAStringSetForTheFirstTimePutsBackNull()
+        {
+            BarcodeDataLayer barcode = new BarcodeDataLayer();
+            LableDataLayer label = new LableDataLayer();
+            List<UnitUndo> units = new List<UnitUndo>();
+            barcode.BringUnitUndo += (s, e) => units.Add(e.UnitUndo);
+            label.BringUnitUndo += (s, e) => units.Add(e.UnitUndo);
+
+            barcode.RuleString = "C2N3+1";
+            label.TableName = "Goods";
+            foreach (UnitUndo unit in units)
+                unit.Value = unit.SetValue(unit.Value);
+
+            Assert.Null(barcode.RuleString);
+            Assert.Null(label.TableName);
+            foreach (UnitUndo unit in units)
+                unit.Value = unit.SetValue(unit.Value);
+            Assert.Equal("C2N3+1", barcode.RuleString);
+            Assert.Equal("Goods", label.TableName);
+        }
+
+        [Fact]
         public void ALoneChangeIsOneStepButASelectionAloneIsNone()
         {
             RectangleDataLayer rect = new RectangleDataLayer();

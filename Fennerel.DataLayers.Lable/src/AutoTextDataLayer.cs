@@ -598,8 +598,7 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Assigning null through the property is recorded normally, but the callback below ignores
-        /// null.
+        /// Assigning null through the property is recorded normally.
         /// </summary>
         string _RuleString;
         /// <summary>
@@ -628,13 +627,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo/redo callback for RuleString. A null or equal argument returns null with no change.
+        /// Undo/redo callback for RuleString. An equal argument returns null with no change.
         /// Unlike the SQLCode callback, an equal value returns null, not the current value.
         /// </summary>
         private object set_RuleString(object o)
         {
             string str = o as string;
-            if (str != null && this._RuleString != str)
+            if ((o == null || str != null) && this._RuleString != str)
             {
                 string sR = this._RuleString;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("RuleString", this._RuleString, str);
@@ -675,13 +674,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo/redo callback for BaseString. It follows the same rules as RuleString: a null or
+        /// Undo/redo callback for BaseString. It follows the same rules as RuleString: an
         /// equal argument returns null and leaves the field unchanged.
         /// </summary>
         private object set_BaseString(object o)
         {
             string str = o as string;
-            if (str != null && this._BaseString != str)
+            if ((o == null || str != null) && this._BaseString != str)
             {
                 string sR = this._BaseString;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("BaseString", this._BaseString, str);
@@ -1092,7 +1091,7 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string sR = this._DataFormat;
                 if (this._DataFormat != (string)o)
@@ -1104,8 +1103,7 @@ namespace Fennerel.DataLayers.Lable
                 }
                 return sR;
             }
-            // This is reached only for non-string arguments, including null. Undo therefore cannot
-            // set DataFormat back to null.
+            // This is reached only for non-string arguments.
             return null;
         }
 
@@ -1141,7 +1139,7 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string sR = this._DataSourceType;
                 if (this._DataSourceType != (string)o)
@@ -1192,7 +1190,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string sR = this._ConnectionString;
                 if (this._ConnectionString != (string)o)
@@ -1239,7 +1237,7 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string sR = this._TableName;
                 if (this._TableName != (string)o)
@@ -1446,7 +1444,7 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_Presentation(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string sR = this._Presentation;
                 if (this._Presentation != (string)o)

@@ -120,7 +120,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 		private object set_SQLCode(object o)
 		{
-			if (o is String)
+			if (o == null || o is String)
 			{
 				String old_lgValue = _SQLCode;
 				if (_SQLCode != (String)o)
@@ -171,9 +171,7 @@ namespace Fennerel.DataLayers.Lable
 		private object set_RuleString(object o)
 		{
 			String oValue = o as String;
-			// A null string is rejected here, so an undo step whose old value was null cannot
-			// restore null through this callback.
-			if (oValue != null && _RuleString != oValue)
+			if ((o == null || oValue != null) && _RuleString != oValue)
 			{
 				String old_lgValue = _RuleString;
 				PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("RuleString", _RuleString, oValue);
@@ -204,10 +202,10 @@ namespace Fennerel.DataLayers.Lable
 
 		private object set_BaseString(object o)
 		{
-			// Same rule as set_RuleString: null and an unchanged value both return null and leave
+			// Same rule as set_RuleString: an unchanged value returns null and leaves
 			// the field as is.
 			String oValue = o as String;
-			if (oValue != null && _BaseString != oValue)
+			if ((o == null || oValue != null) && _BaseString != oValue)
 			{
 				String old_lgValue = _BaseString;
 				PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("BaseString", _BaseString, oValue);
@@ -554,9 +552,7 @@ namespace Fennerel.DataLayers.Lable
 		private object set_Code(object o)
 		{
 			string str = o as string;
-			// A null code cannot be restored through undo: the string is rejected and null is
-			// returned, leaving the current code in place.
-			if (str != null && _Code != str)
+			if ((o == null || str != null) && _Code != str)
 			{
 				string oldValue = _Code;
 				PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Code", _Code, str);
@@ -930,7 +926,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Unlike the other string callbacks, this one accepts null, so undo can restore an unbound
+		/// This one accepts null, so undo can restore an unbound
 		/// state. A non-string argument is also turned into null by the as-cast and clears the
 		/// name.
 		/// </summary>
@@ -1072,9 +1068,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 		private object set_DataSourceType(object o)
 		{
-			// A null argument fails the type test, so undo cannot put back a null DataSourceType;
-			// the call returns null and leaves the field unchanged.
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string old_lgValue = _DataSourceType;
 				if (_DataSourceType != (string)o)
@@ -1108,9 +1102,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 		private object set_ConnectionString(object o)
 		{
-			// A null argument fails the type test and is ignored, so an undo back to a null
-			// ConnectionString leaves the current value in place.
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string old_lgValue = _ConnectionString;
 				if (_ConnectionString != (string)o)
@@ -1144,8 +1136,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 		private object set_TableName(object o)
 		{
-			// Null arguments fail the type test, so an undo to a null TableName is ignored.
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string old_lgValue = _TableName;
 				if (_TableName != (string)o)
@@ -1248,9 +1239,7 @@ namespace Fennerel.DataLayers.Lable
 		}
 		private object set_CharacterTemplate(object o)
 		{
-			// Null arguments fail the type test, so a template that was null before a change
-			// cannot be restored by undo.
-			if (o is String)
+			if (o == null || o is String)
 			{
 				String old_lgValue = _CharacterTemplate;
 				if (_CharacterTemplate != (String)o)

@@ -100,12 +100,11 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// Replays an undo or redo step. It writes the field and raises the change event, but never
         /// creates another undo unit, so replaying does not add to the history. It returns the
-        /// value it replaced, even when nothing changed, and returns null when given a non-string,
-        /// including null.
+        /// value it replaced, even when nothing changed, and returns null when given a non-string.
         /// </summary>
         private Object set_SQLCode(Object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string back = _SQLCode;
 
@@ -644,12 +643,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Any non-string, including null, is rejected and returns null, so undo cannot bring back
-        /// a null format through this path.
+        /// Any non-string is rejected and returns null.
         /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string back = _DataFormat;
 
@@ -693,7 +691,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string back = _DataSourceType;
 
@@ -731,13 +729,9 @@ namespace Fennerel.DataLayers.Lable
             }
         }
 
-        /// <summary>
-        /// Null is rejected by the type test, so a connection string that was null before an edit
-        /// cannot be restored to null by replay.
-        /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string back = _ConnectionString;
 
@@ -784,7 +778,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string back = _TableName;
 

@@ -980,13 +980,9 @@ namespace Fennerel.DataLayers.Lable
 			}
 		}
 
-		/// <summary>
-		/// A null argument is ignored, so undo cannot clear DataFormat back to null through this
-		/// callback.
-		/// </summary>
 		object set_DataFormat(object o)
 		{
-			if (o is System.String)
+			if (o == null || o is System.String)
 			{
 				string ret = _DataFormat;
 				if (_DataFormat != (String)o)
@@ -1028,12 +1024,9 @@ namespace Fennerel.DataLayers.Lable
 			}
 		}
 
-		/// <summary>
-		/// A null argument is rejected by "is System.String", the same as in set_DataFormat.
-		/// </summary>
 		object set_DataSourceType(object o)
 		{
-			if (o is System.String)
+			if (o == null || o is System.String)
 			{
 				string ret = _DataSourceType;
 				if (_DataSourceType != (String)o)
@@ -1084,7 +1077,7 @@ namespace Fennerel.DataLayers.Lable
 		/// </summary>
 		object set_ConnectionString(object o)
 		{
-			if (o is System.String)
+			if (o == null || o is System.String)
 			{
 				string ret = _ConnectionString;
 				if (_ConnectionString != (string)o)
@@ -1131,11 +1124,11 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Callback for TableName. Null and non-strings are ignored and return null.
+		/// Callback for TableName. Non-strings are ignored and return null.
 		/// </summary>
 		object set_TableName(object o)
 		{
-			if (o is System.String)
+			if (o == null || o is System.String)
 			{
 				string ret = _TableName;
 				if (_TableName != (string)o)

@@ -51,12 +51,12 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// This is the undo and redo callback. It applies the stored value and returns the value it
         /// replaced, which becomes the value for the opposite step. It returns the old value even
-        /// when the argument equals the current one. A non-string argument, including null, returns
+        /// when the argument equals the current one. A non-string argument returns
         /// null and changes nothing.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string oldValue = this._SQLCode;
                 if (this._SQLCode != (string)o)
@@ -485,15 +485,15 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// A null or non-string argument leaves Text unchanged and returns null, so an undo step
-        /// can never clear Text back to null through this path. An equal value also returns null
+        /// A non-string argument leaves Text unchanged and returns null.
+        /// An equal value also returns null
         /// instead of the current text.
         /// </summary>
         private object set_Text(object o)
         {
             // The as-cast turns every non-string argument into null, which the next test rejects.
             string value = o as string;
-            if (value != null && _Text != value)
+            if ((o == null || value != null) && _Text != value)
             {
                 string helpValue = this._Text;
                 PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Text", this._Text, value);
@@ -750,12 +750,9 @@ namespace Fennerel.DataLayers.Lable
                 }
             }
         }
-        /// <summary>
-        /// A null argument returns null and changes nothing.
-        /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string oldValue = this._DataFormat;
                 if (this._DataFormat != (string)o)
@@ -789,11 +786,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Non-string and null arguments are ignored.
+        /// Non-string arguments are ignored.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string oldValue = this._DataSourceType;
                 if (this._DataSourceType != (string)o)
@@ -827,11 +824,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Non-string and null arguments are ignored.
+        /// Non-string arguments are ignored.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string oldValue = this._ConnectionString;
                 if (this._ConnectionString != (string)o)
@@ -865,11 +862,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Non-string and null arguments are ignored.
+        /// Non-string arguments are ignored.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string oldValue = this._TableName;
                 if (this._TableName != (string)o)
@@ -1067,12 +1064,9 @@ namespace Fennerel.DataLayers.Lable
                 }
             }
         }
-        /// <summary>
-        /// A null argument fails the type test, so FillMode cannot be cleared through undo.
-        /// </summary>
         private object set_FillMode(object value)
         {
-            if (value is string)
+            if (value == null || value is string)
             {
                 string helpValue = this._FillMode;
                 if (this._FillMode != (string)value)

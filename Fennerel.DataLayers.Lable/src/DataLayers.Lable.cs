@@ -76,12 +76,12 @@ namespace Fennerel.DataLayers.Lable
 
 		/// <summary>
 		/// This is the undo/redo callback. It returns the value it replaced so the caller can hold
-		/// it for the opposite step. A value of the wrong type, including null, changes nothing and
+		/// it for the opposite step. A value of the wrong type changes nothing and
 		/// returns null.
 		/// </summary>
 		private object set_SQLCode(object o)
 		{
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string temp = _SQLCode;
 				if (_SQLCode != (string)o)
@@ -885,13 +885,9 @@ namespace Fennerel.DataLayers.Lable
 			}
 		} // End Sub
 
-		/// <summary>
-		/// Unlike set_DataSourceName, this callback rejects null through the type test and returns
-		/// null without changing the format.
-		/// </summary>
 		private object set_DataFormat(object o)
 		{
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string temp = _DataFormat;
 				if (_DataFormat != (string)o)
@@ -928,12 +924,12 @@ namespace Fennerel.DataLayers.Lable
 		} // End Sub	
 	
 		/// <summary>
-		/// Rejects null and non-string input. It returns the prior source type even when the value
+		/// Rejects non-string input. It returns the prior source type even when the value
 		/// is unchanged.
 		/// </summary>
 		private object set_DataSourceType(object o)
 		{
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string temp = _DataSourceType;
 				if (_DataSourceType != (string)o)
@@ -970,12 +966,12 @@ namespace Fennerel.DataLayers.Lable
 		} // End Sub	
 	
 		/// <summary>
-		/// Rejects null and non-string input. It returns the prior connection string even when the
+		/// Rejects non-string input. It returns the prior connection string even when the
 		/// value is unchanged.
 		/// </summary>
 		private object set_ConnectionString(object o)
 		{
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string temp = _ConnectionString;
 				if (_ConnectionString != (string)o)
@@ -1012,12 +1008,12 @@ namespace Fennerel.DataLayers.Lable
 		} // End Sub
 
 		/// <summary>
-		/// Rejects null and non-string input. It returns the prior table name even when the value
+		/// Rejects non-string input. It returns the prior table name even when the value
 		/// is unchanged.
 		/// </summary>
 		private object set_TableName(object o)
 		{
-			if (o is string)
+			if (o == null || o is string)
 			{
 				string temp = _TableName;
 				if (_TableName != (string)o)

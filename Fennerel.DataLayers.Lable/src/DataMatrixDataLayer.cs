@@ -181,12 +181,12 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Undo callback for SQLCode. It accepts only a string, so a null value is ignored and null
+		/// Undo callback for SQLCode. It accepts only a string, so a non-string value is ignored and null
 		/// is returned. Otherwise it returns the previous text, even when the text did not change.
 		/// </summary>
 		private object set_SQLCode(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string str = this._SQLCode;
 				if(this._SQLCode != (string)o)
@@ -240,14 +240,14 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Undo callback. It returns null, changing nothing, when the value is null, is not a
+		/// Undo callback. It returns null, changing nothing, when the value is not a
 		/// string, or equals the current text. Otherwise it stores the text and returns the
 		/// previous one for redo.
 		/// </summary>
 		private object set_RuleString(object o)
 		{
 			string str = o as string;
-			if((str != null)&&(this._RuleString != str))
+			if((o == null || str != null)&&(this._RuleString != str))
 			{
 				string res = this._RuleString;
 				PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("RuleString", this._RuleString, str);
@@ -287,12 +287,12 @@ namespace Fennerel.DataLayers.Lable
 
 
 		/// <summary>
-		/// Same contract as set_RuleString. A null or identical value is ignored and returns null.
+		/// Same contract as set_RuleString. An identical value is ignored and returns null.
 		/// </summary>
 		private object set_BaseString(object o)
 		{
 			string str = o as string;
-			if((str != null)&&(this._BaseString != str))
+			if((o == null || str != null)&&(this._BaseString != str))
 			{
 				string res = this._BaseString;
 				PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("BaseString", this._BaseString, str);
@@ -548,13 +548,13 @@ namespace Fennerel.DataLayers.Lable
 
 
 		/// <summary>
-		/// A null or identical code is ignored and null is returned. Otherwise the previous code is
+		/// An identical code is ignored and null is returned. Otherwise the previous code is
 		/// returned so the change can be reapplied.
 		/// </summary>
 		private object set_Code(object o)
 		{
 			string str = o as string;
-			if((str != null)&&(this._Code != str))
+			if((o == null || str != null)&&(this._Code != str))
 			{
 				string res = this._Code;
 				PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Code", this._Code, str);
@@ -1027,12 +1027,11 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Accepts only a string, so null is ignored and null is returned. This means undo cannot
-		/// clear a type whose earlier value was null.
+		/// Accepts only a string.
 		/// </summary>
 		private object set_DataSourceType(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string b = this._DataSourceType;
 				if(this._DataSourceType != (string)o)
@@ -1066,12 +1065,12 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Accepts only a string. Null is ignored, and the previous text is returned whether or not
+		/// Accepts only a string. The previous text is returned whether or not
 		/// it changed.
 		/// </summary>
 		private object set_ConnectionString(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string b = this._ConnectionString;
 				if(this._ConnectionString != (string)o)
@@ -1105,12 +1104,12 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// Accepts only a string. Null is ignored, and the previous name is returned whether or not
+		/// Accepts only a string. The previous name is returned whether or not
 		/// it changed.
 		/// </summary>
 		private object set_TableName(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string b = this._TableName;
 				if(this._TableName != (string)o)

@@ -61,13 +61,13 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// This is the undo callback. It accepts only a string; anything else, including null,
+		/// This is the undo callback. It accepts only a string; anything else
 		/// changes nothing and returns null. Otherwise it returns the value it replaced, even when
 		/// the value was equal and nothing changed.
 		/// </summary>
 		private object set_SQLCode(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string tempValue=this._SQLCode;
 				if(this._SQLCode!=(string)o)
@@ -1083,12 +1083,12 @@ namespace Fennerel.DataLayers.Lable
 		}
 
 		/// <summary>
-		/// This is the undo callback for DataFormat. Only a non-null string is applied, so undo
-		/// cannot restore a null format; null is returned in that case.
+		/// This is the undo callback for DataFormat. Only a string is applied; null is returned
+		/// otherwise.
 		/// </summary>
 		private object set_DataFormat(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string tempValue=this._DataFormat;
 				if(this._DataFormat != (string) o)
@@ -1143,7 +1143,7 @@ namespace Fennerel.DataLayers.Lable
 		/// </summary>
 		private object set_DataSourceType(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string tempValue=this._DataSourceType;
 				if(this._DataSourceType != (string) o)
@@ -1200,7 +1200,7 @@ namespace Fennerel.DataLayers.Lable
 		/// </summary>
 		private object set_ConnectionString(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string tempValue=this._ConnectionString;
 				if(this._ConnectionString != (string) o)
@@ -1256,7 +1256,7 @@ namespace Fennerel.DataLayers.Lable
 		/// </summary>
 		private object set_TableName(object o)
 		{
-			if(o is string)
+			if(o == null || o is string)
 			{
 				string tempValue=this._TableName;
 				if(this._TableName != (string) o)

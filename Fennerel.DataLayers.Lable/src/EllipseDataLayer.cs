@@ -51,12 +51,12 @@ namespace Fennerel.DataLayers.Lable
         }
         /// <summary>
         /// Undo/redo helper. It takes the value to apply and returns the value it replaced, so the
-        /// caller can swap it back the other way. A non-string, including null, is ignored and
+        /// caller can swap it back the other way. A non-string is ignored and
         /// yields null.
         /// </summary>
         object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 // The old value is returned even when it equals the incoming one. In that case no
                 // notice is raised.
@@ -482,13 +482,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Unlike the public setter, this helper never applies null. A null, non-string or
+        /// A non-string or
         /// unchanged argument returns null and leaves the text as it is.
         /// </summary>
         object set_Text(object o)
         {
             string str = o as string;
-            if (str != null && _Text != str)
+            if ((o == null || str != null) && _Text != str)
             {
                 // The old text is captured before assignment so it can be handed back for the
                 // reverse swap.
@@ -899,13 +899,9 @@ namespace Fennerel.DataLayers.Lable
                 }
             }
         }
-        /// <summary>
-        /// A null argument fails the is-check and is ignored, so replay can never restore a null
-        /// format even though the public setter accepts null.
-        /// </summary>
         object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string ret = _DataFormat;
                 if (_DataFormat != (string)o)
@@ -941,11 +937,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// As with DataFormat, replay ignores null and non-string arguments.
+        /// As with DataFormat, replay ignores non-string arguments.
         /// </summary>
         object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string ret = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -981,12 +977,12 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Replay helper. A null argument is ignored, and an unchanged string returns the current
+        /// Replay helper. An unchanged string returns the current
         /// value without a notice.
         /// </summary>
         object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string ret = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -1026,7 +1022,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string ret = _TableName;
                 if (_TableName != (string)o)

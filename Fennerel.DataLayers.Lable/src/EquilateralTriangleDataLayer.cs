@@ -41,10 +41,10 @@ namespace Fennerel.DataLayers.Lable {
 		/// <summary>
 		/// Called by the undo unit with the value to restore. It returns the value being replaced
 		/// so the unit can swap it back on redo. It returns null, and changes nothing, when the
-		/// argument is not a string, so a null value is never restored through this path.
+		/// argument is not a string.
 		/// </summary>
 		private object set_SQLCode(object o) {
-			if (o is string) {
+			if (o == null || o is string) {
 				string old = _SQLCode;
 				// An equal value still returns old without raising PropertyReplaced, so the undo
 				// and redo swap stays balanced.
@@ -712,11 +712,8 @@ namespace Fennerel.DataLayers.Lable {
 			}
 		}
 
-		/// <summary>
-		/// A null argument fails the is check, so undo can never reset this field to null.
-		/// </summary>
 		private object set_DataFormat(object o) {
-			if (o is string) {
+			if (o == null || o is string) {
 				string old = _DataFormat;
 				if (_DataFormat != (string)o) {
 					PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("DataFormat", _DataFormat, o);
@@ -748,11 +745,8 @@ namespace Fennerel.DataLayers.Lable {
 			}
 		}
 
-		/// <summary>
-		/// A null argument fails the is check and returns null, leaving the current type unchanged.
-		/// </summary>
 		private object set_DataSourceType(object o) {
-			if (o is string) {
+			if (o == null || o is string) {
 				string old = _DataSourceType;
 				if (_DataSourceType != (string)o) {
 					PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("DataSourceType", _DataSourceType, o);
@@ -784,11 +778,11 @@ namespace Fennerel.DataLayers.Lable {
 			}
 		}
 		/// <summary>
-		/// Rejects null and non-string arguments in the same way, keeping the current connection
+		/// Rejects non-string arguments in the same way, keeping the current connection
 		/// string.
 		/// </summary>
 		private object set_ConnectionString(object o) {
-			if (o is string) {
+			if (o == null || o is string) {
 				string old = _ConnectionString;
 				if (_ConnectionString != (string)o) {
 					PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("ConnectionString", _ConnectionString, o);
@@ -819,10 +813,10 @@ namespace Fennerel.DataLayers.Lable {
 			}
 		}
 		/// <summary>
-		/// Rejects null and non-string arguments in the same way, keeping the current table name.
+		/// Rejects non-string arguments in the same way, keeping the current table name.
 		/// </summary>
 		private object set_TableName(object o) {
-			if (o is string) {
+			if (o == null || o is string) {
 				string old = _TableName;
 				if (_TableName != (string)o) {
 					PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("TableName", _TableName, o);

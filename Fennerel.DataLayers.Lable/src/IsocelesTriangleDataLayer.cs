@@ -93,11 +93,11 @@ namespace Fennerel.DataLayers.Lable
 		/// <summary>
 		/// Undo/redo callback. It applies the given value without recording a new undo entry and
 		/// returns the value it replaced, so the caller can swap it back. It returns null, and
-		/// changes nothing, when the argument is not a string, including when it is null.
+		/// changes nothing, when the argument is not a string.
 		/// </summary>
 		private object set_SQLCode( object o )
 		{
-			if( ( o is string ) )
+			if( ( o == null || o is string ) )
 			{
 				string oldValue = _SQLCode;
 				if( _SQLCode != ( (string)o ) )
@@ -955,12 +955,11 @@ namespace Fennerel.DataLayers.Lable
 			}
 		}
 		/// <summary>
-		/// Only a string is applied. A null argument fails the type test, so an undo entry whose
-		/// stored old value was null returns null here and leaves the field as it is.
+		/// Only a string is applied.
 		/// </summary>
 		private object set_DataFormat( object o )
 		{
-			if( ( o is string ) )
+			if( ( o == null || o is string ) )
 			{
 				string oldValue = _DataFormat;
 				if( _DataFormat != ( (string)o ) )
@@ -995,12 +994,9 @@ namespace Fennerel.DataLayers.Lable
 				}
 			}
 		}
-		/// <summary>
-		/// This has the same null rule as set_DataFormat: a null argument is not applied.
-		/// </summary>
 		private object set_DataSourceType( object o )
 		{
-			if( ( o is string ) )
+			if( ( o == null || o is string ) )
 			{
 				string oldValue = _DataSourceType;
 				if( _DataSourceType != ( (string)o ) )
@@ -1033,12 +1029,9 @@ namespace Fennerel.DataLayers.Lable
 				}
 			}
 		}
-		/// <summary>
-		/// This has the same null rule as set_DataFormat: a null argument is not applied.
-		/// </summary>
 		private object set_ConnectionString( object o )
 		{
-			if( ( o is string ) )
+			if( ( o == null || o is string ) )
 			{
 				string oldValue = _ConnectionString;
 				if( _ConnectionString != ( (string)o ) )
@@ -1070,12 +1063,9 @@ namespace Fennerel.DataLayers.Lable
 				}
 			}
 		}
-		/// <summary>
-		/// This has the same null rule as set_DataFormat: a null argument is not applied.
-		/// </summary>
 		private object set_TableName( object o )
 		{
-			if( ( o is string ) )
+			if( ( o == null || o is string ) )
 			{
 				string oldValue = _TableName;
 				if( _TableName != ( (string)o ) )

@@ -192,12 +192,8 @@ namespace Fennerel.DataLayers.Lable{
 				}
 			}
 		}
-		/// <summary>
-		/// A null argument fails the type test, so undo cannot restore a null SQLCode through this
-		/// path; it returns null and leaves the field unchanged.
-		/// </summary>
 		private object set_SQLCode(object o){
-			if(o is string){
+			if(o == null || o is string){
 				string temp = _SQLCode;
 				if(_SQLCode != (string)o){
 					Fennerel.PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("SQLCode",_SQLCode, o);
@@ -896,11 +892,11 @@ namespace Fennerel.DataLayers.Lable{
             }
         }
         /// <summary>
-        /// Only string arguments are applied, so undo cannot restore a null value here.
+        /// Only string arguments are applied.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string temp = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -930,11 +926,11 @@ namespace Fennerel.DataLayers.Lable{
             }
         }
         /// <summary>
-        /// Only string arguments are applied; null is ignored and null is returned.
+        /// Only string arguments are applied; null is returned otherwise.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string temp = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -969,7 +965,7 @@ namespace Fennerel.DataLayers.Lable{
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string temp = _TableName;
                 if (_TableName != (string)o)
@@ -1003,11 +999,11 @@ namespace Fennerel.DataLayers.Lable{
             }
         }
         /// <summary>
-        /// Non-string arguments, including null, return null and leave the direction unchanged.
+        /// Non-string arguments return null and leave the direction unchanged.
         /// </summary>
         private object set_ArrangeDirection(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string temp = _ArrangeDirection;
                 if (_ArrangeDirection != (string)o)
@@ -1113,11 +1109,10 @@ namespace Fennerel.DataLayers.Lable{
             }
         }
         /// <summary>
-        /// Undo callback for MainDataSource. A null argument is rejected, so null cannot be
-        /// restored through undo.
+        /// Undo callback for MainDataSource.
         /// </summary>
         private object set_MainDataSource(object value) {
-            if (value is string) {
+            if (value == null || value is string) {
                 string temp = _MainDataSource;
                 if (_MainDataSource != (string)value) {
                     Fennerel.PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("MainDataSource", _MainDataSource, value);

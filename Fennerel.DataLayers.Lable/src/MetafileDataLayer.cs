@@ -1116,8 +1116,8 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_DataSourceType(object o)
         {
-            // Only a non-null string is applied.
-            if (o is string)
+            // Only a string is applied.
+            if (o == null || o is string)
             {
                 string old = _DataSourceType;
 
@@ -1164,9 +1164,9 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_ConnectionString(object o)
         {
-            // Only a non-null string is applied; the old string is returned whether or not it
+            // Only a string is applied; the old string is returned whether or not it
             // changed.
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = _ConnectionString;
 
@@ -1214,8 +1214,8 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_TableName(object o)
         {
-            // Only a non-null string is applied; an unchanged name still returns the old value.
-            if (o is string)
+            // Only a string is applied; an unchanged name still returns the old value.
+            if (o == null || o is string)
             {
                 string old = _TableName;
 
@@ -1369,9 +1369,9 @@ namespace Fennerel.DataLayers.Lable
         }
         private object set_PictureDataSourceType(object o)
         {
-            // Only a non-null string is applied; the previous value is always returned for the
+            // Only a string is applied; the previous value is always returned for the
             // reverse step.
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = _PictureDataSourceType;
 

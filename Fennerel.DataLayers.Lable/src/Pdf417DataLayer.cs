@@ -192,12 +192,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo callback for SQLCode. Null is not a String, so a null argument never clears the
-        /// field and returns null.
+        /// Undo callback for SQLCode.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String old = _SQLCode;
                 if (_SQLCode != (String)o)
@@ -236,14 +235,14 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo callback for RuleString. Unlike the Size and bool callbacks, it returns null both
-        /// for a null argument and when the value is already current, so a no-op restore yields
+        /// Undo callback for RuleString. Unlike the Size and bool callbacks, it returns null
+        /// when the value is already current, so a no-op restore yields
         /// null instead of the old value.
         /// </summary>
         private object set_RuleString(object o)
         {
             String s = o as String;
-            if (s != null && _RuleString != s)
+            if ((o == null || s != null) && _RuleString != s)
             {
                 String old = _RuleString;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("RuleString", _RuleString, s);
@@ -271,12 +270,12 @@ namespace Fennerel.DataLayers.Lable
         }
         /// <summary>
         /// Undo callback for BaseString; returns the replaced string, or null when the argument is
-        /// null or already equal.
+        /// already equal.
         /// </summary>
         private object set_BaseString(object o)
         {
             String s = o as String;
-            if (s != null && _BaseString != s)
+            if ((o == null || s != null) && _BaseString != s)
             {
                 String old = _BaseString;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("BaseString", _BaseString, s);
@@ -530,13 +529,13 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo callback for Code; returns null for a null argument or an unchanged value,
+        /// Undo callback for Code; returns null for an unchanged value,
         /// otherwise the replaced content.
         /// </summary>
         private object set_Code(object o)
         {
             String s = o as String;
-            if (s != null && _Code != s)
+            if ((o == null || s != null) && _Code != s)
             {
                 String old = _Code;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Code", _Code, s);
@@ -969,12 +968,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo callback for DataSourceType. A null argument fails the String test, so undo cannot
-        /// restore a null type and the field keeps its current value.
+        /// Undo callback for DataSourceType.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 string old = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -1006,12 +1004,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo callback for ConnectionString; null is rejected the same way as in
-        /// set_DataSourceType.
+        /// Undo callback for ConnectionString.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 string old = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -1044,11 +1041,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo callback for TableName; null arguments return null and leave the name unchanged.
+        /// Undo callback for TableName.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String old = _TableName;
                 if (_TableName != (String)o)

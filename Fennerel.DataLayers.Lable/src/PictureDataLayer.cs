@@ -187,9 +187,9 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_SQLCode(object o)
 		{
-			// A non-string argument, including null, is ignored and yields null; the caller gets
+			// A non-string argument is ignored and yields null; the caller gets
 			// no old value back in that case.
-			if(o is string)
+			if(o == null || o is string)
 			{
 				// The old value is returned even when it equals the argument, so an undo step that
 				// writes the same value still gets a value to store for the opposite step.
@@ -899,12 +899,11 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>旧值。</returns>
 		private object set_Text(object o)
 		{
-			// A null or non-string argument leaves the text unchanged and returns null, so this
-			// setter cannot write null into the text.
+			// A non-string argument leaves the text unchanged and returns null.
 			string t=o as string;
 			// When the text already equals the argument, null is returned instead of the current
 			// text.
-			if(t!=null && _Text!=t)
+			if((o == null || t!=null) && _Text!=t)
 			{
 				string oldValue=_Text;
 
@@ -1350,9 +1349,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_DataFormat(object o)
 		{
-			// A null argument fails the type test, so this setter never clears the format; it
-			// returns null and leaves the field as it is.
-			if(o is string)
+			if(o == null || o is string)
 			{
 				object oldValue=_DataFormat;
 				if(_DataFormat!=(string)o)
@@ -1411,9 +1408,8 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_DataSourceType(object o)
 		{
-			// A null or non-string argument is ignored and returns null, so the source type cannot
-			// be cleared through this path.
-			if(o is string)
+			// A non-string argument is ignored and returns null.
+			if(o == null || o is string)
 			{
 				object oldValue=_DataSourceType;
 				if(_DataSourceType!=(string)o)
@@ -1472,8 +1468,7 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_ConnectionString(object o)
 		{
-			// Null is not accepted here; only a string replaces the connection string.
-			if(o is string)
+			if(o == null || o is string)
 			{
 				object oldValue=_ConnectionString;
 				if(_ConnectionString!=(string)o)
@@ -1532,8 +1527,8 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_TableName(object o)
 		{
-			// Null or a non-string leaves the table name unchanged and returns null.
-			if(o is string)
+			// A non-string leaves the table name unchanged and returns null.
+			if(o == null || o is string)
 			{
 				object oldValue=_TableName;
 				if(_TableName!=(string)o)
@@ -1721,9 +1716,9 @@ namespace Fennerel.DataLayers.Lable
 		/// <returns>原来的值。</returns>
 		private object set_PictureDataSourceType(object o)
 		{
-			// A null or non-string argument is ignored and returns null; this field keeps its
+			// A non-string argument is ignored and returns null; this field keeps its
 			// value in that case.
-			if(o is string)
+			if(o == null || o is string)
 			{
 				object oldValue=_PictureDataSourceType;
 				if(_PictureDataSourceType!=(string)o)

@@ -56,12 +56,12 @@ namespace Fennerel.DataLayers.Lable
         }
         /// <summary>
         /// Undo/redo callback. It swaps in the stored value and returns the previous one, so that
-        /// value can serve as the next redo/undo payload. A non-string, including null, returns
-        /// null without changing anything, so SQLCode can never be restored to null this way.
+        /// value can serve as the next redo/undo payload. A non-string returns
+        /// null without changing anything.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 // The old value is returned even when the incoming value is equal and nothing
                 // changes.
@@ -601,13 +601,12 @@ namespace Fennerel.DataLayers.Lable
         }
         /// <summary>
         /// Unlike most callbacks, this returns null both for a non-string and when the value is
-        /// unchanged. The old text is returned only when an actual swap happens. Text can never be
-        /// restored to null by undo.
+        /// unchanged. The old text is returned only when an actual swap happens.
         /// </summary>
         private object set_Text(object o)
         {
             string v = o as string;
-            if (v != null && _Text != v)
+            if ((o == null || v != null) && _Text != v)
             {
                 string rs = _Text;
                 PropertyReplaceEventArgs e = new PropertyReplaceEventArgs("Text", _Text, v);
@@ -891,7 +890,7 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Unlike most string callbacks, this accepts null, since "as string" maps non-strings to
+        /// This accepts null, since "as string" maps non-strings to
         /// null. Undo can therefore restore a null name, and passing any non-string clears the
         /// field.
         /// </summary>
@@ -1009,12 +1008,9 @@ namespace Fennerel.DataLayers.Lable
                 }
             }
         }
-        /// <summary>
-        /// Only string arguments are applied, so undo cannot restore DataFormat to null.
-        /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string rs = _DataFormat;
                 if (_DataFormat != (string)o)
@@ -1053,12 +1049,12 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Returns the old value for any string argument. Non-strings, including null, return null
+        /// Returns the old value for any string argument. Non-strings return null
         /// and change nothing.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string rs = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -1099,13 +1095,9 @@ namespace Fennerel.DataLayers.Lable
                 }
             }
         }
-        /// <summary>
-        /// Only string arguments are applied, so the value cannot be cleared back to null through
-        /// undo.
-        /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string rs = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -1148,7 +1140,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string rs = _TableName;
                 if (_TableName != (string)o)

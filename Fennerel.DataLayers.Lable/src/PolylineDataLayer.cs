@@ -72,13 +72,13 @@ namespace Fennerel.DataLayers.Lable
         }
         /// <summary>
         /// Applies a value coming from undo or redo and returns the value it replaced, which the
-        /// undo system can keep for the reverse step. A null or non-string argument changes nothing
-        /// and returns null, so this path never sets SQLCode back to null.
+        /// undo system can keep for the reverse step. A non-string argument changes nothing
+        /// and returns null.
         /// </summary>
         object set_SQLCode(object o)
         {
             string str = o as String;
-            if (str != null)
+            if (o == null || str != null)
             {
                 string old = this._SQLCode;
                 if (this._SQLCode != str)
@@ -790,12 +790,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for DataFormat. The is-string test rejects null, so undo cannot
-        /// restore a null format.
+        /// Undo or redo entry for DataFormat.
         /// </summary>
         object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = this._DataFormat;
                 if (this._DataFormat != (string)o)
@@ -834,11 +833,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for DataSourceType; null input returns null and changes nothing.
+        /// Undo or redo entry for DataSourceType.
         /// </summary>
         object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = this._DataSourceType;
                 if (this._DataSourceType != (string)o)
@@ -878,11 +877,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for ConnectionString; null input returns null and changes nothing.
+        /// Undo or redo entry for ConnectionString.
         /// </summary>
         object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = this._ConnectionString;
                 if (this._ConnectionString != (string)o)
@@ -921,11 +920,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for TableName; null input returns null and changes nothing.
+        /// Undo or redo entry for TableName.
         /// </summary>
         object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string old = this._TableName;
                 if (this._TableName != (string)o)
@@ -1132,11 +1131,11 @@ namespace Fennerel.DataLayers.Lable
             }
         }
         /// <summary>
-        /// Undo or redo entry for FillMode; null or non-string input returns null.
+        /// Undo or redo entry for FillMode; non-string input returns null.
         /// </summary>
         object set_FillMode(object value)
         {
-            if (value is String)
+            if (value == null || value is String)
             {
                 string old = this._FillMode;
                 if (this._FillMode != (string)value)

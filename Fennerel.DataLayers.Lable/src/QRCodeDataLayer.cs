@@ -144,12 +144,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo and redo callback for SQLCode. A null argument fails the type test and returns
-        /// null, so this path can never set SQLCode back to null.
+        /// Undo and redo callback for SQLCode.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string result = _SQLCode;
                 if (_SQLCode != (string)o)
@@ -201,15 +200,13 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo and redo callback for RuleString. Unlike the bool and Size callbacks, this one
-        /// returns null both for a null or non-string argument and when the value is unchanged. It
+        /// returns null both for a non-string argument and when the value is unchanged. It
         /// returns the old string only when a change actually happened.
         /// </summary>
         private object set_RuleString(object o)
         {
             string value = o as string;
-            // Because of the null check, undo cannot restore RuleString to null through this
-            // callback.
-            if (value != null && _RuleString != value)
+            if ((o == null || value != null) && _RuleString != value)
             {
                 string result = _RuleString;
                 PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("RuleString", _RuleString, value);
@@ -246,13 +243,12 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo and redo callback for BaseString. It has the same contract as set_RuleString: it
-        /// returns the replaced string only on a real change, and null otherwise, including for a
-        /// null argument.
+        /// returns the replaced string only on a real change, and null otherwise.
         /// </summary>
         private object set_BaseString(object o)
         {
             string value = o as string;
-            if (value != null && _BaseString != value)
+            if ((o == null || value != null) && _BaseString != value)
             {
                 string result = _BaseString;
                 PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("BaseString", _BaseString, value);
@@ -560,13 +556,13 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo and redo callback for Code. It returns the replaced string only on a real change. A
-        /// null argument, a non-string argument or an equal string all yield null and leave Code
+        /// non-string argument or an equal string yields null and leaves Code
         /// untouched.
         /// </summary>
         private object set_Code(object o)
         {
             string value = o as string;
-            if (value != null && _Code != value)
+            if ((o == null || value != null) && _Code != value)
             {
                 string result = _Code;
                 PropertyReplaceEventArgs args = new PropertyReplaceEventArgs("Code", _Code, value);
@@ -1094,12 +1090,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo and redo callback for DataSourceType. A null argument fails the type test, so undo
-        /// cannot restore this property to null.
+        /// Undo and redo callback for DataSourceType.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string result = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -1140,11 +1135,11 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo and redo callback for ConnectionString. It has the same contract as
-        /// set_DataSourceType, so null is never restored here.
+        /// set_DataSourceType.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string result = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -1184,11 +1179,11 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo and redo callback for TableName. It returns the prior name for a string argument,
-        /// and null for a null or non-string argument.
+        /// and null for a non-string argument.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string result = _TableName;
                 if (_TableName != (string)o)

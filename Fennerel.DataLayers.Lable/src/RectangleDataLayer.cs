@@ -779,7 +779,7 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Unlike the other string callbacks, this accepts null: a null or non-string argument
+        /// This accepts null: a null or non-string argument
         /// clears the name when one is set. It returns the previous name on a change, otherwise
         /// null.
         /// </summary>
@@ -905,12 +905,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Callback for DataFormat. A null argument fails the type test, so undo cannot restore a
-        /// null format this way.
+        /// Callback for DataFormat.
         /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String _v = _DataFormat;
                 if (_DataFormat != (String)o)
@@ -951,11 +950,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Callback for DataSourceType. Only non-null strings are applied.
+        /// Callback for DataSourceType.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String _v = _DataSourceType;
                 if (_DataSourceType != (String)o)
@@ -995,12 +994,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Callback for ConnectionString. Only non-null strings are applied, and it returns the
+        /// Callback for ConnectionString. It returns the
         /// previous value.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String _v = _ConnectionString;
                 if (_ConnectionString != (String)o)
@@ -1041,11 +1040,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Callback for TableName. Only non-null strings are applied.
+        /// Callback for TableName.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is String)
+            if (o == null || o is String)
             {
                 String _v = _TableName;
                 if (_TableName != (String)o)

@@ -78,14 +78,14 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for SQLCode. Any non-string, including null, leaves the field
+        /// Undo/redo callback for SQLCode. Any non-string leaves the field
         /// untouched and returns null. A string returns the value held before the call, even when
         /// it equals the current one, so the swap can be repeated.
         /// </summary>
         object set_SQLCode(object o)
         {
 
-            if (o is string)
+            if (o == null || o is string)
             {
                 string getValue = this._SQLCode;
                 string code = (string)o;
@@ -1129,12 +1129,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for DataFormat. Only a non-null string is applied, and the prior
-        /// format is returned even when unchanged. Null returns null without clearing the field.
+        /// Undo/redo callback for DataFormat. The prior
+        /// format is returned even when unchanged.
         /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string getValue = this._DataFormat;
                 string format = (string)o;
@@ -1179,12 +1179,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for DataSourceType. A non-null string is applied and the prior value
-        /// returned. Null or another type returns null.
+        /// Undo/redo callback for DataSourceType. A string is applied and the prior value
+        /// returned. Another type returns null.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string getValue = this._DataSourceType;
                 string value = (string)o;
@@ -1230,12 +1230,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Undo/redo callback for ConnectionString, with the same rule as DataSourceType: null is
-        /// never applied through this path.
+        /// Undo/redo callback for ConnectionString, with the same rule as DataSourceType.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string getValue = this._ConnectionString;
                 string value = (string)o;
@@ -1281,11 +1280,11 @@ namespace Fennerel.DataLayers.Lable
 
         /// <summary>
         /// Undo/redo callback for TableName. A string is applied if it differs and the prior name
-        /// is returned. Null or a non-string returns null.
+        /// is returned. A non-string returns null.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string getValue = this._TableName;
                 string value = (string)o;

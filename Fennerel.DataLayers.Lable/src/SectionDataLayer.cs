@@ -49,12 +49,12 @@ namespace Fennerel.DataLayers.Lable
         /// <summary>
         /// This is the undo/redo callback for SQLCode. It takes the value to restore and returns
         /// the value it replaced, so the caller can swap the two on the next undo or redo. A
-        /// non-string argument, including null, changes nothing and returns null. An equal value
+        /// non-string argument changes nothing and returns null. An equal value
         /// still returns the current value and raises no event.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 object r = _SQLCode;
                 if (_SQLCode != (string)o)
@@ -528,7 +528,7 @@ namespace Fennerel.DataLayers.Lable
         /// </summary>
         private object set_Text(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string value = (string)o;
                 if (_Text != value)
@@ -789,12 +789,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// This callback restores DataFormat. A null argument fails the string test, so undo cannot
-        /// bring back a null format through this path.
+        /// This callback restores DataFormat.
         /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 object r = _DataFormat;
                 if (_DataFormat != (string)o)
@@ -836,11 +835,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// This callback restores DataSourceType. A null argument is rejected and returns null.
+        /// This callback restores DataSourceType.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 object r = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -882,12 +881,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// This callback restores ConnectionString. A null argument is rejected, so a connection
-        /// string that was null before an edit cannot be restored by undo.
+        /// This callback restores ConnectionString.
         /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 object r = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -929,12 +927,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// This callback restores TableName. Like the other string callbacks that test the type, it
-        /// ignores a null argument.
+        /// This callback restores TableName.
         /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 object r = _TableName;
                 if (_TableName != (string)o)

@@ -1015,13 +1015,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// The "is string" test is false for null. This callback therefore returns null and changes
-        /// nothing when it is asked to restore a null format. For any string it returns the
+        /// For any string it returns the
         /// previous value, even when that string is unchanged.
         /// </summary>
         private object set_DataFormat(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _DataFormat;
                 if (_DataFormat != (string)o)
@@ -1065,12 +1064,11 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// A null argument fails the type test, so the callback returns null without assigning
-        /// anything. Any string returns the previous value.
+        /// Any string returns the previous value.
         /// </summary>
         private object set_DataSourceType(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _DataSourceType;
                 if (_DataSourceType != (string)o)
@@ -1113,13 +1111,9 @@ namespace Fennerel.DataLayers.Lable
             }
         }
 
-        /// <summary>
-        /// The connection string is replaced only for a non-null string. A null argument leaves the
-        /// current value in place and returns null.
-        /// </summary>
         private object set_ConnectionString(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _ConnectionString;
                 if (_ConnectionString != (string)o)
@@ -1159,13 +1153,9 @@ namespace Fennerel.DataLayers.Lable
             }
         }
 
-        /// <summary>
-        /// The table name is replaced only for a non-null string. A null argument leaves the
-        /// current value in place and returns null.
-        /// </summary>
         private object set_TableName(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _TableName;
                 if (_TableName != (string)o)
@@ -1348,12 +1338,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// Presentation follows the string-callback rule used here: a non-null string returns the
-        /// old value, and anything else returns null with no change.
+        /// Presentation follows the string-callback rule used here: a string returns the
+        /// old value, and another type returns null with no change.
         /// </summary>
         private object set_Presentation(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _Presentation;
                 if (_Presentation != (string)o)
@@ -1394,12 +1384,12 @@ namespace Fennerel.DataLayers.Lable
         }
 
         /// <summary>
-        /// SQLCode follows the same rule: a non-null string returns the old value, and null or
+        /// SQLCode follows the same rule: a string returns the old value, and
         /// another type returns null with no change.
         /// </summary>
         private object set_SQLCode(object o)
         {
-            if (o is string)
+            if (o == null || o is string)
             {
                 string p = _SQLCode;
                 if (_SQLCode != (string)o)
