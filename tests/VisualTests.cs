@@ -84,6 +84,49 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void SizeHandleDraggedToEqualSidesMakesASquare()
+        {
+            // The text box is 30 by 10 at (10, 10); its bottom right-hand handle is dragged to (30, 30).
+            ActiveElement text = Create(typeof(Text), 10, 10);
+
+            Drag(40, 20, 30, 30);
+
+            Assert.Equal(new LengthSize(20, 20), new LengthSize(System.Math.Round(text.Size.Width, 6), System.Math.Round(text.Size.Height, 6)));
+        }
+
+        [Fact]
+        public void AJoinedDetailBandDrawsItsFirstMatchingRowOnItsFirstLine()
+        {
+            using (GoodsDatabase goods = new GoodsDatabase("a"))
+            {
+                using (System.Data.Odbc.OdbcConnection c = new System.Data.Odbc.OdbcConnection(goods.Connection))
+                {
+                    c.Open();
+                    new System.Data.Odbc.OdbcCommand("create table Lines (Good text); insert into Lines values ('b'), ('a'), ('a')", c).ExecuteNonQuery();
+                }
+                goods.Link();
+                Fennerel.Data.ODBCDataSourceForm form = new Fennerel.Data.ODBCDataSourceForm();
+                form.Dsn = goods.Connection;
+                form.TableName = "Lines";
+                form.LinkDataSource();
+                container.MainDataSource = "Goods";
+                container.JoinItems.Add(new Fennerel.Data.JoinItem("Goods", "Name", "Lines", "Good"));
+                DetailContainer band = new DetailContainer(new PointF(10, 10), false);
+                container.AddElement(band);
+                band.MainDataSource = "Lines";
+                Fennerel.Visual.Elements.Rectangle row = new Fennerel.Visual.Elements.Rectangle(new PointF(0, 1), false);
+                row.Size = new LengthSize(20, 3);
+                band.AddElement(row);
+
+                // The first line row ("b") fails the join with "a"; the two that match fill the
+                // band's first two 5 mm lines, from 11 mm down.
+                System.Drawing.Rectangle ink = Ink(color => color.GetBrightness() < 0.5f);
+
+                Assert.Equal(11 * 4, ink.Top);
+            }
+        }
+
+        [Fact]
         public void AutoTextStepsASerialNumberAcrossACarry()
         {
             AutoText serial = new AutoText();

@@ -199,6 +199,20 @@ namespace Fennerel.Tests
         }
 
         [Fact]
+        public void ADetailBandBuiltFromItsRecordKeepsItsFillColour()
+        {
+            LabelWorkLayer label = new LabelWorkLayer();
+            DetailWorkLayer band = Assert.IsType<DetailWorkLayer>(Drop(label, "DetailContainer", 10, 10));
+            band.FillColor = Color.Yellow;
+
+            LabelWorkLayer opened = new LabelWorkLayer();
+            opened.DataLayer = label.DataLayer;
+            opened.ConstructWorkLayer();
+
+            Assert.Equal(Color.Yellow.ToArgb(), ((DetailWorkLayer)Assert.Single(opened.Elements)).FillColor.ToArgb());
+        }
+
+        [Fact]
         public void CutWithNothingSelectedLeavesUndoWorking()
         {
             LabelWorkLayer label = new LabelWorkLayer();

@@ -1156,8 +1156,8 @@ namespace Fennerel.Visual
                 double l2 = w2 * e.Multiple1;
                 l1 = ValueTransform.DecimalTrim(l1 + this.Precision * 0.5, this.Precision);
                 l2 = ValueTransform.DecimalTrim(l2 + this.Precision * 0.5, this.Precision);
-                // Both lengths zero, or both lengths equal, cancel the zoom.
-                if (System.Math.Abs(l1) < double.Epsilon && System.Math.Abs(l2) < Double.Epsilon || System.Math.Abs(l1 - l2) < double.Epsilon)
+                // Both lengths zero, or both lengths unchanged, cancel the zoom.
+                if (System.Math.Abs(l1) < double.Epsilon && System.Math.Abs(l2) < Double.Epsilon || System.Math.Abs(l1 - w1) < double.Epsilon && System.Math.Abs(l2 - w2) < double.Epsilon)
                 {
                     e.Cancel = true;
                 }

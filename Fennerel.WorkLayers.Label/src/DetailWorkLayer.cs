@@ -1002,7 +1002,7 @@ namespace Fennerel.WorkLayers.Label
             this.IsBackground = this.DataLayer.IsBackground;
             OriginLocation = CalculateOriginLocation();
             this.StrokeColor = Color.FromArgb(this.DataLayer.StrokeColor.A, this.DataLayer.StrokeColor.R, this.DataLayer.StrokeColor.G, this.DataLayer.StrokeColor.B);
-            this.StrokeColor = Color.FromArgb(this.DataLayer.StrokeColor.A, this.DataLayer.StrokeColor.R, this.DataLayer.StrokeColor.G, this.DataLayer.StrokeColor.B);
+            this.FillColor = Color.FromArgb(this.DataLayer.FillColor.A, this.DataLayer.FillColor.R, this.DataLayer.FillColor.G, this.DataLayer.FillColor.B);
             // Data source names stored with a mistyped first character are rewritten to the
             // correct spelling on load.
             if (this.DataLayer.MainDataSource == "己卖出的宝贝")

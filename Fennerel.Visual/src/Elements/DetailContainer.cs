@@ -392,17 +392,17 @@ namespace Fennerel.Visual.Elements
                     }
 
                     // Moves the source on to the next row. OriginLocation and DataIndex advance
-                    // only when that next row passes the join filter, so rows that fail the filter
+                    // only when the row just passed the join filter, so rows that fail the filter
                     // take no vertical space.
                     if (rightSource.Position <= rightSource.Count - 2)
                     {
-                        rightSource.InnerPosition = rightSource.Position + 1;
                         if (!leftToRightJoinItem.IsValid || (leftToRightJoinItem.IsValid && keyValue != null &&
                             object.Equals(keyValue, rightSource[rightSource.Position, leftToRightJoinItem.RightItemName])))
                         {
                             this.OriginLocation = new PointF(this.OriginLocation.X, (float)(this.OriginLocation.Y + this.LineHeight));
                             this.DataIndex++;
                         }
+                        rightSource.InnerPosition = rightSource.Position + 1;
                     }
                     else
                     {
@@ -770,9 +770,9 @@ namespace Fennerel.Visual.Elements
                         }
                     }
                 }
-                // When there are no rows, or every print count is zero or negative, the result is
-                // still one page.
-                if (rowCount <= 0)
+                // When there are no rows, every print count is zero or negative, or the rows have
+                // no height, the result is still one page.
+                if (rowCount <= 0 || this.LineHeight <= 0)
                 {
                     return 1;
                 }
@@ -1775,6 +1775,7 @@ namespace Fennerel.Visual.Elements
             if (this.bPreDrawRectangle == true)
             {
                 this.EndDrawSelectFram(e);
+                e.DrawGraphics.Load(dst);
             }
             else
             {
