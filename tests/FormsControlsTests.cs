@@ -89,6 +89,28 @@ namespace Fennerel.Tests
         }
     
         [Fact]
+        public void GridRaisesRowEnterWhenARowTakesTheCurrentCell()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add("apple");
+            table.Rows.Add("pear");
+            using (Form form = new Form())
+            {
+                Fennerel.Forms.DataGridView grid = new Fennerel.Forms.DataGridView { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.DataSource = table;
+                int entered = -1;
+                grid.RowEnter += (s, e) => entered = e.RowIndex;
+
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+
+                Assert.Equal(1, entered);
+            }
+        }
+
+        [Fact]
         public void GridDeletesSelectedRowsFromItsData()
         {
             DataTable table = new DataTable();

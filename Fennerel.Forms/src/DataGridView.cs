@@ -845,6 +845,7 @@ namespace Fennerel.Forms
 
 		protected override void OnRowEnter (DataGridViewCellEventArgs e)
 		{
+			base.OnRowEnter (e);
         }
         #endregion
     }
