@@ -102,7 +102,14 @@ namespace Fennerel.Tests
                 using (System.Data.Odbc.OdbcConnection c = new System.Data.Odbc.OdbcConnection(goods.Connection))
                 {
                     c.Open();
-                    new System.Data.Odbc.OdbcCommand("create table Lines (Good text); insert into Lines values ('b'), ('a'), ('a')", c).ExecuteNonQuery();
+                    new System.Data.Odbc.OdbcCommand("create table Lines (Good text)", c).ExecuteNonQuery();
+                    System.Data.Odbc.OdbcCommand insert = new System.Data.Odbc.OdbcCommand("insert into Lines (Good) values (?)", c);
+                    insert.Parameters.Add("good", System.Data.Odbc.OdbcType.Text);
+                    foreach (string good in new[] { "b", "a", "a" })
+                    {
+                        insert.Parameters[0].Value = good;
+                        insert.ExecuteNonQuery();
+                    }
                 }
                 goods.Link();
                 Fennerel.Data.ODBCDataSourceForm form = new Fennerel.Data.ODBCDataSourceForm();

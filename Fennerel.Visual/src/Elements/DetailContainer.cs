@@ -392,7 +392,7 @@ namespace Fennerel.Visual.Elements
                     }
 
                     // Moves the source on to the next row. OriginLocation and DataIndex advance
-                    // only when the row just passed the join filter, so rows that fail the filter
+                    // only when the row it leaves passed the join filter, so rows that fail the filter
                     // take no vertical space.
                     if (rightSource.Position <= rightSource.Count - 2)
                     {
