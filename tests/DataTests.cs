@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Odbc;
 using System.IO;
 using Fennerel.Data;
 using Fennerel.DataLayers;
@@ -106,6 +108,30 @@ namespace Fennerel.Tests
                 + " where  [Orders].[Amount] > 10 or  [Customers].[City] = 'Paris'"
                 + " group by [Orders].[Customer],[Customers].[City]", sql);
             Assert.Equal(" [Orders].[Amount] > 10 or  [Customers].[City] = 'Paris'", SqlExecuteAdapter.GenerateWhereSQL(items));
+        }
+
+        [Fact]
+        public void ARowWithADateIsInsertedWithTheDateQuoted()
+        {
+            DataLayerCollection<DataSourceScheme> schemes = new DataLayerCollection<DataSourceScheme>();
+            schemes.Add(new DataSourceScheme { TableName = "Sold", Name = "Day", DataType = typeof(DateTime) });
+            DataTable table = new DataTable();
+            table.Columns.Add("Sold_Day", typeof(DateTime));
+            table.Rows.Add(new DateTime(2026, 12, 17, 10, 30, 0));
+            using (OdbcConnection c = new OdbcConnection(goods.Connection))
+            {
+                c.Open();
+                new OdbcCommand("create table Sold (Day text)", c).ExecuteNonQuery();
+                OdbcCommand command = c.CreateCommand();
+                SqlExecuteAdapter adapter = new SqlExecuteAdapter(c, command, null, schemes, "Sqlite");
+                adapter.BeginGenerateUpdateSQL();
+                adapter.BatchGenerationUpdateChildSQL(table.Rows[0]);
+                adapter.EndGenerateUpdateSQL(null, "Sold");
+
+                Assert.Equal(1, adapter.ExecuteInsert(false, null));
+                command.CommandText = "select Day from Sold";
+                Assert.Equal("2026-12-17T10:30:00", command.ExecuteScalar());
+            }
         }
 
         [Fact]

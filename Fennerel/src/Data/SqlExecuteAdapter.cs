@@ -282,11 +282,11 @@ namespace Fennerel.Data
             }
             into.Append("[" + name + "]");
             if (dictionarySchemesInfo.ContainsKey(name) && dictionarySchemesInfo[name].DataType.Equals(typeof(string))
-                || !dictionarySchemesInfo.ContainsKey(name) && value is string)
+                || !dictionarySchemesInfo.ContainsKey(name) && value is string || value is DateTime)
             {
                 if (value != null)
                 {
-                    value = value.ToString().Replace("'", "''");
+                    value = (value is DateTime ? ((DateTime)value).ToString("s") : value.ToString()).Replace("'", "''");
                 }
                 if (values.Length >= 1)
                 {
@@ -344,11 +344,11 @@ namespace Fennerel.Data
             }
             into.Append("[" + name + "]");
             if (dictionarySchemesInfo.ContainsKey(name) && dictionarySchemesInfo[name].DataType.Equals(typeof(string))
-                || !dictionarySchemesInfo.ContainsKey(name) && value is string)
+                || !dictionarySchemesInfo.ContainsKey(name) && value is string || value is DateTime)
             {
                 if (value != null)
                 {
-                    value = value.ToString().Replace("'", "''");
+                    value = (value is DateTime ? ((DateTime)value).ToString("s") : value.ToString()).Replace("'", "''");
                 }
                 if (values.Length >= 1)
                 {
