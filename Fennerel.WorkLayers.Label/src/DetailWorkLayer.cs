@@ -28,7 +28,8 @@ namespace Fennerel.WorkLayers.Label
     [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = false)]
     public class DetailWorkLayer : Visual.Elements.DetailContainer, IWorkLayer<DataLayer>
     {
-        int curDragElementIndex;
+        // Shared like offsetSize, so the band a drag enters reads the index its source band set.
+        static int curDragElementIndex;
         bool preDoDragDropFlag;
         /// <summary>
         /// 记录当前拖曳元素与指针的偏移值
@@ -302,8 +303,12 @@ namespace Fennerel.WorkLayers.Label
                     if (dataObj != null)
                     {
                         // The grab offset is remembered so OnDragOver keeps the same point of the
-                        // element under the pointer.
+                        // element under the pointer; it is taken in this band's units, as
+                        // OnDragOver reads the pointer.
+                        DrawGraphicsState dst = e.DrawGraphics.Save();
+                        this.ReadjustGraphics(e.DrawGraphics);
                         offsetSize = new LengthSize(e.GSPoint.X - this.FocalElement.Location.X, e.GSPoint.Y - this.FocalElement.Location.Y);
+                        e.DrawGraphics.Load(dst);
                         // Copy is the only effect offered; OnDragEnter accepts element lists only
                         // when Copy is the allowed effect.
                         e.DrawGraphics.GraphicsControl.DoDragDrop(dataObj, DragDropEffects.Copy);
